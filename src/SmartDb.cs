@@ -7,6 +7,7 @@ namespace AlneNo.SmartBatch.SbAdmin
    using AlneNo.SmartBatch.Util;
    using System.Diagnostics;
    using System.Reflection;
+   using System.IO;
 
    /// <summary>
    /// Database command processor
@@ -117,12 +118,12 @@ namespace AlneNo.SmartBatch.SbAdmin
          // Initialize the log file.
 
          // Get application name and location
-         String appLocation = Process.GetCurrentProcess().MainModule.FileName;
+         String appLocation = Assembly.GetEntryAssembly().Location;
          // The log folder sits beside the executable. For example, "C:\Tools\SmartDb.exe" gives
          // the folder "C:\Tools\SmartDbLogs\" and the exe name "SmartDb.exe", so the log file is
          // "SmartDb.log".
-         String dir         = appLocation.Substring(0, appLocation.LastIndexOf("\\") + 1) + "SmartDbLogs\\";
-         String exe         = appLocation.Substring(appLocation.LastIndexOf("\\") + 1, appLocation.Length - appLocation.LastIndexOf("\\") - 1);
+         String dir         = Path.Combine(Path.GetDirectoryName(appLocation), "SmartDbLogs");
+         String exe         = Path.GetFileName(appLocation);
          // An app setting can override the 16777216-byte (16 MiB) default. A non-numeric setting
          // throws here, before the log listener exists.
          Int32 maxLogSize   = Convert.ToInt32(Configuration.GetStringAppSetting("MaxLogFileSize", MaxLogFileSize.ToString()));

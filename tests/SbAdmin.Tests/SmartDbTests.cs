@@ -1,0 +1,44 @@
+namespace AlneNo.SmartBatch.SbAdmin.Tests
+{
+   using System.Diagnostics;
+   using System.IO;
+   using Xunit;
+
+   public class SmartDbTests
+   {
+      private static string exe = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "SmartDb.exe");
+      private static string log = Path.Combine(Path.GetDirectoryName(exe), "SmartDbLogs", "SmartDb.log");
+
+      private static int Run(string arguments, out string output)
+      {
+         ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + exe + "\" " + arguments);
+         info.UseShellExecute = false;
+         info.RedirectStandardOutput = true;
+         using (Process process = Process.Start(info))
+         {
+            output = process.StandardOutput.ReadToEnd();
+            process.WaitForExit();
+            return process.ExitCode;
+         }
+      }
+
+      [Fact]
+      public void RunWithServerDatabaseAndSqlSucceedsAndLogs()
+      {
+         File.Delete(log);
+         string output;
+         Assert.Equal(0, Run("Server=dbhost Database=batch \"sql=select 1\"", out output));
+         Assert.Contains("started.", File.ReadAllText(log));
+      }
+
+      [Fact]
+      public void RunWithoutServerPrintsUsageAndFails()
+      {
+         string output;
+         Assert.Equal(1, Run("Database=batch Password=secret", out output));
+         Assert.Contains("usage: [path]SmartDb.exe", output);
+         Assert.Contains("Password=****", output);
+         Assert.Contains("Server parameter is required.", File.ReadAllText(log));
+      }
+   }
+}
