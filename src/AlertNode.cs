@@ -182,7 +182,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             this.node = new TreeNode("Alert Lists");
             node.ImageIndex = ALERT_IMAGE_INDEX;
             node.SelectedImageIndex = ALERT_IMAGE_INDEX;
-            this.nodeType = new TVNode(displayName,TVNodeType.Alert);
+            this.nodeType = new TVNode(displayName,(int)TVNode.TVNodeType.AlertLists);
             // The tag points back to this object so the tree can find the handler for the node.
             node.Tag = this;
             this.tv.SelectedNode.Nodes.Add(node);

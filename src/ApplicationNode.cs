@@ -199,7 +199,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
             // Add nodetype to appNode
 
-            nodeType = new TVNode(displayName, NodeTypes.Application);
+            nodeType = new TVNode(displayName, (int)TVNode.TVNodeType.Applications);
             // The tree node carries this object in Tag, so handlers can reach the INode behind a
             // clicked node.
             node.Tag = this;

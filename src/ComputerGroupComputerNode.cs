@@ -130,7 +130,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             node = new TreeNode(displayName);
             node.ImageIndex = COMPUTER_GROUP_COMPUTER_IMAGE_INDEX;
             node.SelectedImageIndex = COMPUTER_GROUP_COMPUTER_IMAGE_INDEX;
-            nodeType = new TVNode(displayName, (int)TVNodeType.COMPUTER_GROUP);
+            nodeType = new TVNode(displayName, (int)TVNode.TVNodeType.ComputerGroups);
             node.Tag = this;
             tv.SelectedNode.Nodes.Add(node);
 

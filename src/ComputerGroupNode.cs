@@ -170,7 +170,7 @@ namespace AlneNo.SmartBatch.SbAdmin
       node = new TreeNode(displayName);
       node.ImageIndex = ComputerGroupNode.COMPUTER_GROUP_IMAGE_INDEX;
       node.SelectedImageIndex = ComputerGroupNode.COMPUTER_GROUP_IMAGE_INDEX;
-      nodeType = new TVNode(displayName, (int)TVNodeType.ComputerGroupNode);
+      nodeType = new TVNode(displayName, (int)TVNode.TVNodeType.ComputerGroups);
       node.Tag = this;
       // The node is attached under whatever node is selected in the tree at the time, so the
       // parent must be selected before this is called.

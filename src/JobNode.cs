@@ -186,7 +186,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             node = new System.Windows.Forms.TreeNode(displayName);
             node.ImageIndex = JOB_IMAGE_INDEX;
             node.SelectedImageIndex = JOB_IMAGE_INDEX;
-            nodeType = new TVNode(displayName, FacadeUrl.Job);
+            nodeType = new TVNode(displayName, (int)TVNode.TVNodeType.Jobs);
             node.Tag = this; // First object added to objects found in Jobs directory
             // This adds the node under whatever tree node is selected, so a node must be selected
             // when this runs.

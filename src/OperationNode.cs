@@ -171,7 +171,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             node.ImageIndex = OPERATION_IMAGE_INDEX;
             node.SelectedImageIndex = OPERATION_IMAGE_INDEX;
             
-            nodeType = new TVNode(displayName, (int)Nodes.Operations);
+            nodeType = new TVNode(displayName, (int)TVNode.TVNodeType.Operations);
             // The tag holds this instance so that tree events can reach the node's handlers.
             node.Tag = this;
             // The node is added under whatever tree node is selected at the time, so the caller
@@ -364,13 +364,13 @@ namespace AlneNo.SmartBatch.SbAdmin
         private void SetColumnHeaders()
         {
             lv.Columns.Clear();
-            BaseNode.ListViewSetup(lv);
-            BaseNode.AddColumnHeader(lv, "Operation Name", GetHdrNameSize);
-            BaseNode.AddColumnHeader(lv, "Description", GetHdrDescriptionSize);
-            BaseNode.AddColumnHeader(lv, "Computer", GetHdrComputerNameSize);
-            BaseNode.AddColumnHeader(lv, "Next Run Date", GetHdrNextRunDateSize);
-            BaseNode.AddColumnHeader(lv, "Next Run Time", GetHdrNextRunTimeSize);
-            BaseNode.AddColumnHeader(lv, "Time Detail", GetHdrTimeDetailSize);
+            ListViewSetup(lv);
+            AddColumnHeader(lv, "Operation Name", GetHdrNameSize);
+            AddColumnHeader(lv, "Description", GetHdrDescriptionSize);
+            AddColumnHeader(lv, "Computer", GetHdrComputerNameSize);
+            AddColumnHeader(lv, "Next Run Date", GetHdrNextRunDateSize);
+            AddColumnHeader(lv, "Next Run Time", GetHdrNextRunTimeSize);
+            AddColumnHeader(lv, "Time Detail", GetHdrTimeDetailSize);
         }
 
         /// <summary>

@@ -253,7 +253,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			node.ImageIndex = PARAMETER_IMAGE_INDEX;
 			node.SelectedImageIndex = PARAMETER_IMAGE_INDEX;
 
-			nodeType = new TVNode(displayName, (int)NodeTypes.Scheduler);
+			nodeType = new TVNode(displayName, (int)TVNode.TVNodeType.Schedules);
 			
 			node.Tag = this;
 			// Adds under whatever tree node is selected at the time, so the caller must select the

@@ -150,7 +150,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			node.ImageIndex = ROLE_IMAGE_INDEX;
 			node.SelectedImageIndex = ROLE_IMAGE_INDEX;
 
-			nodeType = new TVNode(displayName, (int)NodeTypes.Role);
+			nodeType = new TVNode(displayName, (int)TVNode.TVNodeType.Role);
 			
 			node.Tag = this;
 			// Added under the security node of the main form, not under the selected tree node.

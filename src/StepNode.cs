@@ -235,7 +235,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             this.node.ImageIndex = STEP_IMAGE_INDEX;
             this.node.SelectedImageIndex = STEP_IMAGE_INDEX;
 
-            this.nodeType = new TVNode(displayName, TVNodeType.Step);
+            this.nodeType = new TVNode(displayName, (int)TVNode.TVNodeType.Steps);
             
             // The tree node carries this object in Tag, so handlers can cast Tag to INode and call
             // RefreshTv on it.
