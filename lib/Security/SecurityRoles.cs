@@ -1,0 +1,13 @@
+namespace AlneNo.SmartBatch.Security
+{
+   /// <summary>
+   /// The fixed security roles. The program shows each by its name's app settings
+   /// "&lt;name&gt;Role" (display name) and "&lt;name&gt;RoleDef" (description).
+   /// </summary>
+   public enum SecurityRoles
+   {
+      Administrator,
+      Operator,
+      Viewer
+   }
+}
