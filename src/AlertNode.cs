@@ -114,7 +114,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
         private void Help_Click(object sender, EventArgs e)
         {
-            AdminHelp.MyHelp(frmMain, HelpTypes.ShowTopicId, HelpTopics.LANRef.ToString());
+            AdminHelp.MyHelp(frmMain, HelpTypes.Topic, HelpTopics.LANRef.ToString());
         }
 
         private void AddContextMenuLv()

@@ -96,7 +96,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
         private void Help_Click(Object sender, EventArgs e)
         {
-            AdminHelp.MyHelp(frmMain, HelpTypes.Context, HelpTopics.ApplicationGroups.ToString());
+            AdminHelp.MyHelp(frmMain, HelpTypes.Topic, HelpTopics.ApplicationGroups.ToString());
         }
 
          
@@ -373,7 +373,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
             // prompt user before the delete action is taken
 
-            DialogResult result = RadMessageBox.Show(Msg.GetMsg(Msg.I_CONFIRM_DELETE, "Computer Group", name), Application.ProductName, MessageBoxButtons.OKCancel, RadMessageIcon.Question);
+            DialogResult result = RadMessageBox.Show(Msg.GetMsg(11, "Computer Group", name), Application.ProductName, MessageBoxButtons.OKCancel, RadMessageIcon.Question);
 
             if (result == DialogResult.OK)
             {

@@ -99,7 +99,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
         private void Help_Click(Object sender, EventArgs e)
         {
-            AdminHelp.MyHelp(frmMain, HelpTypes.Context, HelpTopics.ApplicationGroups.ToString());
+            AdminHelp.MyHelp(frmMain, HelpTypes.Topic, HelpTopics.ApplicationGroups.ToString());
         }
 
         #endregion

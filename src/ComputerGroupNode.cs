@@ -124,7 +124,7 @@ namespace AlneNo.SmartBatch.SbAdmin
     /// <param name="e"></param>
     private void Help_Click(object sender, EventArgs e)
     {
-      AdminHelp.MyHelp(frmMain, HelpTypes.HtmlHelp1, HelpTopics.monitor.ToString());
+      AdminHelp.MyHelp(frmMain, HelpTypes.Topic, HelpTopics.monitor.ToString());
     }
 
     /// <summary>

@@ -82,7 +82,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
         void Help_Click(object sender, System.EventArgs e)
         {
-            AdminHelp.MyHelp(frmMain, HelpTypes.HelpContext, HelpTopics.Dependency.ToString());
+            AdminHelp.MyHelp(frmMain, HelpTypes.Topic, HelpTopics.Dependency.ToString());
         }
 
         #region Menu routines

@@ -1439,12 +1439,12 @@ namespace AlneNo.SmartBatch.SbAdmin
 			// diagramObject picks the object help topic or the dependency help topic.
 			if (diagramObject == true)
 			{
-				AdminHelp.MyHelp(this, HelpTypes.HtmlHelp,
+				AdminHelp.MyHelp(this, HelpTypes.Topic,
 					Enum.GetName(typeof (HelpTopics), HelpTopics.StepDiagramBugFixed));
 			}
 			else
 			{
-				AdminHelp.MyHelp(this, HelpTypes.HtmlHelp,
+				AdminHelp.MyHelp(this, HelpTypes.Topic,
 					Enum.GetName(typeof (HelpTopics), HelpTopics.DependsDiagramBugFixed));
 			}
 		}

@@ -661,7 +661,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		private void helpContentsMenuItem_Click(object sender, System.EventArgs e)
 		{
 			// Help is opened by topic id, and the topic value is passed in its string form.
-			AdminHelp.MyHelp(this, HelpTypes.TopicId, HelpTopics.CmHeusrconvVal.ToString());
+			AdminHelp.MyHelp(this, HelpTypes.Topic, HelpTopics.CmHeusrconvVal.ToString());
 		}
 
 		/// <summary>

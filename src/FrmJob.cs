@@ -272,7 +272,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			MyToolTip.SetToolTip(btnMoveUp, "Move Step up in list");
 			MyToolTip.SetToolTip(btnMoveDown, "Move Step down in list");
 			
-			AdminHelp.SetHelp(this, hlpJobHtml,Enum.GetName(typeof(HelpTopics),HelpTopics.JobNew));
+			AdminHelp.SetHelp(this, hlpJobHtml,Enum.GetName(typeof(HelpTopics),HelpTopics.JOBS));
 			if(txtJobName.Text != null && txtJobName.Text.Length > 0)
 				DisplayJob();
 		}

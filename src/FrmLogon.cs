@@ -11,6 +11,7 @@ namespace AlneNo.SmartBatch.SbAdmin {
 	using System.Security.Principal;
 	using System.Runtime.Remoting;
 	using AlneNo.SmartBatch.Util;
+	using AlneNo.SmartBatch.Security;
 	using AlneNo.SmartBatch.Facade;
 	using AlneNo.SmartBatch.Data.EsDb;
 	using AlneNo.SmartBatch.DateSupport;
@@ -619,7 +620,7 @@ namespace AlneNo.SmartBatch.SbAdmin {
 		}
 
 		private void btnHelp_Click(object sender, EventArgs e) {
-			AdminHelp.MyHelp(this, HelpTypes.html, Enum.GetName(typeof(HelpTopics), HelpTopics.LoginHtml));
+			AdminHelp.MyHelp(this, HelpTypes.Topic, Enum.GetName(typeof(HelpTopics), HelpTopics.LoginHtml));
 		}
 
 		/// <summary>

@@ -251,12 +251,12 @@ namespace AlneNo.SmartBatch.SbAdmin
 
         private void mnuTutorial_Click(object sender, System.EventArgs e)
         {
-            AdminHelp.MyHelp(this, HelpTypes.IntroHelp, Enum.GetName(typeof(HelpTopics), HelpTopics.APITutorial));
+            AdminHelp.MyHelp(this, HelpTypes.Topic, Enum.GetName(typeof(HelpTopics), HelpTopics.APITutorial));
         }
 
         private void mnuHelpIndex_Click(object sender, System.EventArgs e)
         {
-            AdminHelp.MyHelp(this, HelpTypes.Manual, "");
+            AdminHelp.MyHelp(this, HelpTypes.Index, "");
         }
 
         private void mnuConnect_Click(object sender, System.EventArgs e)
@@ -595,7 +595,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
         private void tbHelp_Click(object sender, System.EventArgs e)
         {
-            AdminHelp.MyHelp(this, HelpTypes.IntroHelp, Enum.GetName(typeof(HelpTopics), HelpTopics.SecurityTopic));
+            AdminHelp.MyHelp(this, HelpTypes.Topic, Enum.GetName(typeof(HelpTopics), HelpTopics.Security));
         }
 
         private void tbNotifySetup_Click(object sender, System.EventArgs e)

@@ -128,7 +128,7 @@ namespace AlneNo.SmartBatch.SbAdmin {
             operatorDays.AddDay(chkSat);
 
             AdminHelp.SetHelp(this, hlpManageOperatorsHtml, Enum.GetName(typeof(HelpTopics),
-                HelpTopics.Operator));
+                HelpTopics.Operators));
             FrmMain.EnableOkApply(btnOk, btnApply, btnCancel, false);
         }
 

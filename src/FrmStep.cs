@@ -295,7 +295,7 @@ namespace AlneNo.SmartBatch.SbAdmin {
 			MyToolTip.SetToolTip(this.btnMoveUp, "Move Operation up in list");
 			MyToolTip.SetToolTip(this.btnMoveDown, "Move Operation down in list");
 
-			AdminHelp.SetHelp(this, this.hlpStepHtml, Enum.GetName(typeof(HelpTopics), HelpTopics.TOPIC_STEP));
+			AdminHelp.SetHelp(this, this.hlpStepHtml, Enum.GetName(typeof(HelpTopics), HelpTopics.Steps));
 		}
 
 		/// <summary> 

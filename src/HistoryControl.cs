@@ -421,7 +421,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
 		private void tbHelp_Click(object sender, EventArgs e)
 		{
-			AdminHelp.MyHelp(FrmMain.myFrmMain, HelpTypes.InitialHelpPage, HelpTopics.Recent_History.ToString());
+			AdminHelp.MyHelp(FrmMain.myFrmMain, HelpTypes.Topic, HelpTopics.History.ToString());
 		}
 
         private void lvHistory_CellFormatting(object sender, ListViewCellFormattingEventArgs e)

@@ -1033,7 +1033,7 @@ namespace AlneNo.SmartBatch.SbAdmin
         #region Menu
         private void Help_Click(object sender, System.EventArgs e)
         {
-            AdminHelp.MyHelp(frmMain, HelpTypes.Chm, HelpTopics.History.ToString());
+            AdminHelp.MyHelp(frmMain, HelpTypes.Topic, HelpTopics.History.ToString());
         }
 
         #endregion Menu

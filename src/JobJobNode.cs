@@ -78,7 +78,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
 		private void Help_Click(Object sender, EventArgs e)
 		{
-			AdminHelp.MyHelp(frmMain, HelpTypes.PARTIAL, HelpTopics.JOBS.ToString());
+			AdminHelp.MyHelp(frmMain, HelpTypes.Topic, HelpTopics.JOBS.ToString());
 		}
 
 		#endregion add/Edit code

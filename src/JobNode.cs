@@ -127,7 +127,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
         void Help_Click(Object sender, System.EventArgs e)
         {
-            AdminHelp.MyHelp(this.frmMain, HelpTypes.Admin, HelpTopics.Job_List_About.ToString());
+            AdminHelp.MyHelp(this.frmMain, HelpTypes.Topic, HelpTopics.JOBS.ToString());
         }
 
         void AddContextMenuTv()

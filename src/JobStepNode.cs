@@ -284,7 +284,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		internal static IFacade job = null;
 		private void DeleteJob(string name)
 		{
-			if(RadMessageBox.Show(Msg.GetMsg((int)SbXmlMsgs.MsgDelete, ObjectTypes.Job.ToString(), name), Application.ProductName, MessageBoxButtons.OKCancel, Telerik.WinControls.RadMessageIcon.Question) == DialogResult.OK)
+			if(RadMessageBox.Show(Msg.GetMsg(11, ObjectTypes.Job.ToString(), name), Application.ProductName, MessageBoxButtons.OKCancel, Telerik.WinControls.RadMessageIcon.Question) == DialogResult.OK)
 			{
 				JobData fd = new JobData();
 				fd.Name = name;

@@ -114,7 +114,7 @@ namespace AlneNo.SmartBatch.SbAdmin
         /// <param name="e"></param>
         private void Help_Click(object sender, EventArgs e)
         {
-            AdminHelp.MyHelp(frmMain, HelpTypes.Admin, HelpTopics.Operations.ToString());
+            AdminHelp.MyHelp(frmMain, HelpTypes.Topic, HelpTopics.Operations.ToString());
         }
 
         /// <summary>

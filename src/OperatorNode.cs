@@ -103,7 +103,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
 		private void Help_Click(object sender, EventArgs e)
 		{
-			AdminHelp.MyHelp(frmMain, HelpTypes.HELP, HelpTopics.Operators + "");
+			AdminHelp.MyHelp(frmMain, HelpTypes.Topic, HelpTopics.Operators + "");
 		}
 
 		//add to list context menu

@@ -117,7 +117,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
 		private void Help_Click(object sender, EventArgs e)
 		{
-			AdminHelp.MyHelp( frmMain, HelpTypes.HELP, HelpTopics.ParameterGroups + "");
+			AdminHelp.MyHelp( frmMain, HelpTypes.Topic, HelpTopics.SBAdminParamGroupDefinition + "");
 		}
              
 		//add to list context menu

@@ -141,7 +141,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		void DeleteUserName(string name)
 		{
             // Only shows the confirmation message. Its result is not used and nothing is deleted.
-            RadMessageBox.Show(Msg.GetMsg((int)MsgID.Delete, "User Name", name), System.Windows.Forms.Application.ProductName, System.Windows.Forms.MessageBoxButtons.OKCancel, RadMessageIcon.Question);
+            RadMessageBox.Show(Msg.GetMsg(11, "User Name", name), System.Windows.Forms.Application.ProductName, System.Windows.Forms.MessageBoxButtons.OKCancel, RadMessageIcon.Question);
 		}
 
 		public void InitialNode()

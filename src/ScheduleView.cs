@@ -2118,7 +2118,7 @@ namespace AlneNo.SmartBatch.SbAdmin
         /// </summary>
         private void tbHelp_Click(object sender, EventArgs e)
         {
-            AdminHelp.MyHelp(this, HelpTypes.HtmlHelp, System.Enum.GetName(typeof(HelpTopics), HelpTopics.Schedule));
+            AdminHelp.MyHelp(this, HelpTypes.Topic, System.Enum.GetName(typeof(HelpTopics), HelpTopics.Schedule));
         }
 
         /// <summary>

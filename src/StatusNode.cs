@@ -1206,7 +1206,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
         private void Help_Click(object sender, System.EventArgs e)
         {
-            AdminHelp.MyHelp(frmMain, HelpTypes.Admin, HelpTopics.StatusListHelp.ToString());
+            AdminHelp.MyHelp(frmMain, HelpTypes.Topic, HelpTopics.StatusListHelp.ToString());
         }
 
         public int GetHelpContextId()

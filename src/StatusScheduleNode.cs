@@ -94,7 +94,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		{
 			// The help topic is passed by its enum name, so renaming the HelpStatusSchedule member
 			// changes the topic that is opened.
-			AdminHelp.MyHelp(frmMain, HelpTypes.HTMLHelp, HelpTopics.HelpStatusSchedule.ToString());
+			AdminHelp.MyHelp(frmMain, HelpTypes.Topic, HelpTopics.HelpStatusSchedule.ToString());
 		}
 
 		private void AddContextMenuTv()

@@ -86,7 +86,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		private void Help_Click(object sender, EventArgs e)
 		{
 			// The topic is resolved by enum name, like the schedule node's help.
-			AdminHelp.MyHelp(frmMain, HelpTypes.HTMLHelp, HelpTopics.HelpStatusServer.ToString());
+			AdminHelp.MyHelp(frmMain, HelpTypes.Topic, HelpTopics.StatusServer.ToString());
 		}
 
 		private void AddContextMenuTv()

@@ -142,7 +142,7 @@ namespace AlneNo.SmartBatch.SbAdmin
         /// </summary>
         private void Help_Click(object sender, EventArgs e)
         {
-            AdminHelp.MyHelp(this.frmMain, HelpTypes.Forms, HelpTopics.FrmStep.ToString());
+            AdminHelp.MyHelp(this.frmMain, HelpTypes.Topic, HelpTopics.Steps.ToString());
         }
 
         /// <summary>

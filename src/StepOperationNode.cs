@@ -56,7 +56,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
 		private void Help_Click(object sender, EventArgs e)
 		{
-			AdminHelp.MyHelp(this.frmMain, HelpTypes.htContext, HelpTopics.Operations.ToString());
+			AdminHelp.MyHelp(this.frmMain, HelpTypes.Topic, HelpTopics.Operations.ToString());
 		}
 
 		private void AddContextMenuTv()

@@ -80,7 +80,7 @@ public class StepStepNode:BaseNode, INode {
     }// end Edit_Click
 
     private void Help_Click(object sender, EventArgs e) {
-        AdminHelp.MyHelp(frmMain, HelpTypes.sbHelp, HelpTopics.StepTopic.ToString());
+        AdminHelp.MyHelp(frmMain, HelpTypes.Topic, HelpTopics.Steps.ToString());
     }
 
     private void AddContextMenuTv() {
