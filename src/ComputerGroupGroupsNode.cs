@@ -209,14 +209,14 @@ namespace AlneNo.SmartBatch.SbAdmin
         {
             switch (cgd.Type)
             {
-                case ComputerGroupType.ALL:
+                case ComputerGroupType.All:
                     return "All";
 
                 
-                case ComputerGroupType.ROUND_ROBIN:
+                case ComputerGroupType.Round_Robin:
                     return "Round Robin";
 
-                case ComputerGroupType.SHARE_APPLICATIONS:
+                case ComputerGroupType.Grid_Application_Affinity:
                     return "Application Grid";
 
                 default:

@@ -216,9 +216,9 @@ namespace AlneNo.SmartBatch.SbAdmin
       {
         case ComputerGroupType.All:
           return "All";
-        case ComputerGroupType.RoundRobin:
+        case ComputerGroupType.Round_Robin:
           return "Round Robin";
-        case ComputerGroupType.Grid:
+        case ComputerGroupType.Grid_Application_Affinity:
           return "Application Grid";
         default:
           return "Round Robin";

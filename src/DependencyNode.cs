@@ -190,9 +190,9 @@ namespace AlneNo.SmartBatch.SbAdmin
 
         string GetTypeText(DependencyData dd)
         {
-            if(dd.DependencyType == DependencyTypes.ObjectDependency)return("Object to Object");
-            if(dd.DependencyType == DependencyTypes.FileExistence)return("File Existence");
-            if(dd.DependencyType == DependencyTypes.FileWatch)return("File Watch");
+            if(dd.DependencyType == DependencyTypes.ObjectToObject)return("Object to Object");
+            if(dd.DependencyType == DependencyTypes.FileExists)return("File Existence");
+            if(dd.DependencyType == DependencyTypes.DirectoryChange)return("File Watch");
             return("Unknown");
         }
         
@@ -240,14 +240,14 @@ namespace AlneNo.SmartBatch.SbAdmin
                     lvi["Description"] = dd.Description; 
                     lvi["Object Name"] = dd.ObjectName;
                     lvi["Object Type"] = dd.ObjectType;
-                    if(dd.DependencyType == DependencyTypes.FileWatch)
+                    if(dd.DependencyType == DependencyTypes.DirectoryChange)
                     {
                         // File Watch shows the directory joined with the file name, for example
                         // "C:\in" and "a.txt" give "C:\in\a.txt". File Existence shows FileName as
                         // stored.
                         lvi["File Name"] = Path.Combine(dd.DirName,dd.FileName);
                     }
-                    else if(dd.DependencyType == DependencyTypes.FileExistence)
+                    else if(dd.DependencyType == DependencyTypes.FileExists)
                     {
                         lvi["File Name"] = dd.FileName;
                     }

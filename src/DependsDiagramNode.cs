@@ -183,7 +183,7 @@ namespace AlneNo.SmartBatch.SbAdmin
         this.ToolTipText = string.Format(GenDB.dependsToolTip,
           @"File Exists Dependency", Environment.NewLine, dd.Name);
       }
-      else if (dd.DependencyType == DependencyTypes.FileWatch)
+      else if (dd.DependencyType == DependencyTypes.DirectoryChange)
       {
         if (d.completionOfObject)
         {

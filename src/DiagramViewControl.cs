@@ -844,7 +844,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
 
 		/// <summary>
-		/// Palette index per dependency type: FileExists and any other type use 1, FileWatcher uses
+		/// Palette index per dependency type: FileExists and any other type use 1, DirectoryChange uses
 		/// 12, ObjectToObject uses 13.
 		/// </summary>
 		private int GetDependsImageIndex(DependencyData dd)
@@ -854,7 +854,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 				return 1;
 			}
 
-			if (dd.DependencyType == DependencyTypes.FileWatcher)
+			if (dd.DependencyType == DependencyTypes.DirectoryChange)
 			{
 				return 12;
 			}
@@ -883,7 +883,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 					{
 						lo.LinkToText = string.Format(DependsFileExistsLinkMsg, objectType, objectName, dd.FileName);
 					}
-					else if (dd.DependencyType == DependencyTypes.FileWatcher)
+					else if (dd.DependencyType == DependencyTypes.DirectoryChange)
 					{
 						lo.LinkToText = string.Format(DependsFileWatchLinkMsg, objectType, objectName);
 					}

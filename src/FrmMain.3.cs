@@ -393,7 +393,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
         /// <summary>
         /// When timeOnly is set, only the start time is returned, whatever runBetween holds.
-        /// NoRepeat and any unlisted option give an empty string.
+        /// RunOnce and any unlisted option give an empty string.
         /// </summary>
         internal static string LowestTime(ScheduleRecurringOptions runBetween, DateTime startTime, bool timeOnly)
         {
@@ -403,16 +403,16 @@ namespace AlneNo.SmartBatch.SbAdmin
             }
             switch (runBetween)
             {
-                case ScheduleRecurringOptions.NoRepeat:
+                case ScheduleRecurringOptions.RunOnce:
                     return string.Empty;
 
-                case ScheduleRecurringOptions.RunAllDay:
+                case ScheduleRecurringOptions.RunEveryDay:
                     return "run all day starting at: " + startTime.ToShortTimeString();
 
-                case ScheduleRecurringOptions.RunMultiple:
+                case ScheduleRecurringOptions.SpecificTimes:
                     return "multiple times starting at: " + startTime.ToShortTimeString();
 
-                case ScheduleRecurringOptions.RunRecurring:
+                case ScheduleRecurringOptions.RunBetweenTimes:
                     return "recurring times starting at: " + startTime.ToShortTimeString();
 
                 default:

@@ -81,27 +81,27 @@ namespace AlneNo.SmartBatch.SbAdmin {
                 historyNode.cntlHistory.mnuOperations.Checked = true;
                 this.cntlHistory.mnuOperations.Checked = true;
                 this.cntlHistory.tbObject.Text = this.cntlHistory.mnuOperations.Text;
-                historyNode.listType = HistoryListType.Operations;
+                historyNode.listType = HistoryListType.Operation;
             }
 
             if (v.ToLower() == "steps") {
                 historyNode.cntlHistory.mnuSteps.Checked = true;
                 this.cntlHistory.mnuSteps.Checked = true;
                 this.cntlHistory.tbObject.Text = this.cntlHistory.mnuSteps.Text;
-                historyNode.listType = HistoryListType.Steps;
+                historyNode.listType = HistoryListType.Step;
             }
 
             if (v.ToLower() == "jobs") {
                 historyNode.cntlHistory.mnuJobs.Checked = true;
                 this.cntlHistory.mnuJobs.Checked = true;
                 this.cntlHistory.tbObject.Text = this.cntlHistory.mnuJobs.Text;
-                historyNode.listType = HistoryListType.Jobs;
+                historyNode.listType = HistoryListType.Job;
             }
 
             if (v.ToLower() == "audit info") {
                 historyNode.cntlHistory.mnuAuditInfo.Checked = true;
                 this.cntlHistory.mnuAuditInfo.Checked = true;
-                historyNode.listType = HistoryListType.AuditInfo;
+                historyNode.listType = HistoryListType.AuditInformation;
             }
 
             // The node's control and the main form's control must show the same list type, so the

@@ -423,60 +423,60 @@ namespace AlneNo.SmartBatch.SbAdmin
                 this.txtExitCodeExp.Text = od.ExitCodeExpression;
 
                 // Only one radio button can show the exit action, so the bits are tested in a
-                // fixed priority order: ExecNextInSeq, then Exit, then ExitResched, then Continue.
+                // fixed priority order: NextStep, then Stop, then StopAndReschedule, then Continue.
                 // If none of these bits is set, rbStop stays checked from SetDefaults.
-                if ((od.OnExitAction & Data.ExitAction.ExecNextInSeq) == Data.ExitAction.ExecNextInSeq)
+                if ((od.OnExitAction & Data.OnExit.NextStep) == Data.OnExit.NextStep)
                     this.rbNextStep.CheckState = CheckState.Checked;
-                else if ((od.OnExitAction & Data.ExitAction.Exit) == Data.ExitAction.Exit)
+                else if ((od.OnExitAction & Data.OnExit.Stop) == Data.OnExit.Stop)
                     this.rbStop.CheckState = CheckState.Checked;
-                else if ((od.OnExitAction & Data.ExitAction.ExitResched) == Data.ExitAction.ExitResched)
+                else if ((od.OnExitAction & Data.OnExit.StopAndReschedule) == Data.OnExit.StopAndReschedule)
                     this.rbStopAndResched.CheckState = CheckState.Checked;
-                else if ((od.OnExitAction & Data.ExitAction.Continue) == Data.ExitAction.Continue)
+                else if ((od.OnExitAction & Data.OnExit.Continue) == Data.OnExit.Continue)
                     this.rbContinue.CheckState = CheckState.Checked;
 
                 // Each notify, log-when and log-to flag is tested on its own. Each checkbox is set
                 // either way, replacing the defaults from SetDefaults.
-                if ((od.NotifyOn & Data.NotifyWhen.Start) == Data.NotifyWhen.Start)
+                if ((od.NotifyOn & Data.NotifyOption.Start) == Data.NotifyOption.Start)
                     this.chkStart.Checked = true;
                 else
                     this.chkStart.Checked = false;
 
-                if ((od.NotifyOn & Data.NotifyWhen.Success) == Data.NotifyWhen.Success)
+                if ((od.NotifyOn & Data.NotifyOption.Success) == Data.NotifyOption.Success)
                     this.chkSuccess.Checked = true;
                 else
                     this.chkSuccess.Checked = false;
 
-                if ((od.NotifyOn & Data.NotifyWhen.Failure) == Data.NotifyWhen.Failure)
+                if ((od.NotifyOn & Data.NotifyOption.Failure) == Data.NotifyOption.Failure)
                     this.chkFailure.Checked = true;
                 else
                     this.chkFailure.Checked = false;
 
-                if ((od.Logging & Data.LogWhen.Start) == Data.LogWhen.Start)
+                if ((od.Logging & Data.LogOption.Start) == Data.LogOption.Start)
                     this.chkStartLog.Checked = true;
                 else
                     this.chkStartLog.Checked = false;
 
-                if ((od.Logging & Data.LogWhen.Success) == Data.LogWhen.Success)
+                if ((od.Logging & Data.LogOption.Success) == Data.LogOption.Success)
                     this.chkSuccessLog.Checked = true;
                 else
                     this.chkSuccessLog.Checked = false;
 
-                if ((od.Logging & Data.LogWhen.Failure) == Data.LogWhen.Failure)
+                if ((od.Logging & Data.LogOption.Failure) == Data.LogOption.Failure)
                     this.chkFailureLog.Checked = true;
                 else
                     this.chkFailureLog.Checked = false;
 
-                if ((od.LogTo & Data.LogMechanism.Database) == Data.LogMechanism.Database)
+                if ((od.LogTo & Data.LogLocation.History) == Data.LogLocation.History)
                     this.chkHistory.Checked = true;
                 else
                     this.chkHistory.Checked = false;
 
-                if ((od.LogTo & Data.LogMechanism.WindowsEvent) == Data.LogMechanism.WindowsEvent)
+                if ((od.LogTo & Data.LogLocation.WindowsEventLog) == Data.LogLocation.WindowsEventLog)
                     this.chkWindowsEvent.Checked = true;
                 else
                     this.chkWindowsEvent.Checked = false;
 
-                if ((od.LogTo & Data.LogMechanism.CustomTextFile) == Data.LogMechanism.CustomTextFile)
+                if ((od.LogTo & Data.LogLocation.CustomLog) == Data.LogLocation.CustomLog)
                     this.chkCustom.Checked = true;
                 else
                     this.chkCustom.Checked = false;

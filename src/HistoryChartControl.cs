@@ -1232,7 +1232,7 @@ namespace AlneNo.SmartBatch.SbAdmin
                 historyList = HistoryFacade.Items(
                                 FrmMain.CurrentAppName, 
                                 HistoryListType.Operation,
-                                ObjectTypes.OPERATION.ToString(),
+                                ObjectTypes.Operation.ToString(),
                                 string.Empty,
                                 HistoryNode.HistoryLogEvents);
             }
@@ -1248,7 +1248,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
                 historyList = HistoryFacade.Items
                     (FrmMain.CurrentAppName,
-                    ObjectTypes.OPERATION.ToString(),
+                    ObjectTypes.Operation.ToString(),
                     string.Empty,
                     spec,
                     dateSpec,
@@ -1308,7 +1308,7 @@ namespace AlneNo.SmartBatch.SbAdmin
                 historyList = HistoryFacade.Items(
                     FrmMain.CurrentAppName, 
                     HistoryListType.Step,
-                    ObjectTypes.STEP.ToString(),
+                    ObjectTypes.Step.ToString(),
                     string.Empty,
                     HistoryNode.HistoryLogEvents);
             }
@@ -1323,7 +1323,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
                 historyList = HistoryFacade.Items
                     (FrmMain.CurrentAppName,
-                    ObjectTypes.STEP.ToString(),
+                    ObjectTypes.Step.ToString(),
                     string.Empty,
                     spec,
                     dateSpec,
@@ -1434,7 +1434,7 @@ namespace AlneNo.SmartBatch.SbAdmin
                 historyList = HistoryFacade.Items(
                                 FrmMain.CurrentAppName, 
                                 HistoryListType.Job,
-                                ObjectTypes.JOB.ToString(),
+                                ObjectTypes.Job.ToString(),
                                 string.Empty,
                                 HistoryNode.HistoryLogEvents);
             }
@@ -1449,7 +1449,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
                 historyList = HistoryFacade.Items
                     (FrmMain.CurrentAppName,
-                    ObjectTypes.JOB.ToString(),
+                    ObjectTypes.Job.ToString(),
                     string.Empty,
                     spec,
                     dateSpec,

@@ -152,7 +152,7 @@ namespace AlneNo.SmartBatch.SbAdmin
                     // Overwrites the shown start date with MinValue, which stays until a quick
                     // range or the calendar sets a date again.
                     startDate = DateTime.MinValue;
-                    historyNode.FillList(this.listType, false, HistoryDateSpecifier.NoSpecifiedDate, startDate);
+                    historyNode.FillList(this.listType, false, HistoryDateSpecifier.None, startDate);
                 }
                 else if (this.mnuStartWith.Checked)
                     historyNode.FillList(this.listType, false, HistoryDateSpecifier.StartWith, startDate);
@@ -191,22 +191,22 @@ namespace AlneNo.SmartBatch.SbAdmin
 
 			// Column positions follow the node's own list type, not this control's listType field;
 			// the mnu*_Click handlers change only the field before ReList runs.
-			if (this.HistoryNode.listType == HistoryListType.ForOperation)
+			if (this.HistoryNode.listType == HistoryListType.Operation)
 			{
 				baseIdx = 0;
 				historyNode.ColHdrOperationSize = Convert.ToInt32(this.lvHistory.Columns[3].Width);
 			}
-			else if (this.HistoryNode.listType == HistoryListType.ForStep)
+			else if (this.HistoryNode.listType == HistoryListType.Step)
 			{
 				baseIdx = 1;
 				historyNode.ColHdrStepSize = Convert.ToInt32(this.lvHistory.Columns[4].Width);
 			}
-			else if (this.HistoryNode.listType == HistoryListType.ForJob)
+			else if (this.HistoryNode.listType == HistoryListType.Job)
 			{
 				baseIdx = 2;
 				historyNode.ColHdrJobSize = Convert.ToInt32(this.lvHistory.Columns[5].Width);
 			}
-			else if (this.HistoryNode.listType == HistoryListType.ForAudit)
+			else if (this.HistoryNode.listType == HistoryListType.AuditInformation)
 			{
 				// Audit lists store only the date/time and computer widths saved above.
 				return;
@@ -267,7 +267,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		{
 			ClearMnuObjects();
 			mnuOperations.Checked = true;
-			listType = HistoryListType.ForOperation;
+			listType = HistoryListType.Operation;
 			this.tbObject.Text = mnuOperations.Text;
 			ReList();
 		}
@@ -276,7 +276,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		{
 			ClearMnuObjects();
 			mnuSteps.Checked = true;
-			listType = HistoryListType.ForStep;
+			listType = HistoryListType.Step;
 			this.tbObject.Text = mnuSteps.Text;
 			ReList();
 		}
@@ -285,7 +285,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		{
 			ClearMnuObjects();
 			mnuJobs.Checked = true;
-			listType = HistoryListType.ForJob;
+			listType = HistoryListType.Job;
 			this.tbObject.Text = mnuJobs.Text;
 			ReList();
 		}
@@ -294,7 +294,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		{
 			ClearMnuObjects();
 			mnuAuditInfo.Checked = true;
-			listType = HistoryListType.ForAudit;
+			listType = HistoryListType.AuditInformation;
 			this.tbObject.Text = mnuAuditInfo.Text;
 			ReList();
 		}

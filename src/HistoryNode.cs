@@ -632,9 +632,9 @@ namespace AlneNo.SmartBatch.SbAdmin
                         listType = HistoryListType.Operation;
                         cntlHistory.ClearMnuObjects();	// set history to state with all tasks checked
                     }
-                    // "All" uses the Items overload that takes the list type, while the other
+                    // "None" uses the Items overload that takes the list type, while the other
                     // specifiers use the date-based overload with dateSpecifier and dateTime.
-                    if (dateSpecifier == HistoryDateSpecifier.All)
+                    if (dateSpecifier == HistoryDateSpecifier.None)
                     {
                         #region details
                         if (listType.CompareTo(HistoryListType.Operation) == 0)
@@ -731,7 +731,7 @@ namespace AlneNo.SmartBatch.SbAdmin
         {
            // DateTime.Now is only a placeholder; the "All" specifier takes the overload that uses
            // no date.
-           AddRows(HistoryDateSpecifier.All, DateTime.Now);    
+           AddRows(HistoryDateSpecifier.None, DateTime.Now);    
         }
         private void AddItems(HistoryListType listType, HistoryDateSpecifier dateSpecifier, DateTime dateTime)
         {

@@ -225,7 +225,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			if (null == jd)
 				jd = (JobData) iJobs.Item(appName, tv.SelectedNode.Text);
 			
-			FrmSelectObjectExecute frm = new FrmSelectObjectExecute(appName, jd, ObjectAction.EXECUTE);
+			FrmSelectObjectExecute frm = new FrmSelectObjectExecute(appName, jd, ObjectAction.Execute);
 			jd.ModUser = System.Threading.Thread.CurrentPrincipal.Identity.Name;
 			if (frm.ShowDialog() == DialogResult.OK) 
 				iJobs.Execute(jd, null);
@@ -244,7 +244,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			JobData jd = (JobData) JobFacade.Items(appName)[appName + lv.SelectedItems[0].Text];
 			jd.ModUser = System.Threading.Thread.CurrentPrincipal.Identity.Name;
 
-			FrmSelectObjectExecute frm = new FrmSelectObjectExecute(appName, jd, ObjectAction.EXECUTE);
+			FrmSelectObjectExecute frm = new FrmSelectObjectExecute(appName, jd, ObjectAction.Execute);
 			if (frm.ShowDialog() == DialogResult.OK) 
 			{
 				try {iJobs.Execute(jd, null);} catch(System.ApplicationException ee)  {RemoteRequest.ProcessError("Execute", ee);}
@@ -281,7 +281,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
 		private void RunbookTv_Click(Object sender, EventArgs e)
 		{
-			ShowRunbook(AppName, ObjectTypes.JOB.ToString(),
+			ShowRunbook(AppName, ObjectTypes.Job.ToString(),
 				tv.SelectedNode.Text);
 		}
 
@@ -289,7 +289,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		{
 			if( 0 == lv.SelectedItems.Count ) return;
 
-			ShowRunbook(AppName, ObjectTypes.JOB.ToString(),
+			ShowRunbook(AppName, ObjectTypes.Job.ToString(),
 				lv.SelectedItems[0].Text);
 		}
 
@@ -306,7 +306,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		private void DiagramView_Click(object sender, EventArgs e)
 		{
 			if( lv.SelectedItems.Count > 0 )
-				frmMain.SetDiagramView(ObjectTypes.JOB.ToString(), lv.SelectedItems[0].Text);
+				frmMain.SetDiagramView(ObjectTypes.Job.ToString(), lv.SelectedItems[0].Text);
 		}
 
 		private void ReportView_Click(object sender, EventArgs e)
@@ -329,7 +329,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
 		private bool DeleteJob(string name)
 		{
-			if(RadMessageBox.Show(Msg.GetMsg(11, ObjectTypes.JOB.ToString(),  name), 
+			if(RadMessageBox.Show(Msg.GetMsg(11, ObjectTypes.Job.ToString(),  name), 
 				Application.ProductName, 
 				MessageBoxButtons.OKCancel, 
 				RadMessageIcon.Question) == DialogResult.OK)
@@ -365,7 +365,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
 		private bool okToDelete(string name)
 		{
-			if(RadMessageBox.Show(Msg.GetMsg(11, ObjectTypes.JOB.ToString(),  name), 
+			if(RadMessageBox.Show(Msg.GetMsg(11, ObjectTypes.Job.ToString(),  name), 
 				Application.ProductName, 
 				MessageBoxButtons.OKCancel, 
 				RadMessageIcon.Question) == DialogResult.OK)

@@ -250,11 +250,11 @@ namespace AlneNo.SmartBatch.SbAdmin
 		/// </summary>
 		private static string FormatTime(ScheduleData sd, System.Text.StringBuilder sb)
 		{
-			if (sd.RunBetween == ScheduleRecurringOptions.RunsOnce)
+			if (sd.RunBetween == ScheduleRecurringOptions.RunOnce)
 				sb.Append(string.Format(". {0}Runs once at {1}",Environment.NewLine, sd.StartTime.ToShortTimeString()));
-			else if (sd.RunBetween == ScheduleRecurringOptions.RunsAllDay)
+			else if (sd.RunBetween == ScheduleRecurringOptions.RunEveryDay)
 				sb.Append(string.Format(".{0}Runs all day",Environment.NewLine));
-			else if (sd.RunBetween == ScheduleRecurringOptions.RunsEvery)
+			else if (sd.RunBetween == ScheduleRecurringOptions.RunBetweenTimes)
 				sb.Append(string.Format(".{0}Runs from {1} to {2} every {3} minutes",
 							Environment.NewLine, sd.StartTime.ToShortTimeString(), sd.EndTime.ToShortTimeString(), sd.FreqMinutes));
 

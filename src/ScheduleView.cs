@@ -1121,9 +1121,9 @@ namespace AlneNo.SmartBatch.SbAdmin
             // The first repeat starts on NextRunDate at the schedule's start time of day.
             DateTime startTimeOfDay = sd.NextRunDate.Add(sd.StartTime.TimeOfDay);
             DateTime endTimeOfDay = System.DateTime.Now.Date;
-            // For AnyTime, repeats run until 23:59 on compareDate's day. Otherwise they run until
+            // For RunEveryDay, repeats run until 23:59 on compareDate's day. Otherwise they run until
             // the schedule's end time on today's date.
-            if (sd.RunBetween == ScheduleRecurringOptions.AnyTime)
+            if (sd.RunBetween == ScheduleRecurringOptions.RunEveryDay)
                 endTimeOfDay = this.compareDate.Add(new System.TimeSpan(23, 59, 0));
             else
                 endTimeOfDay = endTimeOfDay.Add(sd.EndTime.TimeOfDay);
@@ -1281,8 +1281,8 @@ namespace AlneNo.SmartBatch.SbAdmin
                 // Repeats within a day are drawn only for these two recurring options, and only
                 // while Show Recurring Times is checked. They are added once for every scheduled
                 // date the loop reaches.
-                if (sd.RunBetween == ScheduleRecurringOptions.AnyTime ||
-                    sd.RunBetween == ScheduleRecurringOptions.BetweenStartEndTimes)
+                if (sd.RunBetween == ScheduleRecurringOptions.RunEveryDay ||
+                    sd.RunBetween == ScheduleRecurringOptions.RunBetweenTimes)
                 {
                     if (chkShowRecurringTimes.MyCheckBox.Checked)
                     {

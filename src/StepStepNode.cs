@@ -231,7 +231,7 @@ public class StepStepNode:BaseNode, INode {
         if (sd == null) {
             sd = (StepData)stepFacade.Item(appName, lv.SelectedItems[0].Text);
         }
-        var frm = new FrmSelectObjectExecute(appName, sd, ObjectAction.ExecuteStep);
+        var frm = new FrmSelectObjectExecute(appName, sd, ObjectAction.Execute);
         // The current Windows identity is recorded as the modifying user before the dialog opens.
         // A cancelled dialog returns without calling Execute.
         sd.ModUser = System.Threading.Thread.CurrentPrincipal.Identity.Name;

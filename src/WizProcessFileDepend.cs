@@ -54,7 +54,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			                                            FrmMain.CurrentAppName,
 														frmName.txtName.Text,
 														frmName.txtName.Text,
-														DependencyTypes.FILECHECK,
+														DependencyTypes.FileExists,
 														frmName.cbObjectName.Text, 
 														frmName.cbObjectType.Text);
 			dep.FileName = frmName.txtFileName.Text;

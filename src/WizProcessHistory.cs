@@ -89,7 +89,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 				"Delete history records.", 
 				Convert.ToDateTime(frmHist.dtTime.Value),
 				Convert.ToInt32(frmHist.udEveryWeeks.Value),
-				ScheduleTypes.WEEKLY);
+				ScheduleTypes.Weekly);
 			
 			// Repeats the defaults ScheduleFill already set.
 			sch.ScheduleStartup = ScheduleStartupOptions.NoPreference;
@@ -102,31 +102,31 @@ namespace AlneNo.SmartBatch.SbAdmin
 			// while GetDay shows the first, so the summary could disagree.
 			if(frmHist.rbMon.CheckState == System.Windows.Forms.CheckState.Checked)
 			{
-				sch.DayOfWeek = ScheduleOnDayOfWeek.Monday;
+				sch.DayOfWeek = DayOfWeekOptions.Mon;
 			}
 			if(frmHist.rbTue.CheckState == System.Windows.Forms.CheckState.Checked)
 			{
-				sch.DayOfWeek = ScheduleOnDayOfWeek.Tuesday;
+				sch.DayOfWeek = DayOfWeekOptions.Tue;
 			}
 			if(frmHist.rbWed.CheckState == System.Windows.Forms.CheckState.Checked)
 			{
-				sch.DayOfWeek = ScheduleOnDayOfWeek.Wednesday;
+				sch.DayOfWeek = DayOfWeekOptions.Wed;
 			}
 			if(frmHist.rbThu.CheckState == System.Windows.Forms.CheckState.Checked)
 			{
-				sch.DayOfWeek = ScheduleOnDayOfWeek.Thursday;
+				sch.DayOfWeek = DayOfWeekOptions.Thu;
 			}
 			if(frmHist.rbFri.CheckState == System.Windows.Forms.CheckState.Checked)
 			{
-				sch.DayOfWeek = ScheduleOnDayOfWeek.Friday;
+				sch.DayOfWeek = DayOfWeekOptions.Fri;
 			}
 			if(frmHist.rbSat.CheckState == System.Windows.Forms.CheckState.Checked)
 			{
-				sch.DayOfWeek = ScheduleOnDayOfWeek.Saturday;
+				sch.DayOfWeek = DayOfWeekOptions.Sat;
 			}
 			if(frmHist.rbSun.CheckState == System.Windows.Forms.CheckState.Checked)
 			{
-				sch.DayOfWeek = ScheduleOnDayOfWeek.Sunday;
+				sch.DayOfWeek = DayOfWeekOptions.Sun;
 			}
 
 			// The schedule is added only when no schedule with this name exists for the
