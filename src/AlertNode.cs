@@ -225,7 +225,7 @@ namespace AlneNo.SmartBatch.SbAdmin
                 // property to null forces a fresh lookup on the next read.
                 if (alert == null)
                 {
-                    alert = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Alert.ToString());
+                    alert = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Alerts.ToString());
                 }
                 return alert;
             }
@@ -393,7 +393,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
                             // Fetched again before each delete, which also replaces the shared
                             // cached facade.
-                            alert = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Alert.ToString());
+                            alert = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Alerts.ToString());
                             alert.Delete(data);
                             Cursor.Current = Cursors.Default;
                     }

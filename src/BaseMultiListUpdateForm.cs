@@ -150,7 +150,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		{
 			cb.Items.Clear() ;
 			cb.Items.Add( "<none>") ;
-			SortedList compGroup = RemoteRequest.Instance().GetFacadeObject( FacadeUrl.COMPUTER_GROUP_FACADE_URL.ToString() ).Items( appName ) ;
+			SortedList compGroup = RemoteRequest.Instance().GetFacadeObject( FacadeUrl.ComputerGroups.ToString() ).Items( appName ) ;
 
 			cb.BeginUpdate() ;
 			// SortedList yields entries in key order, so that order sets the dropdown order.
@@ -182,7 +182,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		{
 			cb.Items.Clear();
 			cb.Items.Add( "<none>")	;	
-			SortedList schedule = RemoteRequest.Instance().GetFacadeObject( FacadeUrl.SCHEDULE_FACADE_URL.ToString() ).Items( appName ) ;
+			SortedList schedule = RemoteRequest.Instance().GetFacadeObject( FacadeUrl.Schedules.ToString() ).Items( appName ) ;
 
 			cb.BeginUpdate() ;
 			foreach( DictionaryEntry d in schedule )
@@ -219,7 +219,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		{
 			if( step == null )
 			{
-				step = RemoteRequest.Instance().GetFacadeObject( FacadeUrl.STEP_FACADE_URL.ToString() ) ;
+				step = RemoteRequest.Instance().GetFacadeObject( FacadeUrl.Steps.ToString() ) ;
 			}
 			return step ;
 		}
@@ -227,7 +227,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		{
 			if( job == null )
 			{
-				job = RemoteRequest.Instance().GetFacadeObject( FacadeUrl.JOB_FACADE_URL.ToString() ) ;
+				job = RemoteRequest.Instance().GetFacadeObject( FacadeUrl.Jobs.ToString() ) ;
 			}
 			return job ;
 		}
@@ -235,7 +235,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		{
 			if( operation == null )
 			{
-				operation = RemoteRequest.Instance().GetFacadeObject( FacadeUrl.OPERATION_FACADE_URL.ToString() ) ;
+				operation = RemoteRequest.Instance().GetFacadeObject( FacadeUrl.Operations.ToString() ) ;
 			}
 			return operation ;
 		}
@@ -243,7 +243,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		{
 			if( parameter == null )
 			{
-				parameter = RemoteRequest.Instance().GetFacadeObject( FacadeUrl.PARAMETER_FACADE_URL.ToString() ) ;
+				parameter = RemoteRequest.Instance().GetFacadeObject( FacadeUrl.Parameters.ToString() ) ;
 			}
 			return parameter ;
 		}

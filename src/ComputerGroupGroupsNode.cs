@@ -73,7 +73,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             {
                 if (computerGroupFacade == null)
                 {
-                    computerGroupFacade = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.ComputerGroup.ToString());
+                    computerGroupFacade = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.ComputerGroups.ToString());
                 }
                 return computerGroupFacade;
             }

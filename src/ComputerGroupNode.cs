@@ -66,7 +66,7 @@ namespace AlneNo.SmartBatch.SbAdmin
         // lets callers replace it.
         if (computerGroupFacade == null)
         {
-          computerGroupFacade = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.ComputerGroupServicesClient.ToString());
+          computerGroupFacade = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.ComputerGroups.ToString());
         }
         return computerGroupFacade;
       }

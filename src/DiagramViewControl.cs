@@ -566,7 +566,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			if (paramGroups == null)
 			{
 				paramGroups =
-					(IFacade) Activator.GetObject(typeof (IFacade), Remote.Url(FacadeUrl.ParamGroups.ToString()));
+					(IFacade) Activator.GetObject(typeof (IFacade), Remote.Url(FacadeUrl.ParameterGroups.ToString()));
 			}
 
 			return paramGroups;

@@ -37,7 +37,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             {
                 if (alert == null)
                 {
-                    alert = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Alert.ToString());
+                    alert = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Alerts.ToString());
                 }
                 return alert;
             }
@@ -54,7 +54,7 @@ namespace AlneNo.SmartBatch.SbAdmin
         {
             if (operators == null)
             {
-                operators = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Operator.ToString());
+                operators = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Operators.ToString());
             }
             return operators;
         }

@@ -658,9 +658,9 @@ namespace AlneNo.SmartBatch.SbAdmin
 				// service URL; any other computer is reached on its host at the port from
 				// FrmMain.GetRaPort.
 				if (this.cbComputers.Text.ToLower() == FrmMain.MyFrmMain.sbEsComputer.Text.ToLower())
-					tw = (IFileData)Activator.GetObject(typeof(IFileData), Remote.Url(FacadeUrl.FileService.ToString()));
+					tw = (IFileData)Activator.GetObject(typeof(IFileData), Remote.Url(FacadeUrl.FileData.ToString()));
 				else
-					tw = (IFileData)Activator.GetObject(typeof(IFileData), Remote.Url(FacadeUrl.FileService.ToString(), this.cbComputers.Text, FrmMain.GetRaPort()));
+					tw = (IFileData)Activator.GetObject(typeof(IFileData), Remote.Url(FacadeUrl.FileData.ToString(), this.cbComputers.Text, FrmMain.GetRaPort()));
 
 				tw.SaveFile(startFileName, editor.Document.Text);
 				// The change flag is cleared only after the remote save returns; a failure keeps

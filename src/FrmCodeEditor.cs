@@ -470,7 +470,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 					// The central facade looks the group up by application name and group name. If
 					// the result is not a ComputerGroupData, the cast throws and the catch below
 					// handles it.
-					ComputerGroupData cgd = (ComputerGroupData)RemoteRequest.Instance().GetFacadeObject(FacadeUrl.CentralFacadeUrl.ToString()).Item(this.operationData.AppName, this.operationData.ComputerGroup);
+					ComputerGroupData cgd = (ComputerGroupData)RemoteRequest.Instance().GetFacadeObject(FacadeUrl.ComputerGroups.ToString()).Item(this.operationData.AppName, this.operationData.ComputerGroup);
 			
 					// Computers are added in the order the group returns them, so the first one
 					// becomes the default selection.

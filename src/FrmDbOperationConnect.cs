@@ -323,7 +323,7 @@ namespace AlneNo.SmartBatch.SbAdmin
         {
             if (paramGroup == null)
             {
-                paramGroup = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.PARAMGROUP.ToString());
+                paramGroup = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.ParameterGroups.ToString());
             }
             return (paramGroup);
         }

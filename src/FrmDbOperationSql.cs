@@ -321,7 +321,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			if (this.paramGroup == null)
 			{
 				this.paramGroup = RemoteRequest.Instance().GetFacadeObject(
-					  FacadeUrl.PARAMETER_GROUP.ToString());
+					  FacadeUrl.ParameterGroups.ToString());
 			}
 			return this.paramGroup;
 		}

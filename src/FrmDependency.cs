@@ -1842,7 +1842,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             // from outside is used as it is.
             if (this.job == null)
             {
-                job = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Job.ToString());
+                job = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Jobs.ToString());
             }
             return this.job;
         }
@@ -1853,7 +1853,7 @@ namespace AlneNo.SmartBatch.SbAdmin
         {
             if (this.step == null)
             {
-                step = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Step.ToString());
+                step = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Steps.ToString());
             }
             return this.step;
         }
@@ -1864,7 +1864,7 @@ namespace AlneNo.SmartBatch.SbAdmin
         {
             if (this.operation == null)
             {
-                operation = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Operation.ToString());
+                operation = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Operations.ToString());
             }
             return this.operation;
         }

@@ -645,7 +645,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             cb.Items.Add("<none>");
             cb.Items.Add("<all>");
             RemoteRequest rr = RemoteRequest.Instance();
-            IFacade facade = (IFacade)rr.GetFacadeObject(FacadeUrl.ParamGroup.ToString());
+            IFacade facade = (IFacade)rr.GetFacadeObject(FacadeUrl.ParameterGroups.ToString());
 
             // A SortedList enumerates in key order, so the groups appear in that order after the
             // two fixed entries.
@@ -672,7 +672,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             cb.Items.Add("<none>");
             cb.Items.Add("<all>");
             RemoteRequest rr = RemoteRequest.Instance();
-            IFacade facade = (IFacade)rr.GetFacadeObject(FacadeUrl.ParamGroup.ToString());
+            IFacade facade = (IFacade)rr.GetFacadeObject(FacadeUrl.ParameterGroups.ToString());
 
             // Same fill and selection rules as GetParamGroupsCb.
             SortedList paramGroups = facade.Items(appName);
@@ -697,7 +697,7 @@ namespace AlneNo.SmartBatch.SbAdmin
         {
             cb.Items.Clear();
             cb.Items.Add("<none>");
-            IFacade facade = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Alert.ToString());
+            IFacade facade = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Alerts.ToString());
 
             cb.BeginUpdate();
             if (facade != null && facade.Items(appName).Count != 0)

@@ -1075,7 +1075,7 @@ namespace AlneNo.SmartBatch.SbAdmin {
         /// </summary>
         private IFacade GetOperatorObject() {
             if (operators == null) {
-                operators = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.OPERATOR.ToString());
+                operators = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Operators.ToString());
             }
             return operators;
         }

@@ -28,28 +28,28 @@ namespace AlneNo.SmartBatch.SbAdmin
         internal IFacade GetScheduleObject()
         {
             if (schedule == null)
-                schedule = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.ScheduleObject.ToString());
+                schedule = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Schedules.ToString());
             return schedule;
         }
         IFacade job;
         internal IFacade GetJobObject()
         {
             if (job == null)
-                job = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.JobObject.ToString());
+                job = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Jobs.ToString());
             return job;
         }
         IFacade step;
         internal IFacade GetStepObject()
         {
             if (step == null)
-                step = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.StepObject.ToString());
+                step = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Steps.ToString());
             return step;
         }
         IFacade operation;
         internal IFacade GetOperationObject()
         {
             if (operation == null)
-                operation = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.OperationObject.ToString());
+                operation = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Operations.ToString());
             return operation;
         }
 

@@ -92,7 +92,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		{
 			if (paramGroup == null)
 			{
-				paramGroup = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.ParamGroup.ToString());
+				paramGroup = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.ParameterGroups.ToString());
 			}
 			return paramGroup;
 		}
@@ -100,7 +100,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		{
 			if (parameters == null)
 			{
-				parameters = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Param.ToString());
+				parameters = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Parameters.ToString());
 			}
 			return parameters;
 		}
@@ -757,7 +757,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		{
 			if (paramGroup == null)
 			{
-				paramGroup = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.ParamGroup.ToString());
+				paramGroup = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.ParameterGroups.ToString());
 			}
 			return paramGroup;
 		}

@@ -41,7 +41,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             // writes into the fetched object.
             if (null == jobData || null == jobData.JobSteps)
             {
-                IFacade f = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.JOB.ToString());
+                IFacade f = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Jobs.ToString());
                 jobData = (JobData)f.Item(appName, jobName);
             }
 
@@ -64,7 +64,7 @@ namespace AlneNo.SmartBatch.SbAdmin
         private void FillCbOperations()
         {
             cbOperations.Items.Clear();
-            IFacade f = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.STEP.ToString());
+            IFacade f = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Steps.ToString());
             // The operations always come from the server by stepName, not from a passed StepData.
             // Their combo positions follow StepOperations order, which OK stores as the sequence
             // number.

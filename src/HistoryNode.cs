@@ -994,14 +994,14 @@ namespace AlneNo.SmartBatch.SbAdmin
                 {
                     // perform locally
                     fd = (IFileData)Activator.GetObject(typeof(IFileData),
-                        Remote.Url(FacadeUrl.FileDataStream.ToString()));
+                        Remote.Url(FacadeUrl.FileData.ToString()));
 
                 }
                 else
                 {
                     // perform remotely on specified server
                     fd = (IFileData)Activator.GetObject(typeof(IFileData),
-                        Remote.Url(FacadeUrl.FileDataStream.ToString(), computerName, FrmMain.GetRaPort()));
+                        Remote.Url(FacadeUrl.FileData.ToString(), computerName, FrmMain.GetRaPort()));
                 }
                 // Only OutputFile is set on this HistoryData; it is the sole value passed to
                 // GetApplicationLogFile here.

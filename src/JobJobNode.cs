@@ -47,7 +47,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             get
             {
                 if (null == jobFacade)
-                    jobFacade = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.JOBS_FULL_NAME.ToString());
+                    jobFacade = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Jobs.ToString());
                 return jobFacade;
             }
 
@@ -220,7 +220,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
 		private void ExecuteJob(string name)
 		{
-			IJobs iJobs = (IJobs) RemoteRequest.Instance().GetFacadeObject(FacadeUrl.JOBS_FULL_NAME.ToString());
+			IJobs iJobs = (IJobs) RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Jobs.ToString());
 
 			if (null == jd)
 				jd = (JobData) iJobs.Item(appName, tv.SelectedNode.Text);
@@ -239,7 +239,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		private void Execute_Click(Object sender, EventArgs e)
 		{
 			if (0 == lv.SelectedItems.Count) return;
-			IJobs iJobs = (IJobs) RemoteRequest.Instance().GetFacadeObject(FacadeUrl.JOBS_FULL_NAME.ToString());
+			IJobs iJobs = (IJobs) RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Jobs.ToString());
 
 			JobData jd = (JobData) JobFacade.Items(appName)[appName + lv.SelectedItems[0].Text];
 			jd.ModUser = System.Threading.Thread.CurrentPrincipal.Identity.Name;

@@ -45,7 +45,7 @@ namespace AlneNo.SmartBatch.SbAdmin
                 // The facade is fetched remotely only on first use. Later calls reuse the same
                 // object until something assigns a new one.
                 if (job == null)
-                    job = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Job.ToString());
+                    job = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Jobs.ToString());
 
                 return job;
             }
@@ -186,7 +186,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             node = new System.Windows.Forms.TreeNode(displayName);
             node.ImageIndex = JOB_IMAGE_INDEX;
             node.SelectedImageIndex = JOB_IMAGE_INDEX;
-            nodeType = new TVNode(displayName, FacadeUrl.Job);
+            nodeType = new TVNode(displayName, (int)TVNode.TVNodeType.Jobs);
             node.Tag = this; // First object added to objects found in Jobs directory
             // This adds the node under whatever tree node is selected, so a node must be selected
             // when this runs.
@@ -234,7 +234,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             // This reads the static field directly instead of going through Jobs. Every fill
             // reloads from the facade and never uses or updates the cached list.
             if (job == null)
-                job = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Job.ToString());
+                job = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Jobs.ToString());
 
             sortedList = job.Items(appName);
             // When the facade returns null, the list stays empty and the status text stays blank.
@@ -343,7 +343,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             lv.BeginUpdate();
             try
             {
-                IJobs job = (IJobs)RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Job.ToString());
+                IJobs job = (IJobs)RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Jobs.ToString());
 
                 for (int item = 0; item < lv.SelectedItems.Count; ++item)
                 {
@@ -490,7 +490,7 @@ namespace AlneNo.SmartBatch.SbAdmin
                         jd.AppName = this.appName;
                         // A fresh facade is fetched for each delete and replaces the shared static
                         // one.
-                        job = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Job.ToString());
+                        job = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Jobs.ToString());
                         job.Delete(jd);
                         items.Add(lv.SelectedItems[item]);
                         Cursor.Current = Cursors.Default;

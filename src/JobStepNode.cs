@@ -71,7 +71,7 @@ namespace AlneNo.SmartBatch.SbAdmin
  		}
 		private void ExecuteTv_Click(object sender, System.EventArgs e)
 		{
-			AlneNo.SmartBatch.Facade.ISteps fsd = (AlneNo.SmartBatch.Facade.ISteps)RemoteRequest.Instance().GetFacadeObject(FacadeUrl.StepFacadeUrl.ToString());
+			AlneNo.SmartBatch.Facade.ISteps fsd = (AlneNo.SmartBatch.Facade.ISteps)RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Steps.ToString());
 			FrmSelectObjectExecute f = new FrmSelectObjectExecute(appName, sd, ObjectAction.Execute);
 			// ModUser is set to the current Windows identity before the dialog so the execute
 			// request records who ran it.
@@ -92,7 +92,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		private void ExecuteLv_Click(object sender, System.EventArgs e)
 		{
 			if(lv.SelectedItems.Count == 0)return;
-			AlneNo.SmartBatch.Facade.ISteps fsd = (AlneNo.SmartBatch.Facade.ISteps)RemoteRequest.Instance().GetFacadeObject(FacadeUrl.StepFacadeUrl.ToString());
+			AlneNo.SmartBatch.Facade.ISteps fsd = (AlneNo.SmartBatch.Facade.ISteps)RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Steps.ToString());
 			// The facade's item collection is keyed by the application name followed by the step
 			// name.
 			AlneNo.SmartBatch.Data.StepData sd = (StepData)((IFacade)fsd).Items(appName)[appName + lv.SelectedItems[0].Text];
@@ -176,7 +176,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			// instead of asking the facade again.
 			if(sd == null)
 			{
-				sd = (StepData)RemoteRequest.Instance().GetFacadeObject(FacadeUrl.StepFacadeUrl.ToString()) .Item(appName, jsd.StepName);
+				sd = (StepData)RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Steps.ToString()) .Item(appName, jsd.StepName);
 			}
 			if(sd == null)
 				return;
@@ -289,7 +289,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 				JobData fd = new JobData();
 				fd.Name = name;
                 fd.AppName = appName;
-                job = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.JobFacadeUrl.ToString());
+                job = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Jobs.ToString());
 				try
 				{
 					job.Delete((IData)fd);
@@ -332,7 +332,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             // before the list has been filled.
             if (sd == null)
             {
-                sd = (StepData)RemoteRequest.Instance().GetFacadeObject(FacadeUrl.StepFacadeUrl.ToString()).Item(appName, jsd.StepName);
+                sd = (StepData)RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Steps.ToString()).Item(appName, jsd.StepName);
             }
             sortedList = sd.StepOperations;
             if (sortedList == null) return;
@@ -832,7 +832,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		{
 			// The facade is stored in a static field, so all NotifyNode instances share the last
 			// one fetched.
-			notifyFacade = (Notifications)RemoteRequest.Instance().GetFacadeObject(FacadeUrl.NotificationFacadeUrl.ToString());
+			notifyFacade = (Notifications)RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Notification.ToString());
 			notifyFacade.DeleteAll(appName);
 		}
 

@@ -260,7 +260,7 @@ namespace AlneNo.SmartBatch.SbAdmin
                 // because the field is static.
                 if(operation == null)
                 {
-                    operation = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Operation.ToString());
+                    operation = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Operations.ToString());
                 }
                 return operation;
             }
@@ -440,7 +440,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
 						// Each confirmed row fetches the facade again and sends its own Execute
 						// request, so a selection of ten confirmed rows makes ten server calls.
-						IOperations oper = (IOperations) RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Operation.ToString());
+						IOperations oper = (IOperations) RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Operations.ToString());
 						// The key into the returned list is appName followed by the item text with
 						// no separator, e.g. appName "Payroll" and item "Nightly" look up
 						// "PayrollNightly". This reads the static operation field directly, so it
@@ -580,7 +580,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
                             // This replaces the shared static facade that the Operation property
                             // and execute also use.
-                            operation = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Operation.ToString());
+                            operation = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Operations.ToString());
                             operation.Delete(c);
                             // A row is queued for removal only after its server delete returns; a
                             // failed delete is reported by ProcessError and leaves that row in the

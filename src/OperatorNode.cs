@@ -217,7 +217,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			{
 				if( oper == null)
 				{
-					oper = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.OperatorFacade.ToString());
+					oper = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Operators.ToString());
 				}
 				return oper;
 			}
@@ -389,7 +389,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 							operData.AppName = appName;	
 							// Fetches the facade again before each delete, replacing the cached
 							// instance used by Oper.
-							oper = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.OperatorFacade.ToString());
+							oper = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Operators.ToString());
 							operData.ModUser = WindowsIdentity.GetCurrent().Name;
 							Oper.Delete( operData);
 							items.Add( lv.SelectedItems[i]);

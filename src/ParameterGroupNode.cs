@@ -44,7 +44,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			{
 				if( parameterGroupsFacade == null)
 				{
-					parameterGroupsFacade = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.ParamGroupsFacade.ToString());
+					parameterGroupsFacade = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.ParameterGroups.ToString());
 				}
 				return parameterGroupsFacade;
 			}

@@ -68,7 +68,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 				// setter makes the next read fetch a new facade object.
 				if (paramFacade == null)
 				{
-					paramFacade = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Param.ToString());
+					paramFacade = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Parameters.ToString());
 				}
 
 				return paramFacade;
@@ -304,7 +304,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             // lazy fetch.
             if (paramFacade == null)
             {
-                paramFacade = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Param.ToString());
+                paramFacade = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Parameters.ToString());
             }
             
 			((RadItem)FrmMain.MyFrmMain.sbListCount).Text = "";

@@ -184,7 +184,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
             if (sb32App == null)
             {
-                string url = FacadeUrl.SB32AppUrl.ToString();
+                string url = FacadeUrl.SmartBatch.ToString();
                 sb32App = RemoteRequest.Instance().GetFacadeObject(url);
             }
 

@@ -219,7 +219,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 				// The facade is created on first use and cached. Assigning null through the setter
 				// makes the next read fetch a new one.
 				if (job == null)
-				 job = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Job.ToString());
+				 job = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Jobs.ToString());
 				return job;
 			}
 			set { job = value; }
@@ -228,7 +228,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		{
 			get {
 				if (step == null)
-				 step = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Step.ToString());
+				 step = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Steps.ToString());
 				return step;
 			}
 			set { step = value; }
@@ -237,7 +237,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		{
 			get {
 				if (operation == null)
-				 operation = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Operation.ToString());
+				 operation = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Operations.ToString());
 				return operation;
 			}
 			set { operation = value; }

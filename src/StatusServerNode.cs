@@ -77,7 +77,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		{
 			get {
 				if (serverSettings == null)
-				 serverSettings = (IServerSettings) RemoteRequest.Instance().GetFacadeObject(FacadeUrl.ServerSetting.ToString());
+				 serverSettings = (IServerSettings) RemoteRequest.Instance().GetFacadeObject(FacadeUrl.ServerSettings.ToString());
 				return serverSettings;
 			}
 			set { serverSettings = value; }

@@ -72,7 +72,7 @@ namespace AlneNo.SmartBatch.SbAdmin
                 {
                     // The facade is fetched on first use and then cached for all StepNode
                     // instances; the setter lets it be replaced.
-                    stepFacade = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Step.ToString());
+                    stepFacade = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Steps.ToString());
                 }
 
                 return stepFacade;
@@ -89,7 +89,7 @@ namespace AlneNo.SmartBatch.SbAdmin
                 {
                     // This caches a separate reference from the same facade address, typed as
                     // ISteps.
-                    stepFacadeShort = (ISteps) RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Step.ToString());
+                    stepFacadeShort = (ISteps) RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Steps.ToString());
                 }
 
                 return stepFacadeShort;
@@ -467,7 +467,7 @@ namespace AlneNo.SmartBatch.SbAdmin
                     {
                         Cursor.Current = Cursors.WaitCursor;
                         // The facade is fetched again here rather than taken from StepFacadeShort.
-                        var facade = (ISteps) RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Step.ToString());
+                        var facade = (ISteps) RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Steps.ToString());
 
                         //Populate the StepData Object.
                         var stepData =

@@ -182,7 +182,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			// refreshes reuse the same object instead of calling the facade again.
 			if(od == null)
 			{
-				od = (OperationData)RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Operation.ToString()).Item(appName, sod.OperationName);
+				od = (OperationData)RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Operations.ToString()).Item(appName, sod.OperationName);
 			}
 
 			// When the facade finds no operation with the step's operation name, the list stays
@@ -293,7 +293,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			{
 				if(ExecuteIt(tv.SelectedNode.Text))
 				{
-					IOperations o = (IOperations)RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Operation.ToString());
+					IOperations o = (IOperations)RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Operations.ToString());
 
 
 					// The current Windows principal is recorded as the modifying user before the
@@ -320,7 +320,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			{
 				if(ExecuteIt(lv.SelectedItems[0].Text))
 				{
-					IOperations o = (IOperations)RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Operation.ToString());
+					IOperations o = (IOperations)RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Operations.ToString());
 
 					// The list path reloads the operation by name through the shared facade, so it
 					// runs what the server has stored rather than the cached od.
@@ -391,7 +391,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			{
 				if(operation == null)
 				{
-					operation = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Operation.ToString());
+					operation = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Operations.ToString());
 				}
 				return operation;
 			}

@@ -77,7 +77,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			{
 				// A failure of the remote add is reported through ProcessError and turns into
 				// false, which keeps the wizard open.
-				IFacade remote = (IFacade)Activator.GetObject(typeof(IDependency), Remote.Url(FacadeUrl.BTCHDEP.ToString()));
+				IFacade remote = (IFacade)Activator.GetObject(typeof(IDependency), Remote.Url(FacadeUrl.Dependency.ToString()));
 				remote.Add(dep);
 
 				return true;
