@@ -7,13 +7,10 @@ using System.ServiceProcess;
 using ActiproSoftware.SyntaxEditor;
 using AlneNo.SmartBatch.Facade;
 using Rentator.Services.TaskScheduler;
-using AddSchedule = AlneNo.SmartBatch.SbAdmin.AddSchedule;
-using DomainConfig = AlneNo.SmartBatch.SbAdmin.DomainConfig;
 using AlneNo.SmartBatch.Data;
 using AlneNo.SmartBatch.Util;
 using AlneNo.SmartBatch.SbAdmin;
 using AlneNo.SmartBatch.DateSupport;
-using AlneNo.SmartBatch.CommonFacade;
 using Telerik.WinControls.UI;
 using Telerik.WinControls;
 

@@ -18,7 +18,6 @@ using ActiproSoftware.SyntaxEditor.Addons.VB.Ast;
 using ActiproSoftware.SyntaxEditor.Commands;
 using Telerik.WinControls.UI;
 using AlneNo.SmartBatch.Util;
-using AlneNo.SmartBatch.CommonFacade;
 using AlneNo.SmartBatch.Data;
 using AlneNo.SmartBatch.Facade;
 

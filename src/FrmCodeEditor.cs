@@ -18,7 +18,6 @@ namespace AlneNo.SmartBatch.SbAdmin
 	using AlneNo.SmartBatch.Facade;
 	using AlneNo.SmartBatch.Data;
 	using AlneNo.SmartBatch.Util;
-	using AlneNo.SmartBatch.CommonFacade;
 	using AlneNo.SmartBatch.DateSupport;
 
 	/// <summary>

@@ -12,7 +12,6 @@ namespace AlneNo.SmartBatch.SbAdmin {
 	using System.Runtime.Remoting;
 	using AlneNo.SmartBatch.Util;
 	using AlneNo.SmartBatch.Facade;
-	using AlneNo.SmartBatch.Data.EsDb;
 	using AlneNo.SmartBatch.DateSupport;
 	using System.Text;
 	using System.IO;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Telerik.WinControls.UI;
 using AlneNo.SmartBatch.Util;
 using AlneNo.SmartBatch.Facade;
-using AlneNo.SmartBatch.CommonFacade;
 
 namespace AlneNo.SmartBatch.SbAdmin
 {

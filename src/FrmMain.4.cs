@@ -9,10 +9,7 @@ namespace AlneNo.SmartBatch.SbAdmin
     using System.Windows.Forms;
     using Colors = AlneNo.SmartBatch.Util.Colors;
     using UtilTools = AlneNo.SmartBatch.Util.Tools;
-    using Servers = AlneNo.SmartBatch.Facade.Adapters.Servers;
-    using DataSet = AlneNo.SmartBatch.Data.DataSet;
 
-    using AlneNo.SmartBatch.CommonFacade.Adapters;
     using AlneNo.SmartBatch.DateSupport;
     using AlneNo.SmartBatch.Facade;
     using AlneNo.SmartBatch.Util;

@@ -10,7 +10,6 @@ using System.Runtime.Remoting;
 
 using AlneNo.SmartBatch.Data;
 using AlneNo.SmartBatch.Facade;
-using AlneNo.SmartBatch.CommonFacade;
 using AlneNo.SmartBatch.Util;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;

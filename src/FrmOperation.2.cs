@@ -13,7 +13,6 @@ using AlneNo.SmartBatch.Data;
 using AlneNo.SmartBatch.Util;
 using AlneNo.SmartBatch.Facade;
 using Telerik.WinControls;
-using AlneNo.SmartBatch.CommonFacade;
 using AlneNo.SmartBatch.Security;
 
 namespace AlneNo.SmartBatch.SbAdmin

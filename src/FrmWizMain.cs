@@ -5,9 +5,7 @@ using System.Drawing;
 using AlneNo.SmartBatch.Data;
 using AlneNo.SmartBatch.Facade;
 using AlneNo.SmartBatch.Util;
-using RemoteRequest = AlneNo.SmartBatch.SbAdmin.Utility.RemoteRequest;
 
-using ParamOptions = AlneNo.SmartBatch.Data.ParameterOptions;
 using ReflectionIT.Common.Windows.Forms;
 using System.Collections;
 using Telerik.WinControls;

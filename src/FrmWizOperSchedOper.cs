@@ -1,6 +1,4 @@
 using AlneNo.SmartBatch.Data;
-using AlneNo.SmartBatch.Facade.ComputerFacade;
-using AlneNo.SmartBatch.Facade.ExecutabletFacade;
 using AlneNo.SmartBatch.Util;
 
 using Syntax = ActiproSoftware.SyntaxEditor;

@@ -1,6 +1,5 @@
 namespace AlneNo.SmartBatch.SbAdmin
 {
-    using AlneNo.SmartBatch.CommonFacade;
     using AlneNo.SmartBatch.Data;
     using AlneNo.SmartBatch.Facade;
     using AlneNo.SmartBatch.Util;

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Windows.Forms;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
-using AlneNo.SmartBatch.CommonFacade;
 using AlneNo.SmartBatch.Facade;
 using AlneNo.SmartBatch.Data;
 using AlneNo.SmartBatch.Util;

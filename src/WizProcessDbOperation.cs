@@ -7,7 +7,6 @@ using System.Text;
 using AlneNo.SmartBatch.Data;
 using AlneNo.SmartBatch.Facade;
 using AlneNo.SmartBatch.Util;
-using RemoteRequest = AlneNo.SmartBatch.SbAdmin.Utility.RemoteRequest;
 
 namespace AlneNo.SmartBatch.SbAdmin
 {

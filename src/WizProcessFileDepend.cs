@@ -5,7 +5,6 @@ using System.Collections;
 using AlneNo.SmartBatch.Data;
 using AlneNo.SmartBatch.Facade;
 using AlneNo.SmartBatch.Util;
-using RemoteRequest = AlneNo.SmartBatch.SbAdmin.Utility.RemoteRequest;
 
 using Telerik.WinControls;
 

@@ -6,7 +6,6 @@ using System.Text;
 using AlneNo.SmartBatch.Data;
 using AlneNo.SmartBatch.Facade;
 using AlneNo.SmartBatch.Util;
-using RemoteRequest = AlneNo.SmartBatch.SbAdmin.Utility.RemoteRequest;
 
 using Telerik.WinControls;
 
