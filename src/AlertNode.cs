@@ -7,13 +7,10 @@ using System.ServiceProcess;
 using ActiproSoftware.SyntaxEditor;
 using AlneNo.SmartBatch.Facade;
 using Rentator.Services.TaskScheduler;
-using AddSchedule = AlneNo.SmartBatch.SbAdmin.AddSchedule;
-using DomainConfig = AlneNo.SmartBatch.SbAdmin.DomainConfig;
 using AlneNo.SmartBatch.Data;
 using AlneNo.SmartBatch.Util;
 using AlneNo.SmartBatch.SbAdmin;
 using AlneNo.SmartBatch.DateSupport;
-using AlneNo.SmartBatch.CommonFacade;
 using Telerik.WinControls.UI;
 using Telerik.WinControls;
 
@@ -225,7 +222,7 @@ namespace AlneNo.SmartBatch.SbAdmin
                 // property to null forces a fresh lookup on the next read.
                 if (alert == null)
                 {
-                    alert = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Alert.ToString());
+                    alert = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Alerts.ToString());
                 }
                 return alert;
             }
@@ -393,7 +390,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
                             // Fetched again before each delete, which also replaces the shared
                             // cached facade.
-                            alert = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Alert.ToString());
+                            alert = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Alerts.ToString());
                             alert.Delete(data);
                             Cursor.Current = Cursors.Default;
                     }

@@ -18,7 +18,6 @@ using ActiproSoftware.SyntaxEditor.Addons.VB.Ast;
 using ActiproSoftware.SyntaxEditor.Commands;
 using Telerik.WinControls.UI;
 using AlneNo.SmartBatch.Util;
-using AlneNo.SmartBatch.CommonFacade;
 using AlneNo.SmartBatch.Data;
 using AlneNo.SmartBatch.Facade;
 
@@ -658,9 +657,9 @@ namespace AlneNo.SmartBatch.SbAdmin
 				// service URL; any other computer is reached on its host at the port from
 				// FrmMain.GetRaPort.
 				if (this.cbComputers.Text.ToLower() == FrmMain.MyFrmMain.sbEsComputer.Text.ToLower())
-					tw = (IFileData)Activator.GetObject(typeof(IFileData), Remote.Url(FacadeUrl.FileService.ToString()));
+					tw = (IFileData)Activator.GetObject(typeof(IFileData), Remote.Url(FacadeUrl.FileData.ToString()));
 				else
-					tw = (IFileData)Activator.GetObject(typeof(IFileData), Remote.Url(FacadeUrl.FileService.ToString(), this.cbComputers.Text, FrmMain.GetRaPort()));
+					tw = (IFileData)Activator.GetObject(typeof(IFileData), Remote.Url(FacadeUrl.FileData.ToString(), this.cbComputers.Text, FrmMain.GetRaPort()));
 
 				tw.SaveFile(startFileName, editor.Document.Text);
 				// The change flag is cleared only after the remote save returns; a failure keeps

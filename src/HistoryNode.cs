@@ -1,6 +1,5 @@
 namespace AlneNo.SmartBatch.SbAdmin
 {
-    using AlneNo.SmartBatch.CommonFacade;
     using AlneNo.SmartBatch.Data;
     using AlneNo.SmartBatch.Facade;
     using AlneNo.SmartBatch.Util;
@@ -632,9 +631,9 @@ namespace AlneNo.SmartBatch.SbAdmin
                         listType = HistoryListType.Operation;
                         cntlHistory.ClearMnuObjects();	// set history to state with all tasks checked
                     }
-                    // "All" uses the Items overload that takes the list type, while the other
+                    // "None" uses the Items overload that takes the list type, while the other
                     // specifiers use the date-based overload with dateSpecifier and dateTime.
-                    if (dateSpecifier == HistoryDateSpecifier.All)
+                    if (dateSpecifier == HistoryDateSpecifier.None)
                     {
                         #region details
                         if (listType.CompareTo(HistoryListType.Operation) == 0)
@@ -731,7 +730,7 @@ namespace AlneNo.SmartBatch.SbAdmin
         {
            // DateTime.Now is only a placeholder; the "All" specifier takes the overload that uses
            // no date.
-           AddRows(HistoryDateSpecifier.All, DateTime.Now);    
+           AddRows(HistoryDateSpecifier.None, DateTime.Now);    
         }
         private void AddItems(HistoryListType listType, HistoryDateSpecifier dateSpecifier, DateTime dateTime)
         {
@@ -994,14 +993,14 @@ namespace AlneNo.SmartBatch.SbAdmin
                 {
                     // perform locally
                     fd = (IFileData)Activator.GetObject(typeof(IFileData),
-                        Remote.Url(FacadeUrl.FileDataStream.ToString()));
+                        Remote.Url(FacadeUrl.FileData.ToString()));
 
                 }
                 else
                 {
                     // perform remotely on specified server
                     fd = (IFileData)Activator.GetObject(typeof(IFileData),
-                        Remote.Url(FacadeUrl.FileDataStream.ToString(), computerName, FrmMain.GetRaPort()));
+                        Remote.Url(FacadeUrl.FileData.ToString(), computerName, FrmMain.GetRaPort()));
                 }
                 // Only OutputFile is set on this HistoryData; it is the sole value passed to
                 // GetApplicationLogFile here.

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Windows.Forms;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
-using AlneNo.SmartBatch.CommonFacade;
 using AlneNo.SmartBatch.Facade;
 using AlneNo.SmartBatch.Data;
 using AlneNo.SmartBatch.Util;
@@ -68,7 +67,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 				// setter makes the next read fetch a new facade object.
 				if (paramFacade == null)
 				{
-					paramFacade = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Param.ToString());
+					paramFacade = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Parameters.ToString());
 				}
 
 				return paramFacade;
@@ -304,7 +303,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             // lazy fetch.
             if (paramFacade == null)
             {
-                paramFacade = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Param.ToString());
+                paramFacade = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Parameters.ToString());
             }
             
 			((RadItem)FrmMain.MyFrmMain.sbListCount).Text = "";
