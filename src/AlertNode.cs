@@ -6,7 +6,6 @@ using System.Xml.Serialization;
 using System.ServiceProcess;
 using ActiproSoftware.SyntaxEditor;
 using AlneNo.SmartBatch.Facade;
-using Rentator.Services.TaskScheduler;
 using AddSchedule = AlneNo.SmartBatch.SbAdmin.AddSchedule;
 using DomainConfig = AlneNo.SmartBatch.SbAdmin.DomainConfig;
 using AlneNo.SmartBatch.Data;

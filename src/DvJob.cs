@@ -17,7 +17,6 @@ using Northwoods.Go;
 
 using HTMLEditorControl;
 
-using TaskScheduler;
 #endregion " Using "
 namespace AlneNo.SmartBatch.SbAdmin {
 	/// <summary>

@@ -18,7 +18,6 @@ using Northwoods.Go;
 
 using HTMLEditorControl;
 
-using TaskScheduler;
 #endregion " Using "
 namespace AlneNo.SmartBatch.SbAdmin {
     /// <summary>

@@ -17,8 +17,6 @@ using AlneNo.SmartBatch.Util;
 using AlneNo.SmartBatch.Facade;
 using AlneNo.SmartBatch.Data;
 using Northwoods.Go;
-using CefSharp;
-using CefSharp.WinForms;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.Enumerations;

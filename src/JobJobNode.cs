@@ -6,7 +6,6 @@ using Telerik.WinControls.UI;
 using AlneNo.SmartBatch.Util;
 using AlneNo.SmartBatch.Data;
 using AlneNo.SmartBatch.Facade;
-using WizardControlLibrary;
 
 
 namespace AlneNo.SmartBatch.SbAdmin
