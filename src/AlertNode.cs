@@ -6,8 +6,6 @@ using System.Xml.Serialization;
 using System.ServiceProcess;
 using ActiproSoftware.SyntaxEditor;
 using AlneNo.SmartBatch.Facade;
-using AddSchedule = AlneNo.SmartBatch.SbAdmin.AddSchedule;
-using DomainConfig = AlneNo.SmartBatch.SbAdmin.DomainConfig;
 using AlneNo.SmartBatch.Data;
 using AlneNo.SmartBatch.Util;
 using AlneNo.SmartBatch.SbAdmin;
