@@ -66,7 +66,7 @@ namespace AlneNo.SmartBatch.SbAdmin
         // lets callers replace it.
         if (computerGroupFacade == null)
         {
-          computerGroupFacade = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.ComputerGroupServicesClient.ToString());
+          computerGroupFacade = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.ComputerGroups.ToString());
         }
         return computerGroupFacade;
       }
@@ -216,9 +216,9 @@ namespace AlneNo.SmartBatch.SbAdmin
       {
         case ComputerGroupType.All:
           return "All";
-        case ComputerGroupType.RoundRobin:
+        case ComputerGroupType.Round_Robin:
           return "Round Robin";
-        case ComputerGroupType.Grid:
+        case ComputerGroupType.Grid_Application_Affinity:
           return "Application Grid";
         default:
           return "Round Robin";

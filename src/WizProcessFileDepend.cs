@@ -5,7 +5,6 @@ using System.Collections;
 using AlneNo.SmartBatch.Data;
 using AlneNo.SmartBatch.Facade;
 using AlneNo.SmartBatch.Util;
-using RemoteRequest = AlneNo.SmartBatch.SbAdmin.RemoteRequest;
 
 using Telerik.WinControls;
 
@@ -54,7 +53,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			                                            FrmMain.CurrentAppName,
 														frmName.txtName.Text,
 														frmName.txtName.Text,
-														DependencyTypes.FILECHECK,
+														DependencyTypes.FileExists,
 														frmName.cbObjectName.Text, 
 														frmName.cbObjectType.Text);
 			dep.FileName = frmName.txtFileName.Text;
@@ -77,7 +76,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			{
 				// A failure of the remote add is reported through ProcessError and turns into
 				// false, which keeps the wizard open.
-				IFacade remote = (IFacade)Activator.GetObject(typeof(IDependency), Remote.Url(FacadeUrl.BTCHDEP.ToString()));
+				IFacade remote = (IFacade)Activator.GetObject(typeof(IDependency), Remote.Url(FacadeUrl.Dependency.ToString()));
 				remote.Add(dep);
 
 				return true;
