@@ -292,7 +292,7 @@ namespace AlneNo.SmartBatch.SbAdmin
                 {
                     // This uses a fresh facade cast to the concrete Dependency type, not the
                     // cached Dependency property.
-                    Dependency dependency = (Dependency)RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Dependency.ToString());
+                    Facade.Dependency dependency = (Facade.Dependency)RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Dependency.ToString());
                     DependencyData dd = (DependencyData)dependency.Item(appName, lv.SelectedItems[0].Text);
                     dependency.ResetFsw(dd);
                 }
@@ -387,7 +387,7 @@ namespace AlneNo.SmartBatch.SbAdmin
                     if(FrmMain.MsgBox.Result == MsgBoxButtons.Yes || FrmMain.MsgBox.Result == MsgBoxButtons.YesAll)
                     {
                         System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
-                        Dependency dependency = (Dependency)RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Dependency.ToString());
+                        Facade.Dependency dependency = (Facade.Dependency)RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Dependency.ToString());
                         DependencyData dd = (DependencyData)dependency.Item(appName, lv.SelectedItems[i][0].ToString());
                         dependency.Delete(dd);
                         this.items.Add(lv.SelectedItems[i]);

@@ -538,7 +538,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			return (Schedules) schedules;
 		}
 
-		internal static Dependency GetDependency()
+		internal static Facade.Dependency GetDependency()
 		{
 			if (depends == null)
 			{
@@ -546,7 +546,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 					(IDependency) Activator.GetObject(typeof (IDependency), Remote.Url(FacadeUrl.Dependency.ToString()));
 			}
 
-			return (Dependency) depends;
+			return (Facade.Dependency) depends;
 		}
 
 

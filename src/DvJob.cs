@@ -107,7 +107,7 @@ namespace AlneNo.SmartBatch.SbAdmin {
                 StepData sd = (StepData) DiagramViewControl.GetSteps().Item(FrmMain.CurrentAppName, j.StepName);
                 DvStep ds = new DvStep(false, sd);
                 // The pre-increment moves y down 60 units before each step node is placed.
-                from1 = DiagramViewControl.MakeIconicNode(ds, ObjectImages.Step, ObjectTypes.Step.ToString(), j.StepName, jd, x, y += this.yOffset);
+                from1 = DiagramViewControl.MakeIconicNode(ds, (int)Images.Step, ObjectTypes.Step.ToString(), j.StepName, jd, x, y += this.yOffset);
                 LinkObjects lo = new LinkObjects(fromObject, jd);
                 lo.LinkToText = String.Format(DiagramViewControl.ObjectInObjectLinkMsg, new object[] { ObjectTypes.Job.ToString(), jd.Name, ObjectTypes.Step.ToString(), sd.Name });
                 DiagramViewControl.AddLink(this.Port, from1.Port, lo, Arrows.None);
@@ -125,7 +125,7 @@ namespace AlneNo.SmartBatch.SbAdmin {
                     StepOperationData so = (StepOperationData)de2.Value;
                     OperationData od = (OperationData)DiagramViewControl.GetOperations().Item(FrmMain.CurrentAppName, so.OperationName);
                     DvOperation dop = new DvOperation(false, od);
-                    from2 = DiagramViewControl.MakeIconicNode(dop, ObjectImages.Operation, ObjectTypes.Operation.ToString(), od.Name, od, x1, y1 += this.yOffset);
+                    from2 = DiagramViewControl.MakeIconicNode(dop, (int)Images.Operation, ObjectTypes.Operation.ToString(), od.Name, od, x1, y1 += this.yOffset);
                     LinkObjects lo1 = new LinkObjects(sd, od);
                     lo1.LinkToText = String.Format(DiagramViewControl.ObjectInObjectLinkMsg, new object[] { ObjectTypes.Step.ToString(), sd.Name, ObjectTypes.Operation.ToString(), od.Name });
                     DiagramViewControl.AddLink(from1.Port, from2.Port, lo1, Arrows.None);   

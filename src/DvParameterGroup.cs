@@ -82,7 +82,7 @@ namespace AlneNo.SmartBatch.SbAdmin {
         /// and y are ref, so each call lowers the shared y by 60 units.
         /// </summary>
         private void AddNode(GoIconicNode n, ParamData pd, ref float x, ref float y, int count, ref int i) {
-            n = DiagramViewControl.MakeIconicNode(new DvParameter(false, pd), ObjectImages.Parameter, "Parameter", pd.Name, pd, x, y += this.yOffset);
+            n = DiagramViewControl.MakeIconicNode(new DvParameter(false, pd), (int)Images.Parameter, "Parameter", pd.Name, pd, x, y += this.yOffset);
             LinkObjects lo = new LinkObjects(this.fromObject, pd);
             // Hidden parameters show "*****" in the link text instead of their value. A non-string
             // ParamValue would fail this cast.

@@ -88,7 +88,7 @@ namespace AlneNo.SmartBatch.SbAdmin {
             foreach (DictionaryEntry de in sd.StepOperations) {
                 StepOperationData so = (StepOperationData) de.Value;
                 OperationData od = (OperationData) DiagramViewControl.GetOperations().Item(FrmMain.CurrentAppName, so.OperationName);
-                from = DiagramViewControl.MakeIconicNode(new DvOperation(false, od), ObjectImages.Operation, ObjectTypes.Operation.ToString(), so.OperationName, od, x, y += this.yOffset);
+                from = DiagramViewControl.MakeIconicNode(new DvOperation(false, od), (int)Images.Operation, ObjectTypes.Operation.ToString(), so.OperationName, od, x, y += this.yOffset);
                 LinkObjects lo = new LinkObjects(sd, od);
                 lo.LinkToText = String.Format(DiagramViewControl.ObjectInObjectLinkMsg, new object[]{ObjectTypes.Step.ToString(), sd.Name, ObjectTypes.Operation.ToString(), od.Name});
                 DiagramViewControl.AddLink(this.Port, from.Port, lo, Arrows.None);
