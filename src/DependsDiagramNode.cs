@@ -159,8 +159,8 @@ namespace AlneNo.SmartBatch.SbAdmin
       // becomes C:\App\images\JOB.ICO.
       string s = 
         Application.ExecutablePath.Substring(0, 
-          Application.ExecutablePath.LastIndexOf(@"\"));
-      s = s.Substring(0, s.LastIndexOf(@"\"));
+          Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar));
+      s = s.Substring(0, s.LastIndexOf(Path.DirectorySeparatorChar));
 
       // With completionOfObject set, the node shows the dependency's own icon. Otherwise it shows
       // the icon for the object type.

@@ -5,11 +5,11 @@ namespace AlneNo.SmartBatch.SbAdmin
 {
 	/// <summary>
 	/// The dependency diagram's data, read from the server by Load. Each dependency of the current
-	/// application group gives two entries, numbered 2n and 2n+1: the condition (completionOfObject
-	/// set: the object that must complete, or the file) and the object that waits on it. The two are
-	/// spouses, so the diagram puts them side by side. When the condition is an object that itself
-	/// waits in another dependency, that dependency's pair are the father and mother, and the pair
-	/// hangs below it.
+	/// application group gives two entries, numbered one after the other: the condition
+	/// (completionOfObject set: the object that must complete, or the file) and the object that
+	/// waits on it. The two are spouses, so the diagram puts them side by side. When the condition
+	/// is an object that itself waits in another dependency, that dependency's pair are the father
+	/// and mother of the condition, and the pair hangs below it.
 	/// </summary>
 	public class GenDB
 	{
@@ -27,23 +27,47 @@ namespace AlneNo.SmartBatch.SbAdmin
 		internal void Load()
 		{
 			table.Clear();
-			foreach (DictionaryEntry de in DiagramViewControl.GetDependency().Items(FrmMain.CurrentAppName))
+			ArrayList deps = new ArrayList(DiagramViewControl.GetDependency().Items(FrmMain.CurrentAppName).Values);
+			// parent[i]: the dependency in which the object that dependency i waits for is itself the
+			// waiting object; -1 for none. A dependency is not put below itself or its descendants.
+			int[] parent = new int[deps.Count];
+			for (int i = 0; i < deps.Count; i++) parent[i] = -1;
+			for (int i = 0; i < deps.Count; i++)
 			{
-				DependencyData dd = (DependencyData) de.Value;
-				Dependency condition = Add(dd, true);
-				Dependency waiting = Add(dd, false);
-				condition.spouseslist.Add(waiting.number);
-				waiting.spouseslist.Add(condition.number);
+				DependencyData dd = (DependencyData) deps[i];
+				if (dd.DependencyType != DependencyTypes.ObjectToObject) continue;
+				int p = deps.Count - 1;
+				while (p >= 0 && !(((DependencyData) deps[p]).ObjectType == dd.CompObjectType &&
+					((DependencyData) deps[p]).ObjectName == dd.CompObjectName)) p--;
+				for (int a = p; a != -1; a = parent[a])
+				{
+					if (a == i) p = -1;
+				}
+				parent[i] = p;
 			}
 
-			foreach (Dependency d in table.Values)
+			// Each root, then the dependencies below it, so a pair is numbered after its parents and
+			// the diagram's first tree starts at the lowest number.
+			for (int i = 0; i < deps.Count; i++)
 			{
-				if (!d.completionOfObject || d.dependencyData.DependencyType != DependencyTypes.ObjectToObject) continue;
-				Dependency parent = FindWaiting(d.dependencyData.CompObjectType, d.dependencyData.CompObjectName);
-				// A pair is not hung below itself or below its own descendants.
-				if (parent == null || IsAncestor(d, FindDependency(parent.number - 1))) continue;
-				d.father = parent.number - 1;
-				d.mother = parent.number;
+				if (parent[i] == -1) AddTree(deps, parent, i, -1);
+			}
+		}
+
+		private void AddTree(ArrayList deps, int[] parent, int i, int parentCondition)
+		{
+			Dependency condition = Add((DependencyData) deps[i], true);
+			Dependency waiting = Add((DependencyData) deps[i], false);
+			condition.spouseslist.Add(waiting.number);
+			waiting.spouseslist.Add(condition.number);
+			if (parentCondition != -1)
+			{
+				condition.father = parentCondition;
+				condition.mother = parentCondition + 1;
+			}
+			for (int j = 0; j < deps.Count; j++)
+			{
+				if (parent[j] == i) AddTree(deps, parent, j, condition.number);
 			}
 		}
 
@@ -56,29 +80,6 @@ namespace AlneNo.SmartBatch.SbAdmin
 			d.name = dd.Name;
 			table.Add(d.number, d);
 			return d;
-		}
-
-		/// <summary>The first entry that waits and is the given object; null if none.</summary>
-		private Dependency FindWaiting(string objectType, string objectName)
-		{
-			foreach (Dependency d in table.Values)
-			{
-				if (!d.completionOfObject && d.dependencyData.ObjectType == objectType &&
-					d.dependencyData.ObjectName == objectName)
-				{
-					return d;
-				}
-			}
-			return null;
-		}
-
-		private bool IsAncestor(Dependency d, Dependency of)
-		{
-			for (Dependency a = of; a != null; a = FindDependency(a.father))
-			{
-				if (a == d) return true;
-			}
-			return false;
 		}
 
 		/// <summary>The entries keyed by number.</summary>

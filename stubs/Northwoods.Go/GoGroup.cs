@@ -13,7 +13,10 @@ namespace Northwoods.Go
       /// <summary>Set while the parts are being built; LayoutChildren overrides check it.</summary>
       public bool Initializing { get; set; }
 
-      /// <summary>Puts a part in place of another (either may be null); a background goes behind.</summary>
+      /// <summary>
+      /// Puts a part in place of another (either may be null; the caller's field already holds the
+      /// new one, for LayoutChildren); a background goes behind the other parts.
+      /// </summary>
       internal T Replace<T>(T old, T now, bool behind = false) where T : GoObject
       {
          if (old != null)

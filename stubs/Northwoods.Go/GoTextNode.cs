@@ -28,7 +28,12 @@ namespace Northwoods.Go
       public GoObject Background
       {
          get { return background; }
-         set { background = Replace(background, value, true); }
+         set
+         {
+            var old = background;
+            background = value;
+            Replace(old, value, true);
+         }
       }
 
       public GoPort TopPort
@@ -39,7 +44,12 @@ namespace Northwoods.Go
       public GoPort RightPort
       {
          get { return right; }
-         set { right = Replace(right, value); }
+         set
+         {
+            var old = right;
+            right = value;
+            Replace(old, value);
+         }
       }
 
       public GoPort BottomPort
@@ -50,7 +60,12 @@ namespace Northwoods.Go
       public GoPort LeftPort
       {
          get { return left; }
-         set { left = Replace(left, value); }
+         set
+         {
+            var old = left;
+            left = value;
+            Replace(old, value);
+         }
       }
    }
 }

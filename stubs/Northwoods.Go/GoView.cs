@@ -87,7 +87,7 @@ namespace Northwoods.Go
          }
       }
 
-      // The scrolled area: the document's own extent, the origin and every object.
+      // The scrolled area: the document's TopLeft and Size, grown to hold every object.
       private RectangleF Extent()
       {
          return RectangleF.Union(new RectangleF(Document.TopLeft, Document.Size), Document.ComputeBounds());
