@@ -1,0 +1,260 @@
+// Stand-in for the vendor's element model (Telerik.WinControls): RadProperty, RadElement, VisualElement,
+// RadItem, LightVisualElement, the root element of a control and the primitives its children are.
+// Elements are plain objects that hold their property values; a value set on an element can be reset
+// to its default.
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Drawing;
+using Telerik.WinControls.Primitives;
+
+namespace Telerik.WinControls
+{
+   public enum ElementVisibility { Visible, Hidden, Collapsed }
+
+   public enum ValueResetFlags { None = 0, Local = 1, Style = 2, Animation = 4, All = 0xff }
+
+   public enum GradientStyles { Solid, Linear, Radial, Glass, OfficeGlass, OfficeGlassRect, Vista, Gel }
+
+   public enum DisplayStyle { None, Text, Image, ImageAndText }
+
+   public enum BorderBoxStyle { SingleBorder, FourBorders, OuterInnerBorders }
+
+   /// <summary>A property of an element: its name and the value it has when nothing sets it.</summary>
+   public class RadProperty
+   {
+      public RadProperty(string name, object defaultValue)
+      {
+         Name = name;
+         DefaultValue = defaultValue;
+      }
+
+      public string Name { get; private set; }
+      public object DefaultValue { get; private set; }
+   }
+
+   public class RadElementCollection : Collection<RadElement>
+   {
+      readonly RadElement owner;
+
+      public RadElementCollection(RadElement owner) { this.owner = owner; }
+
+      protected override void InsertItem(int index, RadElement item)
+      {
+         item.Parent = owner;
+         base.InsertItem(index, item);
+      }
+   }
+
+   public class RadElement
+   {
+      public static readonly RadProperty VisibilityProperty = new RadProperty("Visibility", ElementVisibility.Visible);
+      public static readonly RadProperty EnabledProperty = new RadProperty("Enabled", true);
+      public static readonly RadProperty MinSizeProperty = new RadProperty("MinSize", Size.Empty);
+      public static readonly RadProperty AutoSizeProperty = new RadProperty("AutoSize", true);
+      public static readonly RadProperty StretchVerticallyProperty = new RadProperty("StretchVertically", false);
+      public static readonly RadProperty ToolTipTextProperty = new RadProperty("ToolTipText", null);
+
+      readonly Dictionary<RadProperty, object> values = new Dictionary<RadProperty, object>();
+
+      public RadElement() { Children = new RadElementCollection(this); }
+
+      public RadElement Parent { get; internal set; }
+      public RadElementCollection Children { get; private set; }
+      public object Tag { get; set; }
+      public string Name { get; set; }
+
+      public object GetValue(RadProperty property)
+      {
+         object value;
+         return values.TryGetValue(property, out value) ? value : property.DefaultValue;
+      }
+
+      public void SetValue(RadProperty property, object value) { values[property] = value; }
+
+      public void ResetValue(RadProperty property) { values.Remove(property); }
+
+      public void ResetValue(RadProperty property, ValueResetFlags flags) { values.Remove(property); }
+
+      /// <summary>The nearest element above this one that is a T, or null.</summary>
+      public T FindAncestor<T>() where T : RadElement
+      {
+         for (RadElement e = Parent; e != null; e = e.Parent)
+            if (e is T) return (T)e;
+         return null;
+      }
+
+      public ElementVisibility Visibility
+      {
+         get { return (ElementVisibility)GetValue(VisibilityProperty); }
+         set { SetValue(VisibilityProperty, value); }
+      }
+
+      public bool Enabled
+      {
+         get { return (bool)GetValue(EnabledProperty); }
+         set { SetValue(EnabledProperty, value); }
+      }
+
+      public Size MinSize
+      {
+         get { return (Size)GetValue(MinSizeProperty); }
+         set { SetValue(MinSizeProperty, value); }
+      }
+
+      public bool AutoSize
+      {
+         get { return (bool)GetValue(AutoSizeProperty); }
+         set { SetValue(AutoSizeProperty, value); }
+      }
+
+      public bool StretchVertically
+      {
+         get { return (bool)GetValue(StretchVerticallyProperty); }
+         set { SetValue(StretchVerticallyProperty, value); }
+      }
+
+      public string ToolTipText
+      {
+         get { return (string)GetValue(ToolTipTextProperty); }
+         set { SetValue(ToolTipTextProperty, value); }
+      }
+   }
+
+   public class VisualElement : RadElement
+   {
+      public static readonly RadProperty BackColorProperty = new RadProperty("BackColor", Color.Empty);
+      public static readonly RadProperty ForeColorProperty = new RadProperty("ForeColor", Color.Empty);
+      public static readonly RadProperty FontProperty = new RadProperty("Font", null);
+
+      public Color BackColor
+      {
+         get { return (Color)GetValue(BackColorProperty); }
+         set { SetValue(BackColorProperty, value); }
+      }
+
+      public Color ForeColor
+      {
+         get { return (Color)GetValue(ForeColorProperty); }
+         set { SetValue(ForeColorProperty, value); }
+      }
+
+      public Font Font
+      {
+         get { return (Font)GetValue(FontProperty); }
+         set { SetValue(FontProperty, value); }
+      }
+   }
+
+   /// <summary>An element that has a text and can be clicked.</summary>
+   public class RadItem : VisualElement
+   {
+      public static readonly RadProperty TextProperty = new RadProperty("Text", "");
+
+      public event EventHandler Click;
+      public event EventHandler TextChanged;
+
+      public string Text
+      {
+         get { return (string)GetValue(TextProperty); }
+         set
+         {
+            SetValue(TextProperty, value);
+            TextChanged?.Invoke(this, EventArgs.Empty);
+         }
+      }
+
+      /// <summary>Raises Click, as the user's click does.</summary>
+      public void PerformClick() { OnClick(EventArgs.Empty); }
+
+      protected virtual void OnClick(EventArgs e) { Click?.Invoke(this, e); }
+   }
+
+   /// <summary>The element at the top of a control's element tree.</summary>
+   public class RootRadElement : RadElement
+   {
+      public bool ApplyShapeToControl { get; set; }
+      public bool EnableImageTransparency { get; set; }
+   }
+
+   /// <summary>A control's elements: finds the element at a point of the control.</summary>
+   public class RadElementTree
+   {
+      readonly Func<Point, RadElement> hitTest;
+
+      public RadElementTree(RootRadElement root, Func<Point, RadElement> hitTest)
+      {
+         RootElement = root;
+         this.hitTest = hitTest;
+      }
+
+      public RootRadElement RootElement { get; private set; }
+
+      public RadElement GetElementAtPoint(Point point) { return hitTest(point) ?? RootElement; }
+   }
+}
+
+namespace Telerik.WinControls.Primitives
+{
+   public class FillPrimitive : VisualElement
+   {
+      public GradientStyles GradientStyle { get; set; }
+      public int NumberOfColors { get; set; }
+   }
+
+   public class BorderPrimitive : VisualElement
+   {
+      public BorderBoxStyle BoxStyle { get; set; }
+      public float Width { get; set; } = 1f;
+   }
+}
+
+namespace Telerik.WinControls.UI
+{
+   /// <summary>An element that draws its own fill, border, text and image.</summary>
+   public class LightVisualElement : RadItem
+   {
+      public static readonly RadProperty NumberOfColorsProperty = new RadProperty("NumberOfColors", 4);
+      public static readonly RadProperty DrawFillProperty = new RadProperty("DrawFill", false);
+      public static readonly RadProperty DrawBorderProperty = new RadProperty("DrawBorder", false);
+      public static readonly RadProperty GradientStyleProperty = new RadProperty("GradientStyle", GradientStyles.Linear);
+      public static readonly RadProperty TextAlignmentProperty = new RadProperty("TextAlignment", ContentAlignment.MiddleLeft);
+      public static readonly RadProperty ImageProperty = new RadProperty("Image", null);
+
+      public int NumberOfColors
+      {
+         get { return (int)GetValue(NumberOfColorsProperty); }
+         set { SetValue(NumberOfColorsProperty, value); }
+      }
+
+      public bool DrawFill
+      {
+         get { return (bool)GetValue(DrawFillProperty); }
+         set { SetValue(DrawFillProperty, value); }
+      }
+
+      public bool DrawBorder
+      {
+         get { return (bool)GetValue(DrawBorderProperty); }
+         set { SetValue(DrawBorderProperty, value); }
+      }
+
+      public GradientStyles GradientStyle
+      {
+         get { return (GradientStyles)GetValue(GradientStyleProperty); }
+         set { SetValue(GradientStyleProperty, value); }
+      }
+
+      public ContentAlignment TextAlignment
+      {
+         get { return (ContentAlignment)GetValue(TextAlignmentProperty); }
+         set { SetValue(TextAlignmentProperty, value); }
+      }
+
+      public Image Image
+      {
+         get { return (Image)GetValue(ImageProperty); }
+         set { SetValue(ImageProperty, value); }
+      }
+   }
+}
