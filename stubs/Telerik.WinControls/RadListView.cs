@@ -15,7 +15,7 @@ using Telerik.WinControls.Enumerations;
 
 namespace Telerik.WinControls.UI
 {
-   public class RadListView : RadControl
+   public class RadListView : RadControl, ISupportInitialize
    {
       readonly List<ListViewDataItem> selected = new List<ListViewDataItem>();
       readonly List<BaseListViewVisualItem> rows = new List<BaseListViewVisualItem>();
@@ -125,6 +125,9 @@ namespace Telerik.WinControls.UI
          EnsureVisible(current);
          SelectionChanged();
       }
+
+      void ISupportInitialize.BeginInit() { BeginUpdate(); }
+      void ISupportInitialize.EndInit() { EndUpdate(); }
 
       public void BeginUpdate() { updating++; }
 

@@ -31,6 +31,8 @@ namespace Telerik.WinControls.UI
       internal bool Selected { get; set; }
 
       public object Value { get; set; }
+      /// <summary>Values by position: the i-th fills column i where no value is set by the column's name.</summary>
+      public List<object> SubItems { get; } = new List<object>();
       public object Key { get; set; }
       public object Tag { get; set; }
 
@@ -71,7 +73,9 @@ namespace Telerik.WinControls.UI
          get
          {
             object value;
-            return cells.TryGetValue(columnName, out value) ? value : null;
+            if (cells.TryGetValue(columnName, out value)) return value;
+            int i = ListView == null ? -1 : ListView.Columns.IndexOf(columnName);
+            return i >= 0 && i < SubItems.Count ? SubItems[i] : null;
          }
          set { cells[columnName] = value; Changed(); }
       }
@@ -187,6 +191,13 @@ namespace Telerik.WinControls.UI
    public class ListViewColumnCollection : ListViewOwnedCollection<ListViewDetailColumn>
    {
       internal ListViewColumnCollection(RadListView owner) : base(owner) { }
+
+      internal int IndexOf(string name)
+      {
+         for (int i = 0; i < Count; i++)
+            if (this[i].Name == name) return i;
+         return -1;
+      }
 
       internal override void Attach(ListViewDetailColumn column, bool attach)
       {
