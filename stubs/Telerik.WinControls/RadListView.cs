@@ -153,6 +153,14 @@ namespace Telerik.WinControls.UI
          if (updating == 0) Invalidate();
       }
 
+      internal void ClearSelection()
+      {
+         if (selected.Count == 0) return;
+         foreach (ListViewDataItem item in selected) item.Selected = false;
+         selected.Clear();
+         SelectionChanged();
+      }
+
       internal void Deselect(ListViewDataItem item)
       {
          if (!selected.Remove(item)) return;
@@ -278,9 +286,10 @@ namespace Telerik.WinControls.UI
       {
          int index = item == null ? -1 : View.IndexOf(item);
          if (index < 0) return;
+         UpdateScrollBars();
          int page = Math.Max(1, ListArea.Height / RowHeight);
          if (index < vScroll.Value) vScroll.Value = index;
-         else if (index >= vScroll.Value + page) vScroll.Value = Math.Min(vScroll.Maximum, index - page + 1);
+         else if (index >= vScroll.Value + page) vScroll.Value = Math.Max(0, Math.Min(vScroll.Maximum, index - page + 1));
       }
 
       #endregion
@@ -574,7 +583,7 @@ namespace Telerik.WinControls.UI
          search = (now - lastKey).TotalMilliseconds > KeyboardSearchResetInterval ? e.KeyChar.ToString() : search + e.KeyChar;
          lastKey = now;
          ListViewDataItem found = View.FirstOrDefault(i => i.Text.StartsWith(search, StringComparison.CurrentCultureIgnoreCase));
-         if (found != null) Select(new[] { found });
+         if (found != null) Pick(found, Keys.None);
       }
 
       protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); Invalidate(); }

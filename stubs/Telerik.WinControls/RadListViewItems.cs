@@ -181,6 +181,12 @@ namespace Telerik.WinControls.UI
       /// <summary>Inserts an item that shows the value's text.</summary>
       public void Insert(int index, object value) { Insert(index, new ListViewDataItem(Convert.ToString(value))); }
 
+      protected override void ClearItems()
+      {
+         owner.ClearSelection();
+         base.ClearItems();
+      }
+
       internal override void Attach(ListViewDataItem item, bool attach)
       {
          item.ListView = attach ? owner : null;
