@@ -175,11 +175,15 @@ namespace Telerik.WinControls.UI
    {
       internal ListViewDataItemCollection(RadListView owner) : base(owner) { }
 
-      /// <summary>Adds an item that shows the text.</summary>
-      public void Add(string text) { Add(new ListViewDataItem(text)); }
+      /// <summary>Adds an item that shows the text and is found by it as its key.</summary>
+      public void Add(string text) { Add(new ListViewDataItem(text) { Key = text }); }
 
-      /// <summary>Inserts an item that shows the value's text.</summary>
-      public void Insert(int index, object value) { Insert(index, new ListViewDataItem(Convert.ToString(value))); }
+      /// <summary>Inserts an item that shows the value's text and is found by it as its key.</summary>
+      public void Insert(int index, object value)
+      {
+         string text = Convert.ToString(value);
+         Insert(index, new ListViewDataItem(text) { Key = text });
+      }
 
       protected override void ClearItems()
       {
