@@ -11,7 +11,7 @@ namespace Telerik.WinControls
    {
       RadElementTree tree;
 
-      public RadControl() { RootElement = new RootRadElement(); }
+      public RadControl() { RootElement = new RootRadElement(this); }
 
       public RootRadElement RootElement { get; private set; }
 

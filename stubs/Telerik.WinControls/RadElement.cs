@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Drawing;
+using System.Windows.Forms;
 using Telerik.WinControls.Primitives;
 
 namespace Telerik.WinControls
@@ -70,11 +71,22 @@ namespace Telerik.WinControls
          return values.TryGetValue(property, out value) ? value : property.DefaultValue;
       }
 
-      public void SetValue(RadProperty property, object value) { values[property] = value; }
+      public void SetValue(RadProperty property, object value)
+      {
+         values[property] = value;
+         OnPropertyChanged(property);
+      }
 
-      public void ResetValue(RadProperty property) { values.Remove(property); }
+      public void ResetValue(RadProperty property) { ResetValue(property, ValueResetFlags.All); }
 
-      public void ResetValue(RadProperty property, ValueResetFlags flags) { values.Remove(property); }
+      public void ResetValue(RadProperty property, ValueResetFlags flags)
+      {
+         values.Remove(property);
+         OnPropertyChanged(property);
+      }
+
+      /// <summary>Called after a property got a new value or was reset.</summary>
+      protected virtual void OnPropertyChanged(RadProperty property) { }
 
       /// <summary>The nearest element above this one that is a T, or null.</summary>
       public T FindAncestor<T>() where T : RadElement
@@ -146,10 +158,15 @@ namespace Telerik.WinControls
       }
    }
 
-   /// <summary>An element that has a text and can be clicked.</summary>
+   /// <summary>
+   /// An element that has a text and can be clicked. An item shown in a tool strip (a ribbon, command
+   /// bar or status strip) keeps the tool strip item that shows it in step with its properties.
+   /// </summary>
    public class RadItem : VisualElement
    {
       public static readonly RadProperty TextProperty = new RadProperty("Text", "");
+
+      ToolStripItem toolItem;
 
       public event EventHandler Click;
       public event EventHandler TextChanged;
@@ -168,13 +185,54 @@ namespace Telerik.WinControls
       public void PerformClick() { OnClick(EventArgs.Empty); }
 
       protected virtual void OnClick(EventArgs e) { Click?.Invoke(this, e); }
+
+      /// <summary>The tool strip item that shows this item, made on first use.</summary>
+      internal ToolStripItem ToolItem
+      {
+         get
+         {
+            if (toolItem == null)
+            {
+               toolItem = CreateToolItem();
+               toolItem.Click += delegate { OnClick(EventArgs.Empty); };
+               UpdateToolItem(toolItem);
+            }
+            return toolItem;
+         }
+      }
+
+      internal virtual ToolStripItem CreateToolItem() { return new ToolStripLabel(); }
+
+      /// <summary>Copies the item's properties to the tool strip item that shows it.</summary>
+      internal virtual void UpdateToolItem(ToolStripItem item)
+      {
+         item.Text = Text;
+         item.ToolTipText = ToolTipText;
+         item.Enabled = Enabled;
+         item.Visible = Visibility == ElementVisibility.Visible;
+      }
+
+      protected override void OnPropertyChanged(RadProperty property)
+      {
+         if (toolItem != null) UpdateToolItem(toolItem);
+      }
    }
 
-   /// <summary>The element at the top of a control's element tree.</summary>
+   /// <summary>The element at the top of a control's element tree; its tool tip shows on the control.</summary>
    public class RootRadElement : RadElement
    {
+      static readonly ToolTip toolTip = new ToolTip();
+      readonly Control control;
+
+      public RootRadElement(Control control) { this.control = control; }
+
       public bool ApplyShapeToControl { get; set; }
       public bool EnableImageTransparency { get; set; }
+
+      protected override void OnPropertyChanged(RadProperty property)
+      {
+         if (property == ToolTipTextProperty) toolTip.SetToolTip(control, ToolTipText);
+      }
    }
 
    /// <summary>A control's elements: finds the element at a point of the control.</summary>
@@ -255,6 +313,12 @@ namespace Telerik.WinControls.UI
       {
          get { return (Image)GetValue(ImageProperty); }
          set { SetValue(ImageProperty, value); }
+      }
+
+      internal override void UpdateToolItem(ToolStripItem item)
+      {
+         base.UpdateToolItem(item);
+         item.Image = Image;
       }
    }
 }

@@ -1,0 +1,88 @@
+// Stand-in for the vendor's value editors (Telerik.WinControls.UI): RadSpinEditor, RadTimePicker and
+// RadProgressBar, built on the Windows Forms numeric up-down, date-time picker and progress bar.
+using System;
+using System.Windows.Forms;
+
+namespace Telerik.WinControls.UI
+{
+   public class RadSpinEditor : NumericUpDown
+   {
+      public RadSpinEditor() { RootElement = new RootRadElement(this); }
+
+      public RootRadElement RootElement { get; private set; }
+
+      public HorizontalAlignment TextAlignment
+      {
+         get { return TextAlign; }
+         set { TextAlign = value; }
+      }
+   }
+
+   /// <summary>A picker of a time of day; its value is null when it holds none.</summary>
+   public class RadTimePicker : DateTimePicker
+   {
+      public RadTimePicker()
+      {
+         RootElement = new RootRadElement(this);
+         Format = DateTimePickerFormat.Time;
+         ShowUpDown = true;
+      }
+
+      public RootRadElement RootElement { get; private set; }
+
+      bool empty;
+
+      public new DateTime? Value
+      {
+         get { return empty ? (DateTime?)null : base.Value; }
+         set
+         {
+            empty = value == null;
+            if (value != null) base.Value = value.Value;
+         }
+      }
+
+      /// <summary>The time shown; a text that is no time leaves the value as it is.</summary>
+      public override string Text
+      {
+         get { return base.Text; }
+         set
+         {
+            DateTime time;
+            if (DateTime.TryParse(value, out time)) base.Text = value;
+         }
+      }
+
+      protected override void OnValueChanged(EventArgs e)
+      {
+         empty = false;
+         base.OnValueChanged(e);
+      }
+
+      public DateTime MinValue
+      {
+         get { return MinDate; }
+         set { MinDate = value < DateTimePicker.MinimumDateTime ? DateTimePicker.MinimumDateTime : value; }
+      }
+
+      public DateTime MaxValue
+      {
+         get { return MaxDate; }
+         set { MaxDate = value > DateTimePicker.MaximumDateTime ? DateTimePicker.MaximumDateTime : value; }
+      }
+   }
+
+   public class RadProgressBar : ProgressBar
+   {
+      public RadProgressBar() { RootElement = new RootRadElement(this); }
+
+      public RootRadElement RootElement { get; private set; }
+
+      /// <summary>The progress shown, between Minimum and Maximum.</summary>
+      public int Value1
+      {
+         get { return Value; }
+         set { Value = value; }
+      }
+   }
+}
