@@ -17,6 +17,7 @@ namespace Telerik.WinControls.UI
    public class RadPageViewElement : RadElement
    {
       public bool ShowItemCloseButton { get; set; }
+      public bool ShowItemPinButton { get; set; }
    }
 
    /// <summary>The strip of page tabs; StripButtons names the buttons it offers.</summary>
