@@ -2,6 +2,7 @@
 // and its button element, RadLabel, RadTextBox, RadTextBoxControl, RadCheckBox, RadRadioButton,
 // RadGroupBox and RadPanel, each the matching Windows Forms control with the members callers use that
 // it lacks.
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Telerik.WinControls.Enumerations;
@@ -9,8 +10,11 @@ using Telerik.WinControls.Primitives;
 
 namespace Telerik.WinControls.UI
 {
-   public class RadForm : Form
+   public class RadForm : Form, ISupportInitialize
    {
+      void ISupportInitialize.BeginInit() { }
+      void ISupportInitialize.EndInit() { }
+
       public RadForm() { RootElement = new RootRadElement(this); }
 
       public RootRadElement RootElement { get; private set; }
@@ -42,8 +46,11 @@ namespace Telerik.WinControls.UI
    }
 
    /// <summary>A button that shows its text, its image or both, as DisplayStyle says.</summary>
-   public class RadButton : Button
+   public class RadButton : Button, ISupportInitialize
    {
+      void ISupportInitialize.BeginInit() { }
+      void ISupportInitialize.EndInit() { }
+
       string text = "";
       Image image;
       DisplayStyle displayStyle = DisplayStyle.ImageAndText;
@@ -87,8 +94,11 @@ namespace Telerik.WinControls.UI
       }
    }
 
-   public class RadLabel : Label
+   public class RadLabel : Label, ISupportInitialize
    {
+      void ISupportInitialize.BeginInit() { }
+      void ISupportInitialize.EndInit() { }
+
       public RadLabel()
       {
          RootElement = new RootRadElement(this);
@@ -111,15 +121,21 @@ namespace Telerik.WinControls.UI
       }
    }
 
-   public class RadTextBox : TextBox
+   public class RadTextBox : TextBox, ISupportInitialize
    {
+      void ISupportInitialize.BeginInit() { }
+      void ISupportInitialize.EndInit() { }
+
       public RadTextBox() { RootElement = new RootRadElement(this); }
 
       public RootRadElement RootElement { get; private set; }
    }
 
-   public class RadTextBoxControl : TextBox
+   public class RadTextBoxControl : TextBox, ISupportInitialize
    {
+      void ISupportInitialize.BeginInit() { }
+      void ISupportInitialize.EndInit() { }
+
       public RadTextBoxControl() { RootElement = new RootRadElement(this); }
 
       public RootRadElement RootElement { get; private set; }
@@ -129,8 +145,11 @@ namespace Telerik.WinControls.UI
    /// A check box that reports its state as a toggle state too: CheckStateChanging comes before a change
    /// and can cancel it, ToggleStateChanged and CheckStateChanged come after it.
    /// </summary>
-   public class RadCheckBox : CheckBox
+   public class RadCheckBox : CheckBox, ISupportInitialize
    {
+      void ISupportInitialize.BeginInit() { }
+      void ISupportInitialize.EndInit() { }
+
       public RadCheckBox()
       {
          RootElement = new RootRadElement(this);
@@ -186,8 +205,11 @@ namespace Telerik.WinControls.UI
    }
 
    /// <summary>A radio button that reports its state as a check state and a toggle state too.</summary>
-   public class RadRadioButton : RadioButton
+   public class RadRadioButton : RadioButton, ISupportInitialize
    {
+      void ISupportInitialize.BeginInit() { }
+      void ISupportInitialize.EndInit() { }
+
       public RadRadioButton() { RootElement = new RootRadElement(this); }
 
       public RootRadElement RootElement { get; private set; }
@@ -221,8 +243,11 @@ namespace Telerik.WinControls.UI
       }
    }
 
-   public class RadGroupBox : GroupBox
+   public class RadGroupBox : GroupBox, ISupportInitialize
    {
+      void ISupportInitialize.BeginInit() { }
+      void ISupportInitialize.EndInit() { }
+
       public RadGroupBox() { RootElement = new RootRadElement(this); }
 
       public RootRadElement RootElement { get; private set; }
@@ -235,8 +260,11 @@ namespace Telerik.WinControls.UI
    }
 
    /// <summary>A panel that draws its text where TextAlignment says.</summary>
-   public class RadPanel : Panel
+   public class RadPanel : Panel, ISupportInitialize
    {
+      void ISupportInitialize.BeginInit() { }
+      void ISupportInitialize.EndInit() { }
+
       ContentAlignment textAlignment = ContentAlignment.MiddleCenter;
 
       public RadPanel() { RootElement = new RootRadElement(this); }

@@ -1,6 +1,7 @@
 // Stand-in for the vendor's value editors (Telerik.WinControls.UI): RadSpinEditor, RadTimePicker and
 // RadProgressBar, built on the Windows Forms numeric up-down, date-time picker and progress bar.
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace Telerik.WinControls.UI
@@ -19,8 +20,11 @@ namespace Telerik.WinControls.UI
    }
 
    /// <summary>A picker of a time of day; its value is null when it holds none.</summary>
-   public class RadTimePicker : DateTimePicker
+   public class RadTimePicker : DateTimePicker, ISupportInitialize
    {
+      void ISupportInitialize.BeginInit() { }
+      void ISupportInitialize.EndInit() { }
+
       public RadTimePicker()
       {
          RootElement = new RootRadElement(this);
@@ -72,8 +76,11 @@ namespace Telerik.WinControls.UI
       }
    }
 
-   public class RadProgressBar : ProgressBar
+   public class RadProgressBar : ProgressBar, ISupportInitialize
    {
+      void ISupportInitialize.BeginInit() { }
+      void ISupportInitialize.EndInit() { }
+
       public RadProgressBar() { RootElement = new RootRadElement(this); }
 
       public RootRadElement RootElement { get; private set; }

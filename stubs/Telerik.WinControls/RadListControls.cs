@@ -69,8 +69,11 @@ namespace Telerik.WinControls.UI
    }
 
    /// <summary>A drop-down list of RadListDataItems; SelectedIndexChanged tells the new position.</summary>
-   public class RadDropDownList : ComboBox
+   public class RadDropDownList : ComboBox, ISupportInitialize
    {
+      void ISupportInitialize.BeginInit() { }
+      void ISupportInitialize.EndInit() { }
+
       public RadDropDownList()
       {
          RootElement = new RootRadElement(this);
@@ -107,8 +110,11 @@ namespace Telerik.WinControls.UI
    /// may supply the item, ItemDataBound follows), its text from DisplayMember and its value from
    /// ValueMember. When CreatingVisualListItem supplies visual items, they draw the items.
    /// </summary>
-   public class RadListControl : ListBox
+   public class RadListControl : ListBox, ISupportInitialize
    {
+      void ISupportInitialize.BeginInit() { }
+      void ISupportInitialize.EndInit() { }
+
       object dataSource;
 
       public RadListControl()

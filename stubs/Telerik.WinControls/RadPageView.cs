@@ -2,6 +2,7 @@
 // collection, the strip element and its buttons, built on the Windows Forms tab control, which shows the
 // selected page.
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -62,8 +63,11 @@ namespace Telerik.WinControls.UI
       public void Clear() { owner.TabPages.Clear(); }
    }
 
-   public class RadPageView : TabControl
+   public class RadPageView : TabControl, ISupportInitialize
    {
+      void ISupportInitialize.BeginInit() { }
+      void ISupportInitialize.EndInit() { }
+
       public RadPageView()
       {
          RootElement = new RootRadElement(this);

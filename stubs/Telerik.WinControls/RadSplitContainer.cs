@@ -3,6 +3,7 @@
 // between two panels that the user drags; SplitPanelSizeInfo says how big each panel is.
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -32,8 +33,11 @@ namespace Telerik.WinControls.UI
       void Changed() { panel.Parent?.PerformLayout(); }
    }
 
-   public class SplitPanel : Panel
+   public class SplitPanel : Panel, ISupportInitialize
    {
+      void ISupportInitialize.BeginInit() { }
+      void ISupportInitialize.EndInit() { }
+
       public SplitPanel()
       {
          RootElement = new RootRadElement(this);
@@ -44,8 +48,11 @@ namespace Telerik.WinControls.UI
       public SplitPanelSizeInfo SizeInfo { get; private set; }
    }
 
-   public class RadSplitContainer : Panel
+   public class RadSplitContainer : Panel, ISupportInitialize
    {
+      void ISupportInitialize.BeginInit() { }
+      void ISupportInitialize.EndInit() { }
+
       Orientation orientation = Orientation.Vertical;
       int dragging = -1, dragFrom;
 

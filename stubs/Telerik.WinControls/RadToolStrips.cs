@@ -3,6 +3,7 @@
 // element; RadStatusStrip with its label elements. Each shows its items in Windows Forms tool strips.
 using System;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
 using System.Drawing.Text;
 using System.Linq;
 using System.Windows.Forms;
@@ -81,8 +82,11 @@ namespace Telerik.WinControls.UI
    }
 
    /// <summary>A command bar: the items of all its strips, row after row, in one tool strip.</summary>
-   public class RadCommandBar : ToolStrip
+   public class RadCommandBar : ToolStrip, ISupportInitialize
    {
+      void ISupportInitialize.BeginInit() { }
+      void ISupportInitialize.EndInit() { }
+
       public RadCommandBar() { Rows = new RadItemOwnerCollection<CommandBarRowElement>(Fill); }
 
       public RadItemOwnerCollection<CommandBarRowElement> Rows { get; private set; }
@@ -171,8 +175,11 @@ namespace Telerik.WinControls.UI
    }
 
    /// <summary>The ribbon: a tab control with one page per command tab.</summary>
-   public class RadRibbonBar : TabControl
+   public class RadRibbonBar : TabControl, ISupportInitialize
    {
+      void ISupportInitialize.BeginInit() { }
+      void ISupportInitialize.EndInit() { }
+
       public RadRibbonBar()
       {
          CommandTabs = new RadItemOwnerCollection<RibbonTab>(Fill);
@@ -204,8 +211,11 @@ namespace Telerik.WinControls.UI
    }
 
    /// <summary>A status strip of RadItems.</summary>
-   public class RadStatusStrip : StatusStrip
+   public class RadStatusStrip : StatusStrip, ISupportInitialize
    {
+      void ISupportInitialize.BeginInit() { }
+      void ISupportInitialize.EndInit() { }
+
       public RadStatusStrip() { Items = new RadItemOwnerCollection<RadItem>(Fill); }
 
       public new RadItemOwnerCollection<RadItem> Items { get; private set; }
