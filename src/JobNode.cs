@@ -45,7 +45,7 @@ namespace AlneNo.SmartBatch.SbAdmin
                 // The facade is fetched remotely only on first use. Later calls reuse the same
                 // object until something assigns a new one.
                 if (job == null)
-                    job = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Job.ToString());
+                    job = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Jobs.ToString());
 
                 return job;
             }
@@ -234,7 +234,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             // This reads the static field directly instead of going through Jobs. Every fill
             // reloads from the facade and never uses or updates the cached list.
             if (job == null)
-                job = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Job.ToString());
+                job = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Jobs.ToString());
 
             sortedList = job.Items(appName);
             // When the facade returns null, the list stays empty and the status text stays blank.
@@ -343,7 +343,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             lv.BeginUpdate();
             try
             {
-                IJobs job = (IJobs)RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Job.ToString());
+                IJobs job = (IJobs)RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Jobs.ToString());
 
                 for (int item = 0; item < lv.SelectedItems.Count; ++item)
                 {
@@ -490,7 +490,7 @@ namespace AlneNo.SmartBatch.SbAdmin
                         jd.AppName = this.appName;
                         // A fresh facade is fetched for each delete and replaces the shared static
                         // one.
-                        job = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Job.ToString());
+                        job = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Jobs.ToString());
                         job.Delete(jd);
                         items.Add(lv.SelectedItems[item]);
                         Cursor.Current = Cursors.Default;
