@@ -39,9 +39,9 @@ namespace Telerik.WinControls.UI
    /// <summary>The pages of a page view: its tab pages, found by index or by text.</summary>
    public class RadPageViewPageCollection
    {
-      readonly TabControl owner;
+      readonly RadPageView owner;
 
-      internal RadPageViewPageCollection(TabControl owner) { this.owner = owner; }
+      internal RadPageViewPageCollection(RadPageView owner) { this.owner = owner; }
 
       public int Count { get { return owner.TabPages.Count; } }
 
@@ -57,10 +57,10 @@ namespace Telerik.WinControls.UI
          }
       }
 
-      public void Add(RadPageViewPage page) { owner.TabPages.Add(page); }
-      public void Remove(RadPageViewPage page) { owner.TabPages.Remove(page); }
+      public void Add(RadPageViewPage page) { owner.TabPages.Add(page); owner.PageChanged(); }
+      public void Remove(RadPageViewPage page) { owner.TabPages.Remove(page); owner.PageChanged(); }
       public bool Contains(RadPageViewPage page) { return owner.TabPages.Contains(page); }
-      public void Clear() { owner.TabPages.Clear(); }
+      public void Clear() { owner.TabPages.Clear(); owner.PageChanged(); }
    }
 
    public class RadPageView : TabControl, ISupportInitialize
@@ -84,7 +84,11 @@ namespace Telerik.WinControls.UI
       public RadPageViewPage SelectedPage
       {
          get { return SelectedTab as RadPageViewPage; }
-         set { if (value != null) SelectedTab = value; }
+         set
+         {
+            if (value != null) SelectedTab = value;
+            PageChanged();
+         }
       }
 
       /// <summary>The page shown first.</summary>
@@ -98,10 +102,20 @@ namespace Telerik.WinControls.UI
 
       public RadElement GetChildAt(int index) { return RootElement.Children[index]; }
 
+      TabPage shown;
+
+      /// <summary>Raises SelectedPageChanged once for each change of the page shown, with or without a window.</summary>
+      internal void PageChanged()
+      {
+         if (SelectedTab == shown) return;
+         shown = SelectedTab;
+         SelectedPageChanged?.Invoke(this, EventArgs.Empty);
+      }
+
       protected override void OnSelectedIndexChanged(EventArgs e)
       {
          base.OnSelectedIndexChanged(e);
-         SelectedPageChanged?.Invoke(this, e);
+         PageChanged();
       }
    }
 }

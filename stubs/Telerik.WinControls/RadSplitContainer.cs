@@ -46,6 +46,16 @@ namespace Telerik.WinControls.UI
 
       public RootRadElement RootElement { get; private set; }
       public SplitPanelSizeInfo SizeInfo { get; private set; }
+
+      /// <summary>Whether the panel is to be shown, whether or not its form is shown yet.</summary>
+      internal bool Shown { get; private set; } = true;
+
+      protected override void SetVisibleCore(bool value)
+      {
+         Shown = value;
+         base.SetVisibleCore(value);
+         Parent?.PerformLayout();
+      }
    }
 
    public class RadSplitContainer : Panel, ISupportInitialize
@@ -70,7 +80,7 @@ namespace Telerik.WinControls.UI
       /// <summary>The split panels, in the order they were added.</summary>
       public IList<SplitPanel> SplitPanels { get { return Controls.OfType<SplitPanel>().ToList(); } }
 
-      List<SplitPanel> Shown { get { return Controls.OfType<SplitPanel>().Where(p => p.Visible).ToList(); } }
+      List<SplitPanel> Shown { get { return Controls.OfType<SplitPanel>().Where(p => p.Shown).ToList(); } }
 
       bool Across { get { return orientation == Orientation.Vertical; } }
 
