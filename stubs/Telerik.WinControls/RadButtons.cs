@@ -18,7 +18,6 @@ namespace Telerik.WinControls.UI
       public RadForm() { RootElement = new RootRadElement(this); }
 
       public RootRadElement RootElement { get; private set; }
-      public string ThemeName { get; set; }
    }
 
    public class RadRibbonForm : RadForm { }

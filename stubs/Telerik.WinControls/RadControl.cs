@@ -20,8 +20,6 @@ namespace Telerik.WinControls
          get { return tree ?? (tree = new RadElementTree(RootElement, ElementAt)); }
       }
 
-      public string ThemeName { get; set; }
-
       /// <summary>The element drawn at the point, or null when only the root is there.</summary>
       protected virtual RadElement ElementAt(Point point) { return null; }
    }
@@ -35,7 +33,7 @@ namespace Telerik.WinControls
 
 namespace Telerik.WinControls.Enumerations
 {
-   public enum ToggleState { Off, On, Indeterminate }
+   public enum ToggleState { Off, On }
 }
 
 namespace Telerik.WinControls.Themes

@@ -11,15 +11,13 @@ using Telerik.WinControls.Primitives;
 
 namespace Telerik.WinControls
 {
-   public enum ElementVisibility { Visible, Hidden, Collapsed }
+   public enum ElementVisibility { Visible, Hidden }
 
-   public enum ValueResetFlags { None = 0, Local = 1, Style = 2, Animation = 4, All = 0xff }
+   public enum GradientStyles { Linear, Solid }
 
-   public enum GradientStyles { Solid, Linear, Radial, Glass, OfficeGlass, OfficeGlassRect, Vista, Gel }
+   public enum DisplayStyle { Text = 1, Image = 2, ImageAndText = 3 }
 
-   public enum DisplayStyle { None, Text, Image, ImageAndText }
-
-   public enum BorderBoxStyle { SingleBorder, FourBorders, OuterInnerBorders }
+   public enum BorderBoxStyle { SingleBorder }
 
    /// <summary>A property of an element: its name and the value it has when nothing sets it.</summary>
    public class RadProperty
@@ -65,21 +63,20 @@ namespace Telerik.WinControls
       public object Tag { get; set; }
       public string Name { get; set; }
 
-      public object GetValue(RadProperty property)
+      protected object GetValue(RadProperty property)
       {
          object value;
          return values.TryGetValue(property, out value) ? value : property.DefaultValue;
       }
 
-      public void SetValue(RadProperty property, object value)
+      protected void SetValue(RadProperty property, object value)
       {
          values[property] = value;
          OnPropertyChanged(property);
       }
 
-      public void ResetValue(RadProperty property) { ResetValue(property, ValueResetFlags.All); }
-
-      public void ResetValue(RadProperty property, ValueResetFlags flags)
+      /// <summary>Gives the property back its default value.</summary>
+      public void ResetValue(RadProperty property)
       {
          values.Remove(property);
          OnPropertyChanged(property);
@@ -169,20 +166,12 @@ namespace Telerik.WinControls
       ToolStripItem toolItem;
 
       public event EventHandler Click;
-      public event EventHandler TextChanged;
 
       public string Text
       {
          get { return (string)GetValue(TextProperty); }
-         set
-         {
-            SetValue(TextProperty, value);
-            TextChanged?.Invoke(this, EventArgs.Empty);
-         }
+         set { SetValue(TextProperty, value); }
       }
-
-      /// <summary>Raises Click, as the user's click does.</summary>
-      public void PerformClick() { OnClick(EventArgs.Empty); }
 
       protected virtual void OnClick(EventArgs e) { Click?.Invoke(this, e); }
 
@@ -240,15 +229,15 @@ namespace Telerik.WinControls
    {
       readonly Func<Point, RadElement> hitTest;
 
+      readonly RootRadElement root;
+
       public RadElementTree(RootRadElement root, Func<Point, RadElement> hitTest)
       {
-         RootElement = root;
+         this.root = root;
          this.hitTest = hitTest;
       }
 
-      public RootRadElement RootElement { get; private set; }
-
-      public RadElement GetElementAtPoint(Point point) { return hitTest(point) ?? RootElement; }
+      public RadElement GetElementAtPoint(Point point) { return hitTest(point) ?? root; }
    }
 }
 
@@ -257,14 +246,9 @@ namespace Telerik.WinControls.Primitives
    public class FillPrimitive : VisualElement
    {
       public GradientStyles GradientStyle { get; set; }
-      public int NumberOfColors { get; set; }
    }
 
-   public class BorderPrimitive : VisualElement
-   {
-      public BorderBoxStyle BoxStyle { get; set; }
-      public float Width { get; set; } = 1f;
-   }
+   public class BorderPrimitive : VisualElement { }
 }
 
 namespace Telerik.WinControls.UI
@@ -274,8 +258,6 @@ namespace Telerik.WinControls.UI
    {
       public static readonly RadProperty NumberOfColorsProperty = new RadProperty("NumberOfColors", 4);
       public static readonly RadProperty DrawFillProperty = new RadProperty("DrawFill", false);
-      public static readonly RadProperty DrawBorderProperty = new RadProperty("DrawBorder", false);
-      public static readonly RadProperty GradientStyleProperty = new RadProperty("GradientStyle", GradientStyles.Linear);
       public static readonly RadProperty TextAlignmentProperty = new RadProperty("TextAlignment", ContentAlignment.MiddleLeft);
       public static readonly RadProperty ImageProperty = new RadProperty("Image", null);
 
@@ -289,18 +271,6 @@ namespace Telerik.WinControls.UI
       {
          get { return (bool)GetValue(DrawFillProperty); }
          set { SetValue(DrawFillProperty, value); }
-      }
-
-      public bool DrawBorder
-      {
-         get { return (bool)GetValue(DrawBorderProperty); }
-         set { SetValue(DrawBorderProperty, value); }
-      }
-
-      public GradientStyles GradientStyle
-      {
-         get { return (GradientStyles)GetValue(GradientStyleProperty); }
-         set { SetValue(GradientStyleProperty, value); }
       }
 
       public ContentAlignment TextAlignment

@@ -16,7 +16,7 @@ namespace Telerik.WinControls
 
 namespace Telerik.WinControls.Enumerations
 {
-   public enum SortStyle { None, Ascending, Descending }
+   public enum SortStyle { None }
 }
 
 namespace Telerik.WinControls.UI
@@ -183,7 +183,6 @@ namespace Telerik.WinControls.UI
          CreatingVisualListItem?.Invoke(this, args);
          RadListVisualItem visual = args.VisualItem ?? new RadListVisualItem();
          visual.Data = Items[e.Index];
-         visual.Selected = (e.State & DrawItemState.Selected) != 0;
          visual.Paint(e.Graphics, e.Bounds, e.Font, e.ForeColor, e.BackColor);
       }
    }
@@ -192,7 +191,6 @@ namespace Telerik.WinControls.UI
    public class RadListVisualItem : LightVisualElement
    {
       public RadListDataItem Data { get; internal set; }
-      public bool Selected { get; internal set; }
 
       /// <summary>Draws the item's background and text; a derived item may draw more.</summary>
       public virtual void Paint(Graphics graphics, Rectangle bounds, Font font, Color foreColor, Color backColor)

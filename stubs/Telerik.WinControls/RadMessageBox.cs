@@ -8,25 +8,31 @@ namespace Telerik.WinControls
 
    public static class RadMessageBox
    {
-      public static DialogResult Show(string text) { return Show(null, text, "", MessageBoxButtons.OK, RadMessageIcon.None); }
+      public static DialogResult Show(string text) { return Show(null, text, "", MessageBoxButtons.OK); }
 
-      public static DialogResult Show(string text, string caption) { return Show(null, text, caption, MessageBoxButtons.OK, RadMessageIcon.None); }
+      public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) { return Show(null, text, caption, buttons); }
 
-      public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) { return Show(null, text, caption, buttons, RadMessageIcon.None); }
-
-      public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, RadMessageIcon icon) { return Show(null, text, caption, buttons, icon); }
-
-      public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, RadMessageIcon icon, MessageBoxDefaultButton defaultButton)
+      public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, RadMessageIcon icon)
       {
-         return Show(null, text, caption, buttons, icon, defaultButton);
+         return Show(null, text, caption, buttons, icon);
+      }
+
+      public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons)
+      {
+         return Show(owner, text, caption, buttons, RadMessageIcon.None);
       }
 
       public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, RadMessageIcon icon)
       {
-         return Show(owner, text, caption, buttons, icon, MessageBoxDefaultButton.Button1);
+         return Show(text, caption, buttons, icon, MessageBoxDefaultButton.Button1, owner);
       }
 
-      public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, RadMessageIcon icon, MessageBoxDefaultButton defaultButton)
+      public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, RadMessageIcon icon, MessageBoxDefaultButton defaultButton)
+      {
+         return Show(text, caption, buttons, icon, defaultButton, null);
+      }
+
+      static DialogResult Show(string text, string caption, MessageBoxButtons buttons, RadMessageIcon icon, MessageBoxDefaultButton defaultButton, IWin32Window owner)
       {
          return MessageBox.Show(owner, text, caption, buttons, ToIcon(icon), defaultButton);
       }

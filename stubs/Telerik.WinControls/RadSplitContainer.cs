@@ -10,7 +10,7 @@ using System.Windows.Forms;
 
 namespace Telerik.WinControls.UI
 {
-   public enum SplitPanelSizeMode { Auto, Absolute, Relative }
+   public enum SplitPanelSizeMode { Auto, Absolute }
 
    /// <summary>
    /// The size of a split panel: a fixed AbsoluteSize, or (Auto) an even share of the room the fixed
@@ -69,7 +69,7 @@ namespace Telerik.WinControls.UI
       public RadSplitContainer() { RootElement = new RootRadElement(this); }
 
       public RootRadElement RootElement { get; private set; }
-      public int SplitterWidth { get; set; } = 4;
+      const int SplitterWidth = 4;
 
       public Orientation Orientation
       {
