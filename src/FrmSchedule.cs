@@ -109,9 +109,11 @@ namespace AlneNo.SmartBatch.SbAdmin
             bAddMode = schedName == null;
             if (bAddMode)
             {
-                // Runs daily, once a day, from today on, with no end date.
+                // Runs daily, once a day, from today on, with no end date. The end time is a time
+                // of day, now as in FrmRecurOptions' defaults.
                 sd = SetupObject.ScheduleFill(appName, "", "", DateTime.Now, 1, ScheduleTypes.Daily);
                 sd.DurStartDate = DateTime.Today;
+                sd.EndTime = DateTime.Now;
                 this.Text = "New Schedule";
             }
             else
