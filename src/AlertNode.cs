@@ -18,7 +18,6 @@ using Telerik.WinControls.UI;
 using Telerik.WinControls;
 
 
-using ActiproSoftware.WinUICore.Themability;
 #region Reports
 using AlneNo.SmartBatch.Reports;
 using Telerik.Reporting;

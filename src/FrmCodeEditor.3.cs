@@ -14,7 +14,6 @@ using ActiproSoftware.SyntaxEditor.Addons.CSharp;
 using ActiproSoftware.SyntaxEditor.Addons.DotNet;
 using ActiproSoftware.SyntaxEditor.Addons.Simple;
 using ActiproSoftware.SyntaxEditor.Addons.VB;
-using ActiproSoftware.SyntaxEditor.Addons.VB.Ast;
 using ActiproSoftware.SyntaxEditor.Commands;
 using Telerik.WinControls.UI;
 using AlneNo.SmartBatch.Util;

@@ -62,6 +62,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             this.languageVBDotNetMenuItem = new ActiproSoftware.WinUICore.OwnerDrawMenuItem();
             this.languageVBScriptMenuItem = new ActiproSoftware.WinUICore.OwnerDrawMenuItem();
             this.languageXMLMenuItem = new ActiproSoftware.WinUICore.OwnerDrawMenuItem();
+            this.languageSimpleAddonMenuItem = new ActiproSoftware.WinUICore.OwnerDrawMenuItem();
             this.statusBar = new System.Windows.Forms.StatusBar();
             this.languagePanel = new System.Windows.Forms.StatusBarPanel();
             this.statePanel = new System.Windows.Forms.StatusBarPanel();
@@ -500,7 +501,8 @@ namespace AlneNo.SmartBatch.SbAdmin
             this.languagePythonMenuItem,
             this.languageVBDotNetMenuItem,
             this.languageVBScriptMenuItem,
-            this.languageXMLMenuItem});
+            this.languageXMLMenuItem,
+            this.languageSimpleAddonMenuItem});
             this.languageMenuItem.OwnerDraw = true;
             this.languageMenuItem.Text = "&Language";
             // 
@@ -651,6 +653,14 @@ namespace AlneNo.SmartBatch.SbAdmin
             this.languageXMLMenuItem.RadioCheck = true;
             this.languageXMLMenuItem.Text = "&XML";
             this.languageXMLMenuItem.Click += new System.EventHandler(this.languageXMLMenuItem_Click);
+            // 
+            // languageSimpleAddonMenuItem
+            // 
+            this.languageSimpleAddonMenuItem.Index = 19;
+            this.languageSimpleAddonMenuItem.OwnerDraw = true;
+            this.languageSimpleAddonMenuItem.RadioCheck = true;
+            this.languageSimpleAddonMenuItem.Text = "&Simple";
+            this.languageSimpleAddonMenuItem.Click += new System.EventHandler(this.languageSimpleAddonMenuItem_Click);
             // 
             // statusBar
             // 

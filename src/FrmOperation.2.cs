@@ -4,7 +4,6 @@ using System.Collections;
 using System.Windows.Forms;
 using ComponentGo.Calendars;
 using ComponentGo.Calendars.Common;
-using ActiproSoftware.Shared.UI.WinForms;
 using System.ServiceProcess;
 using System.Data;
 using System.IO;

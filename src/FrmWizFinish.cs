@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using ActiproSoftware.SyntaxEditor;
-using ActiproSoftware.Drawing;
 using AlneNo.SmartBatch.Data;
 using AlneNo.SmartBatch.Reports;
 using AlneNo.SmartBatch.SbAdmin;

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Collections;
 using ActiproSoftware.SyntaxEditor;
 using ActiproSoftware.SyntaxEditor.Addons.Simple.Ast;
-using ActiproSoftware.SyntaxEditor.Addons.Simple.Semantics;
-using ActiproSoftware.SyntaxEditor.Addons.Simple.Text;
 
 namespace ActiproSoftware.SyntaxEditor.Addons.Simple.Ast
 {
