@@ -101,9 +101,11 @@ namespace ActiproSoftware.SyntaxEditor {
 		internal void Apply(int offset, int length, string insertedText) {
 			string deletedText = text.Substring(offset, length);
 			int line = OffsetToPosition(offset).Line, lineDelta = Count(insertedText, '\n') - Count(deletedText, '\n');
+			// Lines inserted at the very start of a line push that line down too.
+			bool atLineStart = (offset == 0) || (text[offset - 1] == '\n');
 			text = text.Remove(offset, length).Insert(offset, insertedText);
 			foreach (LineIndicator indicator in Indicators)
-				if (indicator.Line > line)
+				if ((indicator.Line > line) || (atLineStart && (lineDelta > 0) && (indicator.Line == line)))
 					indicator.Line = Math.Max(line, indicator.Line + lineDelta);
 			Outlining.Shift(offset, length, insertedText.Length);
 			Reparse();

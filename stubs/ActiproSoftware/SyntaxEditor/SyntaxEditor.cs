@@ -333,7 +333,8 @@ namespace ActiproSoftware.SyntaxEditor {
 			get { return view.TextBox.SelectionStart; }
 			set { SelectRange(new TextRange(value, value)); }
 		}
-		public int Length => view.TextBox.SelectionLength;
+		/// <summary>Read from the selected text: Mono's text box miscounts SelectionLength across line breaks.</summary>
+		public int Length => view.TextBox.SelectedText.Length;
 
 		public void SelectRange(TextRange range) {
 			view.TextBox.Select(range.StartOffset, range.Length);
@@ -364,7 +365,7 @@ namespace ActiproSoftware.SyntaxEditor {
 		public FindReplaceManager FindReplace { get; }
 		Document Document => Editor.Document;
 		int Start => TextBox.SelectionStart;
-		int Length => TextBox.SelectionLength;
+		int Length => Selection.Length;
 		string SelectedText => Document.Text.Substring(Start, Length);
 		string NewLine => Document.Text.Contains("\r\n") ? "\r\n" : "\n";
 
