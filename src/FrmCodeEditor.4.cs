@@ -540,6 +540,8 @@ namespace AlneNo.SmartBatch.SbAdmin
 			SetStatusMessage(e.Active ? "Incremental Search: \"" + e.FindText + "\"" : "Ready");
 		}
 
+		// The other editor events are only logged through WriteLine, like editor_AutoReplacePerformed.
+
 		private void editor_CodeSnippetDeactivated(object sender, CodeSnippetEventArgs e)
 		{
 			WriteLine("CodeSnippetDeactivated: " + e.ToString());
