@@ -153,6 +153,7 @@ namespace Telerik.WinControls.UI
       {
          RootElement = new RootRadElement(this);
          AutoCheck = false;
+         AutoSize = true;
       }
 
       public RootRadElement RootElement { get; private set; }
@@ -209,7 +210,11 @@ namespace Telerik.WinControls.UI
       void ISupportInitialize.BeginInit() { }
       void ISupportInitialize.EndInit() { }
 
-      public RadRadioButton() { RootElement = new RootRadElement(this); }
+      public RadRadioButton()
+      {
+         RootElement = new RootRadElement(this);
+         AutoSize = true;
+      }
 
       public RootRadElement RootElement { get; private set; }
 
