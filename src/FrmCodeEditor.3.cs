@@ -15,6 +15,7 @@ using ActiproSoftware.SyntaxEditor.Addons.DotNet;
 using ActiproSoftware.SyntaxEditor.Addons.Simple;
 using ActiproSoftware.SyntaxEditor.Addons.VB;
 using ActiproSoftware.SyntaxEditor.Commands;
+using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using AlneNo.SmartBatch.Util;
 using AlneNo.SmartBatch.Data;

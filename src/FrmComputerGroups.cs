@@ -974,7 +974,7 @@ namespace AlneNo.SmartBatch.SbAdmin
                 if (OkToAdd(lbComputers.SelectedItem.ToString()))
                 {
                     lbComputersInGroup.Items.Add(lbComputers.SelectedItem.ToString());
-                    var index = lbComputersInGroup.CurrentItem.IndexOf(lbComputers.SelectedItem.ToString());
+                    var index = lbComputersInGroup.Items.Count - 1;
 
                     lbMaxOperations.Items.Add("0");
                     udMaxOperations.Value = 0;

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using AlneNo.SmartBatch.Util;
 using AlneNo.SmartBatch.Facade;

@@ -21,8 +21,6 @@ using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.Enumerations;
 using Telerik.WinControls.Themes;
-using Telerik.WinControls.UI.Docking;
-using Telerik.WinControls.Keyboard;
 
 
 namespace AlneNo.SmartBatch.SbAdmin

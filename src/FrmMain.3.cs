@@ -12,7 +12,6 @@ using AlneNo.SmartBatch.Reports;
 using Telerik.WinControls;
 using Telerik.WinControls.Primitives;
 using Telerik.WinControls.UI;
-using Telerik.WinControls.UI.Docking;
 using Telerik.WinControls.Themes;
 
 namespace AlneNo.SmartBatch.SbAdmin

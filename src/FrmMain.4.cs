@@ -16,7 +16,6 @@ namespace AlneNo.SmartBatch.SbAdmin
     using Telerik.WinControls.Data;
     using Telerik.WinControls.Themes;
     using Telerik.WinControls.UI;
-    using Telerik.WinControls.UI.Docking;
 
     public partial class FrmMain : Telerik.WinControls.UI.RadRibbonForm
     {

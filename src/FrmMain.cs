@@ -8,7 +8,6 @@ using AlneNo.SmartBatch.Data;
 using AlneNo.SmartBatch.Facade;
 using System.IO;
 using Telerik.WinControls.UI;
-using Telerik.WinControls.UI.Docking;
 
 namespace AlneNo.SmartBatch.SbAdmin {
     public partial class FrmMain : Telerik.WinControls.UI.RadRibbonForm {

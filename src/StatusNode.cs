@@ -7,8 +7,6 @@ using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.Primitives;
-using Telerik.WinControls.Styles;
-using Telerik.WinControls.Layouts;
 using AlneNo.SmartBatch.Data;
 using AlneNo.SmartBatch.Util;
 using AlneNo.SmartBatch.Facade;

@@ -13,6 +13,9 @@ namespace AlneNo.SmartBatch.Facade
       /// <summary>The application log file named by historyData.OutputFile.</summary>
       FileInfoData GetApplicationLogFile(HistoryData historyData);
 
+      /// <summary>The file fileName, its text in Contents.</summary>
+      FileInfoData GetFile(string fileName);
+
       void SaveFile(string fileName, string text);
 
       /// <summary>The references kept for a source file, ';'-separated in Contents.</summary>
