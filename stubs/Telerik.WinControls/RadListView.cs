@@ -100,11 +100,6 @@ namespace Telerik.WinControls.UI
          set { SelectedItem = value >= 0 && value < Items.Count ? Items[value] : null; }
       }
 
-      public IEnumerable<ListViewDataItem> CheckedItems
-      {
-         get { return Items.Where(i => i.CheckState == ToggleState.On).ToList(); }
-      }
-
       public ListViewDataItem FindItemByKey(object key)
       {
          return Items.FirstOrDefault(i => Equals(i.Key, key));
