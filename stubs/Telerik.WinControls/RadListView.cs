@@ -309,7 +309,7 @@ namespace Telerik.WinControls.UI
          base.OnPaint(e);
          Graphics g = e.Graphics;
          Rectangle area = ListArea;
-         int rowHeight = RowHeight, x0 = area.X - hScroll.Value;
+         int rowHeight = RowHeight, x0 = area.X - hScroll.Value, rowWidth = Details ? Math.Max(TotalWidth, area.Width) : area.Width;
          List<ListViewDataItem> items = View;
          g.SetClip(area);
          for (int slot = 0, index = vScroll.Value; index < items.Count && slot * rowHeight < area.Height; slot++, index++)
@@ -321,12 +321,12 @@ namespace Telerik.WinControls.UI
             if (item.ForeColor.IsEmpty) row.ResetValue(VisualElement.ForeColorProperty); else row.ForeColor = item.ForeColor;
             VisualItemFormatting?.Invoke(this, new ListViewVisualItemEventArgs(row));
 
-            Rectangle bounds = new Rectangle(x0, area.Y + slot * rowHeight, Details ? Math.Max(TotalWidth, area.Width) : area.Width, rowHeight);
+            Rectangle bounds = new Rectangle(x0, area.Y + slot * rowHeight, rowWidth, rowHeight);
             Color fore = row.ForeColor.IsEmpty ? ForeColor : row.ForeColor;
             if (row.Selected)
             {
                Rectangle sel = bounds;
-               if (!FullRowSelect && Details) sel.Width = CheckWidth + (int)VisibleColumns.First().Width;
+               if (!FullRowSelect && Details) sel.Width = CheckWidth + (int)VisibleColumns.Select(c => c.Width).FirstOrDefault();
                g.FillRectangle(Focused ? SystemBrushes.Highlight : SystemBrushes.ControlLight, sel);
                if (Focused) fore = SystemColors.HighlightText;
             }
