@@ -214,7 +214,7 @@ namespace AlneNo.SmartBatch.SbAdmin
                     
                     // The column order is Name, then Enabled shown as Yes/No, then Status. This
                     // has to match the headers in SetColumnHeaders.
-                    ListViewItem li = new ListViewItem(cgcd.ComputerName.ToString());
+                    ListViewDataItem li = new ListViewDataItem(cgcd.ComputerName.ToString()); li.SubItems.Add(li.Text);
 
 
                     if(cgcd.Enabled == true) { li.SubItems.Add("Yes"); }
@@ -384,7 +384,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
 
                 ComputerGroupFacade.Delete(computerGroupData);
-                lv.Items.Remove(lv.SelectedItem[0]);
+                lv.Items.Remove(lv.SelectedItems[0]);
                 dirtyList = true;
             }
           

@@ -247,7 +247,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             
             // The column order is Name, then Description, then Type. This has to match
             // SetColumnHeaders. A null Name or Description throws here.
-            ListViewItem li = new ListViewItem(cgd.Name.ToString());
+            ListViewDataItem li = new ListViewDataItem(cgd.Name.ToString()); li.SubItems.Add(li.Text);
             li.SubItems.Add(cgd.Description.ToString());
 
             li.SubItems.Add(GetType(cgd));                                                                                    
@@ -371,7 +371,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             // non-empty name and DeleteComputerGroupNode returns true.
             if ((lv.SelectedItems.Count != 0) && lv.SelectedItems[0].Text.Length > 0 &&  DeleteComputerGroupNode(lv.SelectedItems[0].Text))
             {
-                    lv.Items.Remove(lv.SelectedItem[0]);
+                    lv.Items.Remove(lv.SelectedItems[0]);
             }
         }
 
@@ -492,7 +492,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
                         ComputerGroupFacade.Delete(computerGroupData);
                         
-                        lv.Items.Remove(lv.SelectedItem[0]);
+                        lv.Items.Remove(lv.SelectedItems[0]);
                         // Makes the next ComputerGroups read fetch the list from the facade again.
                         dirtyList = true;
 

@@ -299,7 +299,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 					RemoteRequest.ProcessError(fd.Name, ex);
 				}
 				// The row is removed even when the delete call failed and the error was reported.
-				lv.Items.Remove(lv.SelectedItem[0]);
+				lv.Items.Remove(lv.SelectedItems[0]);
 			}
 		}
 		public void DeleteTvNode()

@@ -178,7 +178,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			{
                 foreach (DictionaryEntry d in sortedList)
                 {
-                    ListViewItem t = new ListViewItem(((UserProfileData)d.Value).Account);
+                    ListViewDataItem t = new ListViewDataItem(((UserProfileData)d.Value).Account); t.SubItems.Add(t.Text);
                     lv.Items.Add(t);
                 }
 			}

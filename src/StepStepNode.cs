@@ -400,7 +400,7 @@ public class StepStepNode:BaseNode, INode {
 
         try {
             DeleteStep(lv.SelectedItems[0].Text);
-            lv.Items.Remove(lv.SelectedItem[0]);
+            lv.Items.Remove(lv.SelectedItems[0]);
             ((INode)tv.SelectedNode.Tag).RefreshTv();
         } catch (Exception er) {
             RemoteRequest.ProcessError(this.sd.Name, er);

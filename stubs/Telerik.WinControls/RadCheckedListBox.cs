@@ -34,7 +34,7 @@ namespace Telerik.WinControls.UI
          CheckedItems = new CheckedItemCollection(this);
       }
 
-      public new CheckedItemCollection CheckedItems { get; private set; }
+      public CheckedItemCollection CheckedItems { get; private set; }
 
       /// <summary>The item the user works on: the selected one.</summary>
       public ListViewDataItem CurrentItem { get { return SelectedItem; } }

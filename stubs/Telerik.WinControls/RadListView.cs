@@ -53,6 +53,7 @@ namespace Telerik.WinControls.UI
       public SortDescriptorCollection SortDescriptors { get; private set; }
       public ReadOnlyCollection<ListViewDataItem> SelectedItems { get; private set; }
       public ImageList ImageList { get; set; }
+      public ImageList SmallImageList { get { return ImageList; } set { ImageList = value; } }
 
       public bool EnableSorting { get; set; }
       public bool EnableColumnSort { get; set; }
