@@ -140,8 +140,8 @@ namespace AlneNo.SmartBatch.SbAdmin
 		private IFileData GetFileData()
 		{
 			if (this.cbComputers.Text.ToLower() == FrmMain.MyFrmMain.sbEsComputer.Text.ToLower())
-				return (IFileData)Activator.GetObject(typeof(IFileData), Remote.Url(FacadeUrl.FileService.ToString()));
-			return (IFileData)Activator.GetObject(typeof(IFileData), Remote.Url(FacadeUrl.FileService.ToString(), this.cbComputers.Text, FrmMain.GetRaPort()));
+				return (IFileData)Activator.GetObject(typeof(IFileData), Remote.Url(FacadeUrl.FileData.ToString()));
+			return (IFileData)Activator.GetObject(typeof(IFileData), Remote.Url(FacadeUrl.FileData.ToString(), this.cbComputers.Text, FrmMain.GetRaPort()));
 		}
 
 		/// <summary>

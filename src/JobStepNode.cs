@@ -202,7 +202,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			// Time Detail is filled from the schedule even when no next run date is set.
 			lvi["Time Detail"] = FrmMain.LowestTime(sd.RunBetween, sd.ScheduleStartTime, false );
 			if(sd.Enabled)
-				lvi.ImageIndex = (int)ScheduleNodeImage.Enabled;
+				lvi.ImageIndex = 25;
             FrmMain.MyFrmMain.sbListCount.Text = "Job List Items: 1";
 			return;
 		}
@@ -487,7 +487,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 						columns[i] = new SortColumnInfo(i, ListViewCompareType.String, true, 0);
 				}
 				// the column doesn't sort
-				if(columns[column].type == ListViewCompareType.NoCompare)
+				if(columns[column].type == ListViewCompareType.None)
 				{
 					// EndUpdate must match the BeginUpdate above before returning early, or the
 					// list view stays frozen.

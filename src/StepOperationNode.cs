@@ -219,7 +219,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			itm["Time Detail"] = FrmMain.LowestTime(od.RunBetween, od.ScheduleStartTime, false);
 			if(od.Enabled)
 			{
-				itm.ImageIndex = (int)ImageIndexes.Enabled;
+				itm.ImageIndex = 25;
 			}
 		
 			// The count is fixed at 1 because a step carries at most one operation.
