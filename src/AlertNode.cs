@@ -6,7 +6,6 @@ using System.Xml.Serialization;
 using System.ServiceProcess;
 using ActiproSoftware.SyntaxEditor;
 using AlneNo.SmartBatch.Facade;
-using Rentator.Services.TaskScheduler;
 using AlneNo.SmartBatch.Data;
 using AlneNo.SmartBatch.Util;
 using AlneNo.SmartBatch.SbAdmin;
@@ -15,7 +14,6 @@ using Telerik.WinControls.UI;
 using Telerik.WinControls;
 
 
-using ActiproSoftware.WinUICore.Themability;
 #region Reports
 using AlneNo.SmartBatch.Reports;
 using Telerik.Reporting;

@@ -17,14 +17,10 @@ using AlneNo.SmartBatch.Util;
 using AlneNo.SmartBatch.Facade;
 using AlneNo.SmartBatch.Data;
 using Northwoods.Go;
-using CefSharp;
-using CefSharp.WinForms;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.Enumerations;
 using Telerik.WinControls.Themes;
-using Telerik.WinControls.UI.Docking;
-using Telerik.WinControls.Keyboard;
 
 
 namespace AlneNo.SmartBatch.SbAdmin
