@@ -1,10 +1,71 @@
-// Stand-in for the scheduler's server (its executive service), which is not rebuilt: a console program.
+// Stand-in for the scheduler's server (its executive service), which is not rebuilt: a console
+// program that serves the facades over a TCP Remoting channel on this machine until it is stopped.
 namespace AlneNo.SmartBatch.Facade
 {
-   internal static class Program
+   using System;
+   using System.Collections;
+   using System.Runtime.Remoting;
+   using System.Runtime.Remoting.Channels;
+   using System.Runtime.Remoting.Channels.Tcp;
+   using System.Runtime.Serialization.Formatters;
+   using System.Threading;
+   using AlneNo.SmartBatch.Util;
+
+   public static class Program
    {
       private static void Main(string[] args)
       {
+         int port = Configuration.GetIntAppSetting("EsPort", 8085);
+         Start(port);
+         ManualResetEvent stop = new ManualResetEvent(false);
+         Console.CancelKeyPress += delegate(object sender, ConsoleCancelEventArgs e)
+         {
+            e.Cancel = true;
+            stop.Set();
+         };
+         Console.WriteLine("SbServer listening on 127.0.0.1:" + port + "; Ctrl+C stops it.");
+         stop.WaitOne();
+      }
+
+      /// <summary>
+      /// Opens the channel on 127.0.0.1:port and serves one object at each FacadeUrl name.
+      /// </summary>
+      public static void Start(int port)
+      {
+         Hashtable properties = new Hashtable();
+         properties["name"] = "SbServer";
+         properties["port"] = port;
+         properties["bindTo"] = "127.0.0.1";
+         properties["machineName"] = "127.0.0.1";
+         BinaryServerFormatterSinkProvider serverSink = new BinaryServerFormatterSinkProvider();
+         serverSink.TypeFilterLevel = TypeFilterLevel.Full;
+         ChannelServices.RegisterChannel(new TcpChannel(properties, new BinaryClientFormatterSinkProvider(), serverSink), false);
+
+         Serve(new Applications(), FacadeUrl.SmartBatch);
+         Serve(new Jobs(), FacadeUrl.Jobs);
+         Serve(new Steps(), FacadeUrl.Steps);
+         Serve(new Operations(), FacadeUrl.Operations);
+         Serve(new Schedules(), FacadeUrl.Schedules);
+         Serve(new Dependency(), FacadeUrl.Dependency);
+         Serve(new Alerts(), FacadeUrl.Alerts);
+         Serve(new Operators(), FacadeUrl.Operators);
+         Serve(new Parameters(), FacadeUrl.Parameters);
+         Serve(new ParameterGroups(), FacadeUrl.ParameterGroups);
+         Serve(new ComputerGroups(), FacadeUrl.ComputerGroups);
+         Serve(new Runbooks(), FacadeUrl.Runbooks);
+         Serve(new Status(), FacadeUrl.Status);
+         Serve(new History(), FacadeUrl.History);
+         Serve(new Notifications(), FacadeUrl.Notification);
+         Serve(new ServerSettings(), FacadeUrl.ServerSettings);
+         Serve(new FileData(), FacadeUrl.FileData);
+         Serve(new SecurityAccess(), FacadeUrl.Security);
+         Serve(new UserRoles(), FacadeUrl.UserRoles);
+         Serve(new UserObjectAccess(), FacadeUrl.UserObjectAccess);
+      }
+
+      private static void Serve(MarshalByRefObject facade, FacadeUrl url)
+      {
+         RemotingServices.Marshal(facade, url.ToString());
       }
    }
 }
