@@ -37,7 +37,10 @@ namespace AlneNo.SmartBatch.Facade
          File.WriteAllText(fileName, text);
       }
 
-      /// <summary>The references kept in the store for a source file, ';'-separated.</summary>
+      /// <summary>
+      /// The references kept for a source file, ';'-separated. They are kept in the store's
+      /// FileReference table, as string[] keyed by the file's name.
+      /// </summary>
       public FileInfoData GetReferenceFile(string fileName)
       {
          lock (Store.Sync)

@@ -2,7 +2,6 @@
 // facade that works out an object's next run from its schedule.
 namespace AlneNo.SmartBatch.Facade
 {
-   using System;
    using AlneNo.SmartBatch.Data;
 
    public abstract class ObjectFacade<T> : KeyedFacade<T> where T : ObjectData
@@ -19,7 +18,7 @@ namespace AlneNo.SmartBatch.Facade
 
       protected override void Storing(T data)
       {
-         data.NextRunDate = String.IsNullOrEmpty(data.SchedName) ? default(DateTime) : Store.NextRun(data.AppName, data.SchedName);
+         data.NextRunDate = Store.NextRun(data.AppName, data.SchedName);
       }
    }
 }

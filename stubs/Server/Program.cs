@@ -36,7 +36,6 @@ namespace AlneNo.SmartBatch.Facade
          properties["name"] = "SbServer";
          properties["port"] = port;
          properties["bindTo"] = "127.0.0.1";
-         properties["machineName"] = "127.0.0.1";
          BinaryServerFormatterSinkProvider serverSink = new BinaryServerFormatterSinkProvider();
          serverSink.TypeFilterLevel = TypeFilterLevel.Full;
          ChannelServices.RegisterChannel(new TcpChannel(properties, new BinaryClientFormatterSinkProvider(), serverSink), false);
