@@ -719,8 +719,8 @@ namespace AlneNo.SmartBatch.SbAdmin
         {
             ((rb.RootElement.Children[0].Children[0]) as FillPrimitive).GradientStyle
                 = GradientStyles.Solid;
-            (((rb.RootElement.Children[0].Children[2]) as BorderPrimitive).Visibility
-                = ElementVisibility.Hidden);
+            ((rb.RootElement.Children[0].Children[2]) as BorderPrimitive).Visibility
+                = ElementVisibility.Hidden;
             ((rb.RootElement.Children[0].Children[2]) as BorderPrimitive).ForeColor =
                 Color.Transparent;
         }
