@@ -1,12 +1,13 @@
 using System;
 using System.Windows.Forms;
-using AlneNo.SmartBatch.Data;
+using Telerik.WinControls.UI;
 
 namespace AlneNo.SmartBatch.SbAdmin
 {
     /// <summary>
     /// Shows the whole detail text of one status or history row, with the object it belongs to.
-    /// Given a status row it fills itself from it; otherwise the caller sets the three properties.
+    /// Given a row of the status list it fills itself from it; otherwise the caller sets the three
+    /// properties.
     /// </summary>
     public class FrmStatusDetail : Telerik.WinControls.UI.RadForm
     {
@@ -18,16 +19,16 @@ namespace AlneNo.SmartBatch.SbAdmin
         private Telerik.WinControls.UI.RadButton btnClose;
         private System.ComponentModel.Container components = null;
 
-        public FrmStatusDetail(string title, StatusData statusData)
+        public FrmStatusDetail(string title, ListViewDataItem statusRow)
         {
             InitializeComponent();
 
             this.Text = title;
-            if (statusData != null)
+            if (statusRow != null)
             {
-                LblObjectType = statusData.ObjectType;
-                LblObjectName = statusData.ObjectName;
-                TxtStatusDetail = statusData.StatusDetail;
+                LblObjectType = Convert.ToString(statusRow["Object Type"]);
+                LblObjectName = Convert.ToString(statusRow["Object Name"]);
+                TxtStatusDetail = Convert.ToString(statusRow["Detail"]);
             }
         }
 
