@@ -2,6 +2,7 @@
 // collection, the strip element and its buttons, built on the Windows Forms tab control, which shows the
 // selected page.
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -17,6 +18,7 @@ namespace Telerik.WinControls.UI
    public class RadPageViewElement : RadElement
    {
       public bool ShowItemCloseButton { get; set; }
+      public bool ShowItemPinButton { get; set; }
    }
 
    /// <summary>The strip of page tabs; StripButtons names the buttons it offers.</summary>
@@ -37,9 +39,9 @@ namespace Telerik.WinControls.UI
    /// <summary>The pages of a page view: its tab pages, found by index or by text.</summary>
    public class RadPageViewPageCollection
    {
-      readonly TabControl owner;
+      readonly RadPageView owner;
 
-      internal RadPageViewPageCollection(TabControl owner) { this.owner = owner; }
+      internal RadPageViewPageCollection(RadPageView owner) { this.owner = owner; }
 
       public int Count { get { return owner.TabPages.Count; } }
 
@@ -55,14 +57,17 @@ namespace Telerik.WinControls.UI
          }
       }
 
-      public void Add(RadPageViewPage page) { owner.TabPages.Add(page); }
-      public void Remove(RadPageViewPage page) { owner.TabPages.Remove(page); }
+      public void Add(RadPageViewPage page) { owner.TabPages.Add(page); owner.PageChanged(); }
+      public void Remove(RadPageViewPage page) { owner.TabPages.Remove(page); owner.PageChanged(); }
       public bool Contains(RadPageViewPage page) { return owner.TabPages.Contains(page); }
-      public void Clear() { owner.TabPages.Clear(); }
+      public void Clear() { owner.TabPages.Clear(); owner.PageChanged(); }
    }
 
-   public class RadPageView : TabControl
+   public class RadPageView : TabControl, ISupportInitialize
    {
+      void ISupportInitialize.BeginInit() { }
+      void ISupportInitialize.EndInit() { }
+
       public RadPageView()
       {
          RootElement = new RootRadElement(this);
@@ -79,7 +84,11 @@ namespace Telerik.WinControls.UI
       public RadPageViewPage SelectedPage
       {
          get { return SelectedTab as RadPageViewPage; }
-         set { if (value != null) SelectedTab = value; }
+         set
+         {
+            if (value != null) SelectedTab = value;
+            PageChanged();
+         }
       }
 
       /// <summary>The page shown first.</summary>
@@ -93,10 +102,20 @@ namespace Telerik.WinControls.UI
 
       public RadElement GetChildAt(int index) { return RootElement.Children[index]; }
 
+      TabPage shown;
+
+      /// <summary>Raises SelectedPageChanged once for each change of the page shown, with or without a window.</summary>
+      internal void PageChanged()
+      {
+         if (SelectedTab == shown) return;
+         shown = SelectedTab;
+         SelectedPageChanged?.Invoke(this, EventArgs.Empty);
+      }
+
       protected override void OnSelectedIndexChanged(EventArgs e)
       {
          base.OnSelectedIndexChanged(e);
-         SelectedPageChanged?.Invoke(this, e);
+         PageChanged();
       }
    }
 }

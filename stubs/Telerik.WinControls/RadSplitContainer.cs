@@ -3,6 +3,7 @@
 // between two panels that the user drags; SplitPanelSizeInfo says how big each panel is.
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -32,8 +33,11 @@ namespace Telerik.WinControls.UI
       void Changed() { panel.Parent?.PerformLayout(); }
    }
 
-   public class SplitPanel : Panel
+   public class SplitPanel : Panel, ISupportInitialize
    {
+      void ISupportInitialize.BeginInit() { }
+      void ISupportInitialize.EndInit() { }
+
       public SplitPanel()
       {
          RootElement = new RootRadElement(this);
@@ -42,10 +46,23 @@ namespace Telerik.WinControls.UI
 
       public RootRadElement RootElement { get; private set; }
       public SplitPanelSizeInfo SizeInfo { get; private set; }
+
+      /// <summary>Whether the panel is to be shown, whether or not its form is shown yet.</summary>
+      internal bool Shown { get; private set; } = true;
+
+      protected override void SetVisibleCore(bool value)
+      {
+         Shown = value;
+         base.SetVisibleCore(value);
+         Parent?.PerformLayout();
+      }
    }
 
-   public class RadSplitContainer : Panel
+   public class RadSplitContainer : Panel, ISupportInitialize
    {
+      void ISupportInitialize.BeginInit() { }
+      void ISupportInitialize.EndInit() { }
+
       Orientation orientation = Orientation.Vertical;
       int dragging = -1, dragFrom;
 
@@ -63,7 +80,7 @@ namespace Telerik.WinControls.UI
       /// <summary>The split panels, in the order they were added.</summary>
       public IList<SplitPanel> SplitPanels { get { return Controls.OfType<SplitPanel>().ToList(); } }
 
-      List<SplitPanel> Shown { get { return Controls.OfType<SplitPanel>().Where(p => p.Visible).ToList(); } }
+      List<SplitPanel> Shown { get { return Controls.OfType<SplitPanel>().Where(p => p.Shown).ToList(); } }
 
       bool Across { get { return orientation == Orientation.Vertical; } }
 
