@@ -54,6 +54,12 @@ namespace AlneNo.SmartBatch.SbAdmin
         }
 
         IUserObjectAccess userObjectAccess;
+        internal IUserObjectAccess GetUserObjectAccess()
+        {
+            if (userObjectAccess == null)
+                userObjectAccess = (IUserObjectAccess)RemoteRequest.Instance().GetFacadeObject(FacadeUrl.UserObjectAccess.ToString());
+            return userObjectAccess;
+        }
         UserRoles userRoles;
         private UserRoles GetUserRoles()
         {

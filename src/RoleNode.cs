@@ -56,7 +56,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
 		void New_Click(System.Object sender, System.EventArgs e)
 		{
-            FrmSecurity f = new FrmSecurity(tv, lv, this);
+            FrmSecurity f = new FrmSecurity(lv.SelectedItems[0].Text, this);
 			f.ShowDialog();		
 		}
 
