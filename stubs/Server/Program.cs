@@ -15,7 +15,7 @@ namespace AlneNo.SmartBatch.Facade
    {
       private static void Main(string[] args)
       {
-         int port = Configuration.GetIntAppSetting("EsPort", 8085);
+         int port = Configuration.GetIntAppSetting("EsPort", 3230);
          Start(port);
          ManualResetEvent stop = new ManualResetEvent(false);
          Console.CancelKeyPress += delegate(object sender, ConsoleCancelEventArgs e)
