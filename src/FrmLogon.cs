@@ -49,7 +49,7 @@ namespace AlneNo.SmartBatch.SbAdmin {
 		public FrmLogon(string esComputer) {
 			InitializeComponent();
 
-			string exeDir = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\"));
+			string exeDir = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar));
 
 			licenseFile = Path.Combine(exeDir, Configuration.GetStringAppSetting("LicenseFile", "license.xml"));
 
@@ -663,7 +663,7 @@ namespace AlneNo.SmartBatch.SbAdmin {
 				} else {
 					appName = Application.ProductName;
 				}
-				string exeDir = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\"));
+				string exeDir = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar));
 				exeDir = Path.Combine(exeDir, "register.exe");
 				// The "RegisterProgram" setting overrides the default register.exe beside this
 				// executable.

@@ -333,7 +333,7 @@ namespace AlneNo.SmartBatch.SbAdmin
                 {
                     appName = Application.ProductName;
                 }
-                string newFile = Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf("\\"));
+                string newFile = Application.ExecutablePath.Substring(0,Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar));
                 newFile = Path.Combine(newFile, "register.exe");
                 // The RegisterProgram setting, when present, replaces the default path next to the
                 // executable.

@@ -5,8 +5,12 @@ namespace AlneNo.SmartBatch.SbAdmin
 
     internal static class Program
     {
+        private const int SplashTime = 1500;
+
         /// <summary>
-        /// The splash shows while the main window is built; FrmMain's Load then opens the logon.
+        /// The splash shows for a moment, then the main window is built and run; its Load opens
+        /// the logon. The window is built only once the splash is closed: the splash draws on its
+        /// own thread, and text drawing (libgdiplus) must not run on two threads at once.
         /// </summary>
         [STAThread]
         private static void Main()
@@ -15,10 +19,10 @@ namespace AlneNo.SmartBatch.SbAdmin
             Application.SetCompatibleTextRenderingDefault(false);
 
             SplashScreen splash = new SplashScreen();
-            FrmMain frmMain = new FrmMain();
+            System.Threading.Thread.Sleep(SplashTime);
             splash.Close();
 
-            Application.Run(frmMain);
+            Application.Run(new FrmMain());
         }
     }
 }

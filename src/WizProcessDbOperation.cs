@@ -40,7 +40,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			FrmDbOperationSql  frmSql = (FrmDbOperationSql)wizForms[2];
 
             StringBuilder sb = new StringBuilder()
-;            string installPath = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\"));
+;            string installPath = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
             FrmWizMain.CreateParameter("@InstallPath", installPath);
             // The executable path is quoted and refers to @InstallPath by name, so the parameter
             // value is substituted when the command is run.

@@ -141,7 +141,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			string quote = "\"";
 			StringBuilder sb = new StringBuilder();
 
-            string installPath = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\"));
+            string installPath = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
             FrmWizMain.CreateParameter("@InstallPath", installPath);
             
 			sb.Append(quote);
