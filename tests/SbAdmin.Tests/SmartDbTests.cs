@@ -6,7 +6,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
 
    public class SmartDbTests
    {
-      private static string exe = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "SmartDb.exe");
+      private static string exe = Path.Combine(Path.GetDirectoryName(typeof(SmartDbTests).Assembly.Location), "SmartDb.exe");
       private static string log = Path.Combine(Path.GetDirectoryName(exe), "SmartDbLogs", "SmartDb.log");
 
       private static int Run(string arguments, out string output)
