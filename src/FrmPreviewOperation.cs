@@ -1,5 +1,3 @@
-using System;
-using System.Windows.Forms;
 using AlneNo.SmartBatch.Data;
 using AlneNo.SmartBatch.Facade;
 

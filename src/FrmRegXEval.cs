@@ -1,6 +1,5 @@
 using System;
 using System.Text.RegularExpressions;
-using System.Windows.Forms;
 
 namespace AlneNo.SmartBatch.SbAdmin
 {

@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 using Telerik.WinControls.UI;
 
 namespace AlneNo.SmartBatch.SbAdmin

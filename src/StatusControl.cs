@@ -30,13 +30,11 @@ namespace AlneNo.SmartBatch.SbAdmin
         internal RadListView LvStatus
         {
             get { return this.lvStatus; }
-            set { this.lvStatus = value; }
         }
 
         internal ToolStripTextBox TxtFilter
         {
             get { return this.txtFilter; }
-            set { this.txtFilter = value; }
         }
 
         /// <summary>
