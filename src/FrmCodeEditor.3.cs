@@ -14,11 +14,10 @@ using ActiproSoftware.SyntaxEditor.Addons.CSharp;
 using ActiproSoftware.SyntaxEditor.Addons.DotNet;
 using ActiproSoftware.SyntaxEditor.Addons.Simple;
 using ActiproSoftware.SyntaxEditor.Addons.VB;
-using ActiproSoftware.SyntaxEditor.Addons.VB.Ast;
 using ActiproSoftware.SyntaxEditor.Commands;
+using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using AlneNo.SmartBatch.Util;
-using AlneNo.SmartBatch.CommonFacade;
 using AlneNo.SmartBatch.Data;
 using AlneNo.SmartBatch.Facade;
 

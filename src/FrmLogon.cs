@@ -13,7 +13,6 @@ namespace AlneNo.SmartBatch.SbAdmin {
 	using AlneNo.SmartBatch.Util;
 	using AlneNo.SmartBatch.Security;
 	using AlneNo.SmartBatch.Facade;
-	using AlneNo.SmartBatch.Data.EsDb;
 	using AlneNo.SmartBatch.DateSupport;
 	using System.Text;
 	using System.IO;

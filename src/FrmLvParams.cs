@@ -1,10 +1,10 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using AlneNo.SmartBatch.Util;
 using AlneNo.SmartBatch.Facade;
-using AlneNo.SmartBatch.CommonFacade;
 
 namespace AlneNo.SmartBatch.SbAdmin
 {

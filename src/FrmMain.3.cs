@@ -12,7 +12,6 @@ using AlneNo.SmartBatch.Reports;
 using Telerik.WinControls;
 using Telerik.WinControls.Primitives;
 using Telerik.WinControls.UI;
-using Telerik.WinControls.UI.Docking;
 using Telerik.WinControls.Themes;
 
 namespace AlneNo.SmartBatch.SbAdmin
@@ -720,8 +719,8 @@ namespace AlneNo.SmartBatch.SbAdmin
         {
             ((rb.RootElement.Children[0].Children[0]) as FillPrimitive).GradientStyle
                 = GradientStyles.Solid;
-            (((rb.RootElement.Children[0].Children[2]) as BorderPrimitive).Visibility
-                = ElementVisibility.Hidden);
+            ((rb.RootElement.Children[0].Children[2]) as BorderPrimitive).Visibility
+                = ElementVisibility.Hidden;
             ((rb.RootElement.Children[0].Children[2]) as BorderPrimitive).ForeColor =
                 Color.Transparent;
         }

@@ -9,17 +9,13 @@ namespace AlneNo.SmartBatch.SbAdmin
     using System.Windows.Forms;
     using Colors = AlneNo.SmartBatch.Util.Colors;
     using UtilTools = AlneNo.SmartBatch.Util.Tools;
-    using Servers = AlneNo.SmartBatch.Facade.Adapters.Servers;
-    using DataSet = AlneNo.SmartBatch.Data.DataSet;
 
-    using AlneNo.SmartBatch.CommonFacade.Adapters;
     using AlneNo.SmartBatch.DateSupport;
     using AlneNo.SmartBatch.Facade;
     using AlneNo.SmartBatch.Util;
     using Telerik.WinControls.Data;
     using Telerik.WinControls.Themes;
     using Telerik.WinControls.UI;
-    using Telerik.WinControls.UI.Docking;
 
     public partial class FrmMain : Telerik.WinControls.UI.RadRibbonForm
     {

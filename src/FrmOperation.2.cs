@@ -4,7 +4,6 @@ using System.Collections;
 using System.Windows.Forms;
 using ComponentGo.Calendars;
 using ComponentGo.Calendars.Common;
-using ActiproSoftware.Shared.UI.WinForms;
 using System.ServiceProcess;
 using System.Data;
 using System.IO;
@@ -13,7 +12,6 @@ using AlneNo.SmartBatch.Data;
 using AlneNo.SmartBatch.Util;
 using AlneNo.SmartBatch.Facade;
 using Telerik.WinControls;
-using AlneNo.SmartBatch.CommonFacade;
 using AlneNo.SmartBatch.Security;
 
 namespace AlneNo.SmartBatch.SbAdmin

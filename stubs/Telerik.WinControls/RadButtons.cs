@@ -18,7 +18,6 @@ namespace Telerik.WinControls.UI
       public RadForm() { RootElement = new RootRadElement(this); }
 
       public RootRadElement RootElement { get; private set; }
-      public string ThemeName { get; set; }
    }
 
    public class RadRibbonForm : RadForm { }
@@ -154,6 +153,7 @@ namespace Telerik.WinControls.UI
       {
          RootElement = new RootRadElement(this);
          AutoCheck = false;
+         AutoSize = true;
       }
 
       public RootRadElement RootElement { get; private set; }
@@ -210,7 +210,11 @@ namespace Telerik.WinControls.UI
       void ISupportInitialize.BeginInit() { }
       void ISupportInitialize.EndInit() { }
 
-      public RadRadioButton() { RootElement = new RootRadElement(this); }
+      public RadRadioButton()
+      {
+         RootElement = new RootRadElement(this);
+         AutoSize = true;
+      }
 
       public RootRadElement RootElement { get; private set; }
 
