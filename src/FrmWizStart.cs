@@ -21,6 +21,10 @@ namespace AlneNo.SmartBatch.SbAdmin
 
         private ArrayList wizForms;
         private FrmWizMain frmWizMain;
+        /// <summary>
+        /// The choice whose pages wizForms holds; null until this page is first left.
+        /// </summary>
+        private RadioButton laidOut = null;
 
         public FrmWizStart(ArrayList wizForms, FrmWizMain frmWizMain)
         {
@@ -28,12 +32,39 @@ namespace AlneNo.SmartBatch.SbAdmin
 
             this.wizForms = wizForms;
             this.frmWizMain = frmWizMain;
-            // Checking the first choice lays out its pages, so Next has pages to go to.
-            this.rbDbOperation.Checked = true;
+            // Next moves on only when a page follows this one; the chosen wizard's pages go
+            // between this page and the last when this page is left.
+            wizForms.Add(this);
+            wizForms.Add(new FrmWizFinish(frmWizMain));
         }
 
+        /// <summary>
+        /// Leaving this page lays out the pages of the chosen wizard, in the order its WizProcess
+        /// class reads them. They are laid out again only when the choice has changed, which
+        /// drops what was entered for the earlier choice.
+        /// </summary>
         public bool ValidateFields()
         {
+            RadioButton chosen = this.rbDbOperation.Checked ? this.rbDbOperation : this.rbFileDepend.Checked ? this.rbFileDepend : this.rbHistory;
+            if (chosen == laidOut)
+            {
+                return true;
+            }
+            // Keeps this page and the last one.
+            wizForms.RemoveRange(1, wizForms.Count - 2);
+            if (chosen == this.rbDbOperation)
+            {
+                wizForms.InsertRange(1, new object[] { new FrmDbOperationConnect(frmWizMain), new FrmDbOperationSql(frmWizMain) });
+            }
+            else if (chosen == this.rbFileDepend)
+            {
+                wizForms.InsertRange(1, new object[] { new FrmWizFileDependName(frmWizMain), new FrmWizFileDependType(frmWizMain) });
+            }
+            else
+            {
+                wizForms.Insert(1, new FrmWizHistoryDelete(frmWizMain));
+            }
+            laidOut = chosen;
             return true;
         }
 
@@ -132,12 +163,12 @@ namespace AlneNo.SmartBatch.SbAdmin
             // 
             // rbDbOperation
             // 
+            this.rbDbOperation.Checked = true;
             this.rbDbOperation.Location = new System.Drawing.Point(26, 58);
             this.rbDbOperation.Name = "rbDbOperation";
             this.rbDbOperation.Size = new System.Drawing.Size(300, 18);
             this.rbDbOperation.TabIndex = 1;
             this.rbDbOperation.Text = "Database Operation Wizard";
-            this.rbDbOperation.CheckedChanged += new System.EventHandler(this.rbWizard_CheckedChanged);
             // 
             // rbFileDepend
             // 
@@ -146,7 +177,6 @@ namespace AlneNo.SmartBatch.SbAdmin
             this.rbFileDepend.Size = new System.Drawing.Size(300, 18);
             this.rbFileDepend.TabIndex = 2;
             this.rbFileDepend.Text = "File Dependency Wizard";
-            this.rbFileDepend.CheckedChanged += new System.EventHandler(this.rbWizard_CheckedChanged);
             // 
             // rbHistory
             // 
@@ -155,7 +185,6 @@ namespace AlneNo.SmartBatch.SbAdmin
             this.rbHistory.Size = new System.Drawing.Size(300, 18);
             this.rbHistory.TabIndex = 3;
             this.rbHistory.Text = "Delete History Wizard";
-            this.rbHistory.CheckedChanged += new System.EventHandler(this.rbWizard_CheckedChanged);
             // 
             // FrmWizStart
             // 
@@ -166,35 +195,6 @@ namespace AlneNo.SmartBatch.SbAdmin
             this.pnlWiz.ResumeLayout(false);
             this.pnlWiz.PerformLayout();
             this.ResumeLayout(false);
-        }
-
-        /// <summary>
-        /// Lays out the pages of the wizard just chosen, in the order its WizProcess class reads
-        /// them. Pages filled for an earlier choice are dropped.
-        /// </summary>
-        private void rbWizard_CheckedChanged(object sender, EventArgs e)
-        {
-            if (!((RadioButton)sender).Checked)
-            {
-                return;
-            }
-            wizForms.Clear();
-            wizForms.Add(this);
-            if (this.rbDbOperation.Checked)
-            {
-                wizForms.Add(new FrmDbOperationConnect(frmWizMain));
-                wizForms.Add(new FrmDbOperationSql(frmWizMain));
-            }
-            else if (this.rbFileDepend.Checked)
-            {
-                wizForms.Add(new FrmWizFileDependName(frmWizMain));
-                wizForms.Add(new FrmWizFileDependType(frmWizMain));
-            }
-            else
-            {
-                wizForms.Add(new FrmWizHistoryDelete(frmWizMain));
-            }
-            wizForms.Add(new FrmWizFinish(frmWizMain));
         }
     }
 }
