@@ -162,6 +162,8 @@ namespace AlneNo.SmartBatch.SbAdmin
             this.ilToolBar.Images.Add("Computer", Resources.server_database_icon16);
             this.ilToolBar.Images.Add("AuditInfo", Resources.History16);
             this.ilToolBar.Images.Add("AppGroup", Resources.Apps16);
+            this.ilToolBar.Images.Add("Folder", Resources.FOLDER04);
+            this.ilToolBar.Images.Add("File", Resources.page16_icon);
             // 
             // rbnMain: the ribbon's Home, File and Help tabs
             // 

@@ -25,7 +25,6 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Jobs.ToString()).Add(
             new JobData { AppName = "Default", Name = "TreeJob", Description = "Listed by the Jobs node" });
 
-         System.Diagnostics.Trace.Listeners.Add(new System.Diagnostics.ConsoleTraceListener());
          FrmMain frmMain = new FrmMain();
          Run(frmMain, "StartupProcessing");
          Run(frmMain, "SetupNodes");
@@ -39,6 +38,8 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          Assert.Contains(group.Nodes.Cast<TreeNode>(), n => n.Tag is StepNode);
          Assert.Contains(group.Nodes.Cast<TreeNode>(), n => n.Tag is StatusNode);
 
+         // The tree raises its selection events once it has a window, as it has when shown.
+         System.IntPtr handle = frmMain.tvMain.Handle;
          frmMain.tvMain.SelectedNode = jobsNode;
 
          Assert.Contains(frmMain.lvMain.Items, i => i.Text == "TreeJob");
