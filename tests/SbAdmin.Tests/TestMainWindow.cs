@@ -1,0 +1,50 @@
+namespace AlneNo.SmartBatch.SbAdmin.Tests
+{
+   using System.Linq;
+   using System.Reflection;
+   using System.Windows.Forms;
+
+   /// <summary>
+   /// The main window as Program.Main builds it, taken past the logon (whose licence check no
+   /// test passes) by the steps that follow a successful one, against the test server. Built once
+   /// for the run.
+   /// </summary>
+   internal static class TestMainWindow
+   {
+      private static FrmMain frmMain;
+
+      internal static FrmMain Open()
+      {
+         if (frmMain == null)
+         {
+            TestServer.Start();
+            frmMain = new FrmMain();
+            Run("StartupProcessing");
+            Run("SetupNodes");
+            Run("LoadSettings");
+            frmMain.formLoaded = true;
+            // The tree raises its selection events once it has a window, as it has when shown.
+            System.IntPtr handle = frmMain.tvMain.Handle;
+         }
+         return frmMain;
+      }
+
+      private static void Run(string method)
+      {
+         typeof(FrmMain).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frmMain, null);
+      }
+
+      /// <summary>
+      /// Selects the "Default" group's child node whose Tag is a T, as a click on it does, and
+      /// returns that node.
+      /// </summary>
+      internal static T Select<T>() where T : INode
+      {
+         TreeNode group = Open().tvMain.Nodes[0].Nodes[0];
+         TreeNode node = group.Nodes.Cast<TreeNode>().First(n => n.Tag is T);
+         frmMain.tvMain.SelectedNode = null;
+         frmMain.tvMain.SelectedNode = node;
+         return (T)node.Tag;
+      }
+   }
+}
