@@ -18,6 +18,8 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          if (frmMain == null)
          {
             TestServer.Start();
+            // The Enterprise edition's parts (computer groups) are in the tree too.
+            FrmMain.Enterprise = true;
             frmMain = new FrmMain();
             Run("StartupProcessing");
             Run("SetupNodes");
