@@ -190,7 +190,10 @@ namespace AlneNo.SmartBatch.SbAdmin
 				return calDates.BoldedDates;
 			}
 			set{
-				selectedDates = value;}
+				selectedDates = value;
+				// The given dates open bolded, so a click toggles them like the others.
+				calDates.BoldedDates = value;
+				foreach (DateTime date in value) allDates[date] = date;}
 		}
 
 		/// <summary>

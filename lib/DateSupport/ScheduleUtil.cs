@@ -31,11 +31,21 @@ namespace AlneNo.SmartBatch.DateSupport
          DateTime day = from.Date < sd.DurStartDate.Date ? sd.DurStartDate.Date : from.Date;
          DateTime last = sd.DurEndDate.Date;
          // Every schedule repeats within 12 * FreqInterval months, so a later run is never the
-         // first.
-         int horizon = 372 * Interval + 7;
-         if ((last - day).TotalDays > horizon)
+         // first, unless it is on a RunOnDate date.
+         DateTime horizon = day.AddDays(372 * Interval + 7);
+         if (sd.SpecificDates != null)
          {
-            last = day.AddDays(horizon);
+            foreach (SpecificDateData sdd in sd.SpecificDates)
+            {
+               if (sdd.Type == RunOnDateType.RunOnDate && sdd.Date.Date > horizon)
+               {
+                  horizon = sdd.Date.Date;
+               }
+            }
+         }
+         if (last > horizon)
+         {
+            last = horizon;
          }
          while (day <= last)
          {

@@ -35,14 +35,20 @@ namespace Telerik.WinControls.UI
       public RootRadElement RootElement { get; private set; }
 
       bool empty;
+      /// <summary>A value past the dates the base picker takes (a far "no end" date), kept as given.</summary>
+      DateTime? beyond;
 
+      /// <summary>Any date and time; the base picker shows it within its dates.</summary>
       public new DateTime? Value
       {
-         get { return empty ? (DateTime?)null : base.Value; }
+         get { return empty ? (DateTime?)null : beyond ?? base.Value; }
          set
          {
             empty = value == null;
-            if (value != null) base.Value = value.Value;
+            if (value == null) return;
+            DateTime shown = value.Value > MaxDate ? MaxDate : value.Value < MinDate ? MinDate : value.Value;
+            base.Value = shown;
+            beyond = shown == value.Value ? (DateTime?)null : value;
          }
       }
 
@@ -60,6 +66,7 @@ namespace Telerik.WinControls.UI
       protected override void OnValueChanged(EventArgs e)
       {
          empty = false;
+         beyond = null;
          base.OnValueChanged(e);
       }
 

@@ -44,6 +44,8 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       {
          TreeNode group = Open().tvMain.Nodes[0].Nodes[0];
          TreeNode node = group.Nodes.Cast<TreeNode>().First(n => n.Tag is T);
+         // A node that can be clicked is shown: its group is expanded (which selects the group).
+         group.Expand();
          frmMain.tvMain.SelectedNode = null;
          frmMain.tvMain.SelectedNode = node;
          return (T)node.Tag;
