@@ -2356,6 +2356,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             // This handler is shared by Subtree and the four change-type boxes, but only Changed
             // decides whether the filter group is usable.
             gbFilter.Enabled = chkChanged.Checked;
+            SetEnabled();
         }
         #endregion
         #region Parameters and drag and drop

@@ -48,6 +48,12 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          FrmMain.MyFrmMain.lvMain.Select(names.Select(Row).ToArray());
       }
 
+      /// <summary>A click on the list's menu item with this text.</summary>
+      private static void Menu(string text)
+      {
+         FrmMain.MyFrmMain.cmLv.Items.Cast<ToolStripItem>().First(i => i.Text == text).PerformClick();
+      }
+
       /// <summary>
       /// Runs act on the form of type T once a modal loop shows it; act must close it.
       /// </summary>
@@ -90,6 +96,25 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          Assert.Equal("Runs daily every 1 day(s).", row["Schedule"]);
          Assert.Equal(next.ToLongDateString(), row["Next Run Date"]);
          Assert.Equal(sd.StartTime.ToShortTimeString(), row["Next Run Time"]);
+      }
+
+      [Fact]
+      public void RefreshListsSchedulesAddedSinceAndDeleteRemovesTheChosenOnes()
+      {
+         TestMainWindow.Select<ScheduleNode>();
+         foreach (string name in new[] { "SchedDel1", "SchedDel2", "SchedKeep" })
+         {
+            Facade(FacadeUrl.Schedules).Add(SetupObject.ScheduleFill("Default", name, "", DateTime.Now, 1, ScheduleTypes.Daily));
+         }
+         Menu("Refresh");
+         SelectRows("SchedDel1", "SchedDel2");
+         WhenShown<FrmMsgBox>(box => Press(box, "btnYesAll_Click"));
+         Menu("Delete Schedule");
+
+         Assert.Null(Facade(FacadeUrl.Schedules).Item("Default", "SchedDel1"));
+         Assert.Null(Facade(FacadeUrl.Schedules).Item("Default", "SchedDel2"));
+         Assert.Null(Row("SchedDel2"));
+         Assert.NotNull(Row("SchedKeep"));
       }
 
       [Fact]
@@ -170,6 +195,138 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          ScheduleData sd = (ScheduleData)Facade(FacadeUrl.Schedules).Item("Default", "SchedDates");
          Assert.Equal(new[] { 10, 12, 14 }, sd.SpecificDates.Cast<SpecificDateData>().Select(d => d.Date.Day).OrderBy(d => d));
          Assert.Equal(first, sd.NextRunDate.Date);
+      }
+
+      [Fact]
+      public void SpecificTimesOfAWeeklyScheduleSetItsDaysAndNextRun()
+      {
+         ScheduleNode node = TestMainWindow.Select<ScheduleNode>();
+         FrmSchedule frm = new FrmSchedule(FrmMain.MyFrmMain.tvMain, FrmMain.MyFrmMain.lvMain, node);
+         Get<RadTextBox>(frm, "txtSchedName").Text = "SchedTimes";
+         frm.rbWeekly.IsChecked = true;
+         frm.chkMonday.Checked = true;
+         WhenShown<FrmRecurOptions>(recur =>
+         {
+            Get<RadRadioButton>(recur, "rbTimes").IsChecked = true;
+            Get<RadDropDownList>(recur, "cbDay").SelectedIndex = 3;
+            foreach (int hour in new[] { 15, 9 })
+            {
+               Get<RadTimePicker>(recur, "dtTime").Value = DateTime.Today.AddHours(hour);
+               Press(recur, "btnAddTime_Click");
+            }
+            Press(recur, "btnOk_Click");
+         });
+         Press(frm, "btnRecur_Click");
+         Assert.False(frm.chkMonday.Checked);
+         Assert.True(frm.chkWednesday.Checked);
+         Press(frm, "btnOk_Click");
+
+         ScheduleData sd = (ScheduleData)Facade(FacadeUrl.Schedules).Item("Default", "SchedTimes");
+         Assert.Equal(ScheduleRecurringOptions.SpecificTimes, sd.RunBetween);
+         Assert.Equal(DayOfWeekOptions.Wed, sd.DayOfWeek);
+         Assert.Equal(DayOfWeek.Wednesday, sd.NextRunDate.DayOfWeek);
+         Assert.Equal(new[] { 9, 15 }, sd.SpecificTimes.Values.Cast<SpecificTimeData>().Select(t => t.SpecificTime.Hour));
+      }
+
+      /// <summary>Picks the item with this text in a drop-down list, as a click on it does.</summary>
+      private static void Choose(object form, string list, string text)
+      {
+         RadDropDownList cb = Get<RadDropDownList>(form, list);
+         cb.SelectedIndex = cb.FindStringExact(text);
+         Assert.NotEqual(-1, cb.SelectedIndex);
+      }
+
+      [Fact]
+      public void NewAndChangedDependencyIsSavedAndListed()
+      {
+         TestMainWindow.Open();
+         Facade(FacadeUrl.Jobs).Add(new JobData { AppName = "Default", Name = "DepJob" });
+         DependencyNode node = TestMainWindow.Select<DependencyNode>();
+         FrmDependency frm = new FrmDependency(FrmMain.MyFrmMain.tvMain, FrmMain.MyFrmMain.lvMain, node);
+         Get<RadTextBox>(frm, "txtName").Text = "DepWatch";
+         Get<RadTextBox>(frm, "txtDescription").Text = "Waits for a.txt";
+         Choose(frm, "cbDependType", "File Watch");
+         Choose(frm, "cbType", "Job");
+         Choose(frm, "cbObject", "DepJob");
+         Get<RadTextBox>(frm, "txtFolder").Text = "/tmp/in";
+         Get<RadTextBox>(frm, "txtWatchFile").Text = "a.txt";
+         // Ticked last: the box alone makes the File Watch complete.
+         Get<RadCheckBox>(frm, "chkCreated").Checked = true;
+         Press(frm, "btnOk_Click");
+
+         ListViewDataItem row = Row("DepWatch");
+         Assert.Equal("File Watch", row["Type"]);
+         Assert.Equal(System.IO.Path.Combine("/tmp/in", "a.txt"), row["File Name"]);
+         Assert.Equal("DepJob", row["Object Name"]);
+
+         SelectRows("DepWatch");
+         frm = new FrmDependency(FrmMain.MyFrmMain.tvMain, FrmMain.MyFrmMain.lvMain, "DepWatch", node);
+         Get<RadTextBox>(frm, "txtDescription").Text = "Waits for b.txt";
+         Get<RadTextBox>(frm, "txtWatchFile").Text = "b.txt";
+         Press(frm, "btnOk_Click");
+
+         DependencyData dd = (DependencyData)Facade(FacadeUrl.Dependency).Item("Default", "DepWatch");
+         Assert.Equal(DependencyTypes.DirectoryChange, dd.DependencyType);
+         Assert.Equal("b.txt", dd.FileName);
+         Assert.True(dd.FileCreated);
+         Assert.Equal("Waits for b.txt", Row("DepWatch")["Description"]);
+      }
+
+      /// <summary>
+      /// DepFirst: job DepJobB waits for DepJobA; DepSecond: DepJobC waits for DepJobB; DepOther:
+      /// DepJobY waits for DepJobX.
+      /// </summary>
+      private static DependencyNode TwoObjectDependencies()
+      {
+         TestMainWindow.Open();
+         IFacade facade = Facade(FacadeUrl.Dependency);
+         foreach (string[] d in new[] { new[] { "DepFirst", "DepJobB", "DepJobA" }, new[] { "DepSecond", "DepJobC", "DepJobB" }, new[] { "DepOther", "DepJobY", "DepJobX" } })
+         {
+            if (facade.Item("Default", d[0]) == null)
+            {
+               DependencyData dd = SetupObject.DependsFill("Default", d[0], "", DependencyTypes.ObjectToObject, d[1], "Job");
+               dd.CompObjectName = d[2];
+               dd.CompObjectType = "Job";
+               facade.Add(dd);
+            }
+         }
+         return TestMainWindow.Select<DependencyNode>();
+      }
+
+      private static string[] DiagramNodes()
+      {
+         return DiagramViewControl.MyGoView.Document.OfType<DependsDiagramNode>()
+            .Select(n => n.Dependency.name + (n.Dependency.completionOfObject ? "+" : "")).OrderBy(n => n).ToArray();
+      }
+
+      [Fact]
+      public void DiagramViewShowsTheDependenciesOfTheRowsObjectAndDiagramViewAllShowsAll()
+      {
+         TwoObjectDependencies();
+         SelectRows("DepFirst");
+         Menu("Diagram View");
+         Assert.Equal(new[] { "DepFirst", "DepFirst+", "DepSecond", "DepSecond+" }, DiagramNodes());
+
+         Menu("Diagram View All");
+         Assert.Contains("DepOther+", DiagramNodes());
+      }
+
+      [Fact]
+      public void ResetFileWatchAndDeleteActOnTheSelectedDependency()
+      {
+         TwoObjectDependencies();
+         DependencyData watch = SetupObject.DependsFill("Default", "DepReset", "", DependencyTypes.DirectoryChange, "DepJobA", "Job");
+         watch.DirName = "/tmp";
+         watch.FileName = "a.txt";
+         Facade(FacadeUrl.Dependency).Add(watch);
+         Menu("Refresh");
+         SelectRows("DepReset");
+         Menu("Reset File Watch Dependency");
+
+         WhenShown<FrmMsgBox>(box => Press(box, "btnYes_Click"));
+         Menu("Delete Dependency");
+         Assert.Null(Facade(FacadeUrl.Dependency).Item("Default", "DepReset"));
+         Assert.Null(Row("DepReset"));
       }
    }
 }
