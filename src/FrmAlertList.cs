@@ -620,6 +620,8 @@ namespace AlneNo.SmartBatch.SbAdmin
                 // add operators
                 this.ad.OriginalName = this.txtAlertListName.Text;
                 this.txtAlertListName.Text = this.ad.Name;
+                // Later updates find the list by the name it was just added under (a copy's).
+                this.alertListName = this.ad.Name;
                 ttAlert.SetToolTip(this.txtAlertListName, this.txtAlertListName.Text);
                 FrmMain.EnableOkApply(this.btnOk, this.btnApply, this.btnCancel, false); 
                 // Later Apply or OK clicks go through Update instead of Add.

@@ -328,5 +328,58 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          Assert.Null(Facade(FacadeUrl.Dependency).Item("Default", "DepReset"));
          Assert.Null(Row("DepReset"));
       }
+
+      /// <summary>Moves the operator to the alert list's operators, as a double click does.</summary>
+      private static void AddOperator(FrmAlertList frm, string name)
+      {
+         RadListControl operators = Get<RadListControl>(frm, "lbOperators");
+         operators.SelectedIndex = operators.FindStringExact(name);
+         Press(frm, "btnAdd_Click");
+      }
+
+      [Fact]
+      public void AlertListIsAddedWithItsOperatorsChangedAndDeleted()
+      {
+         TestMainWindow.Open();
+         foreach (string name in new[] { "AlertOp1", "AlertOp2" })
+         {
+            Facade(FacadeUrl.Operators).Add(new OperatorData { AppName = "Default", Name = name });
+         }
+         TestMainWindow.Select<AlertNode>();
+         // The toolbar's Alert Lists button with no row chosen opens a new list.
+         WhenShown<FrmAlertList>(frm =>
+         {
+            Get<RadTextBox>(frm, "txtAlertListName").Text = "AlertNew";
+            Get<RadTextBoxControl>(frm, "txtDescription").Text = "Night shift";
+            AddOperator(frm, "AlertOp1");
+            Press(frm, "btnOk_Click");
+         });
+         Press(FrmMain.MyFrmMain, "tbAlertLists_Click");
+         Assert.Equal("Night shift", Row("AlertNew")["Description"]);
+
+         SelectRows("AlertNew");
+         WhenShown<FrmAlertList>(frm =>
+         {
+            AddOperator(frm, "AlertOp2");
+            Press(frm, "btnApply_Click");
+            // A copy under the prompt's default name, then a change that goes to the copy.
+            WhenShown<FrmPrompt>(prompt => Get<RadButton>(prompt, "btnOk").PerformClick());
+            Press(frm, "btnCopy_Click");
+            Get<RadTextBoxControl>(frm, "txtDescription").Text = "Copied";
+            Press(frm, "btnOk_Click");
+         });
+         Menu("Properties");
+         Assert.Equal("Night shift", Row("AlertNew")["Description"]);
+         Assert.Equal("Copied", Row("Copy of AlertNew")["Description"]);
+         AlertData ad = (AlertData)Facade(FacadeUrl.Alerts).Item("Default", "AlertNew");
+         Assert.Equal(new[] { "AlertOp1", "AlertOp2" }, ad.AlertOperators.Values.Cast<AlertOperatorData>().Select(o => o.OperatorName));
+         Assert.All(ad.AlertOperators.Values.Cast<AlertOperatorData>(), o => Assert.Equal("AlertNew", o.AlertListName));
+
+         SelectRows("AlertNew");
+         WhenShown<FrmMsgBox>(box => Press(box, "btnYes_Click"));
+         Menu("Delete Alert List");
+         Assert.Null(Facade(FacadeUrl.Alerts).Item("Default", "AlertNew"));
+         Assert.Null(Row("AlertNew"));
+      }
    }
 }
