@@ -1,6 +1,7 @@
 namespace AlneNo.SmartBatch.SbAdmin.Tests
 {
    using System;
+   using System.Collections;
    using System.Linq;
    using System.Reflection;
    using System.Windows.Forms;
@@ -55,20 +56,26 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       }
 
       /// <summary>
-      /// Runs act on the form of type T once a modal loop shows it; act must close it.
+      /// Runs open, and act on the form of type T (of that type name) that it shows modally; the
+      /// form is closed after act. A failure in act, or a message left unanswered, is thrown here.
       /// </summary>
-      private static void WhenShown<T>(Action<T> act) where T : Form
+      private static void Modal<T>(Action open, Action<T> act, string typeName = null) where T : Form
       {
+         Exception failure = null;
          Timer timer = new Timer { Interval = 50 };
          timer.Tick += delegate
          {
-            T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+            T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (typeName == null || f.GetType().Name == typeName));
             if (form != null)
             {
-               timer.Dispose();
+               timer.Stop();
                try
                {
                   act(form);
+               }
+               catch (Exception ex)
+               {
+                  failure = ex;
                }
                finally
                {
@@ -79,7 +86,26 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
                }
             }
          };
+         // A message that nothing answers within seconds is a failure; it is closed, not left to hang.
+         Timer guard = new Timer { Interval = 3000 };
+         guard.Tick += delegate
+         {
+            Form message = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+            if (message != null)
+            {
+               failure = failure ?? new InvalidOperationException("Unanswered message: " + Get<string>(message, "msgbox_text"));
+               message.Close();
+            }
+         };
          timer.Start();
+         guard.Start();
+         open();
+         timer.Dispose();
+         guard.Dispose();
+         if (failure != null)
+         {
+            System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
+         }
       }
 
       [Fact]
@@ -108,8 +134,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          }
          Menu("Refresh");
          SelectRows("SchedDel1", "SchedDel2");
-         WhenShown<FrmMsgBox>(box => Press(box, "btnYesAll_Click"));
-         Menu("Delete Schedule");
+         Modal<FrmMsgBox>(() => Menu("Delete Schedule"), box => Press(box, "btnYesAll_Click"));
 
          Assert.Null(Facade(FacadeUrl.Schedules).Item("Default", "SchedDel1"));
          Assert.Null(Facade(FacadeUrl.Schedules).Item("Default", "SchedDel2"));
@@ -143,7 +168,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          SelectRows("SchedEdit");
          FrmSchedule frm = new FrmSchedule(FrmMain.MyFrmMain.tvMain, FrmMain.MyFrmMain.lvMain, "SchedEdit", node);
 
-         WhenShown<FrmRecurOptions>(recur =>
+         Modal<FrmRecurOptions>(() => Press(frm, "btnRecur_Click"), recur =>
          {
             Get<RadRadioButton>(recur, "rbRunBetween").IsChecked = true;
             Get<RadTimePicker>(recur, "dtPickStart").Value = new DateTime(2000, 1, 1, 8, 0, 0);
@@ -151,7 +176,6 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
             Get<NumericUpDown>(recur, "udMinutes").Value = 30;
             Press(recur, "btnOk_Click");
          });
-         Press(frm, "btnRecur_Click");
          Press(frm, "btnOk_Click");
 
          ScheduleData sd = (ScheduleData)Facade(FacadeUrl.Schedules).Item("Default", "SchedEdit");
@@ -161,10 +185,10 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          Assert.Equal("recurring times starting at: " + sd.StartTime.ToShortTimeString(), Row("SchedEdit")["Time Detail"]);
       }
 
-      /// <summary>Picks these days in the calendar dialog (a click toggles a day) and presses OK.</summary>
-      private static void PickDates(params DateTime[] dates)
+      /// <summary>Picks these days in the schedule's calendar dialog (a click toggles a day) and presses OK.</summary>
+      private static void PickDates(FrmSchedule frm, params DateTime[] dates)
       {
-         WhenShown<FrmCalDates>(cal =>
+         Modal<FrmCalDates>(() => Press(frm, "btnDates_Click"), cal =>
          {
             MonthCalendar calendar = Get<MonthCalendar>(cal, "calDates");
             foreach (DateTime date in dates)
@@ -185,11 +209,9 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          Get<RadRadioButton>(frm, "rbSpecificDates").IsChecked = true;
          // Dates past a year ahead: the next run is found there too.
          DateTime first = new DateTime(DateTime.Today.Year + 2, 3, 10);
-         PickDates(first, first.AddDays(2));
-         Press(frm, "btnDates_Click");
+         PickDates(frm, first, first.AddDays(2));
          Press(frm, "btnApply_Click");
-         PickDates(first.AddDays(4));
-         Press(frm, "btnDates_Click");
+         PickDates(frm, first.AddDays(4));
          Press(frm, "btnOk_Click");
 
          ScheduleData sd = (ScheduleData)Facade(FacadeUrl.Schedules).Item("Default", "SchedDates");
@@ -205,7 +227,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          Get<RadTextBox>(frm, "txtSchedName").Text = "SchedTimes";
          frm.rbWeekly.IsChecked = true;
          frm.chkMonday.Checked = true;
-         WhenShown<FrmRecurOptions>(recur =>
+         Modal<FrmRecurOptions>(() => Press(frm, "btnRecur_Click"), recur =>
          {
             Get<RadRadioButton>(recur, "rbTimes").IsChecked = true;
             Get<RadDropDownList>(recur, "cbDay").SelectedIndex = 3;
@@ -216,7 +238,6 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
             }
             Press(recur, "btnOk_Click");
          });
-         Press(frm, "btnRecur_Click");
          Assert.False(frm.chkMonday.Checked);
          Assert.True(frm.chkWednesday.Checked);
          Press(frm, "btnOk_Click");
@@ -323,8 +344,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          SelectRows("DepReset");
          Menu("Reset File Watch Dependency");
 
-         WhenShown<FrmMsgBox>(box => Press(box, "btnYes_Click"));
-         Menu("Delete Dependency");
+         Modal<FrmMsgBox>(() => Menu("Delete Dependency"), box => Press(box, "btnYes_Click"));
          Assert.Null(Facade(FacadeUrl.Dependency).Item("Default", "DepReset"));
          Assert.Null(Row("DepReset"));
       }
@@ -347,28 +367,25 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          }
          TestMainWindow.Select<AlertNode>();
          // The toolbar's Alert Lists button with no row chosen opens a new list.
-         WhenShown<FrmAlertList>(frm =>
+         Modal<FrmAlertList>(() => Press(FrmMain.MyFrmMain, "tbAlertLists_Click"), frm =>
          {
             Get<RadTextBox>(frm, "txtAlertListName").Text = "AlertNew";
             Get<RadTextBoxControl>(frm, "txtDescription").Text = "Night shift";
             AddOperator(frm, "AlertOp1");
             Press(frm, "btnOk_Click");
          });
-         Press(FrmMain.MyFrmMain, "tbAlertLists_Click");
          Assert.Equal("Night shift", Row("AlertNew")["Description"]);
 
          SelectRows("AlertNew");
-         WhenShown<FrmAlertList>(frm =>
+         Modal<FrmAlertList>(() => Menu("Properties"), frm =>
          {
             AddOperator(frm, "AlertOp2");
             Press(frm, "btnApply_Click");
             // A copy under the prompt's default name, then a change that goes to the copy.
-            WhenShown<FrmPrompt>(prompt => Get<RadButton>(prompt, "btnOk").PerformClick());
-            Press(frm, "btnCopy_Click");
+            Modal<FrmPrompt>(() => Press(frm, "btnCopy_Click"), prompt => Get<RadButton>(prompt, "btnOk").PerformClick());
             Get<RadTextBoxControl>(frm, "txtDescription").Text = "Copied";
             Press(frm, "btnOk_Click");
          });
-         Menu("Properties");
          Assert.Equal("Night shift", Row("AlertNew")["Description"]);
          Assert.Equal("Copied", Row("Copy of AlertNew")["Description"]);
          AlertData ad = (AlertData)Facade(FacadeUrl.Alerts).Item("Default", "AlertNew");
@@ -376,10 +393,107 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          Assert.All(ad.AlertOperators.Values.Cast<AlertOperatorData>(), o => Assert.Equal("AlertNew", o.AlertListName));
 
          SelectRows("AlertNew");
-         WhenShown<FrmMsgBox>(box => Press(box, "btnYes_Click"));
-         Menu("Delete Alert List");
+         Modal<FrmMsgBox>(() => Menu("Delete Alert List"), box => Press(box, "btnYes_Click"));
          Assert.Null(Facade(FacadeUrl.Alerts).Item("Default", "AlertNew"));
          Assert.Null(Row("AlertNew"));
+      }
+
+      /// <summary>
+      /// Runs a wizard from a new operation's Wizard button: picks it on the first page, has fill
+      /// enter the pages, goes on to the last page and finishes there (answering the closing
+      /// message). Returns the operation form and the summary shown on the last page.
+      /// </summary>
+      private static FrmOperation RunWizard(string choice, Action<ArrayList> fill, out string[] summary)
+      {
+         OperationNode node = TestMainWindow.Select<OperationNode>();
+         FrmOperation op = new FrmOperation(FrmMain.MyFrmMain.tvMain, FrmMain.MyFrmMain.lvMain, node);
+         string[] shown = null;
+         Modal<FrmWizMain>(() => Press(op, "btnWizard_Click"), wiz =>
+         {
+            Get<RadRadioButton>(wiz.FormWizStart, choice).IsChecked = true;
+            if (choice == "rbDbOperation")
+            {
+               // The configuration names no connection string templates: the page says so.
+               Modal<Form>(() => Press(wiz, "btnNext_Click"), message => Assert.Contains("DatabaseConnectTemplates", Get<string>(message, "msgbox_text")), "MessageBoxForm");
+            }
+            else
+            {
+               Press(wiz, "btnNext_Click");
+            }
+            fill(wiz.wizForms);
+            for (int page = 1; page < wiz.wizForms.Count - 1; page++)
+            {
+               Press(wiz, "btnNext_Click");
+            }
+            shown = ((FrmWizFinish)wiz.wizForms[wiz.wizForms.Count - 1]).lbSummary.Items.Cast<object>().Select(i => i.ToString()).ToArray();
+            Modal<Form>(() => Press(wiz, "btnNext_Click"), message =>
+               Assert.Equal("The Wizard completed successfully.", Get<string>(message, "msgbox_text")), "MessageBoxForm");
+         });
+         summary = shown;
+         return op;
+      }
+
+      [Fact]
+      public void FileDependencyWizardAddsTheDependency()
+      {
+         TestMainWindow.Open();
+         Facade(FacadeUrl.Jobs).Add(new JobData { AppName = "Default", Name = "WizJob" });
+         string[] summary;
+         RunWizard("rbFileDepend", pages =>
+         {
+            FrmWizFileDependName name = (FrmWizFileDependName)pages[1];
+            name.txtName.Text = "WizFileDep";
+            name.txtFileName.Text = "/tmp/in/ready.txt";
+            name.cbObjectType.SelectedIndex = name.cbObjectType.FindStringExact("Job");
+            name.cbObjectName.SelectedIndex = name.cbObjectName.FindStringExact("WizJob");
+            ((FrmWizFileDependType)pages[2]).rbFileExists.IsChecked = true;
+         }, out summary);
+
+         Assert.Equal("The dependency will be assigned to the Job WizJob.", summary[1]);
+         DependencyData dd = (DependencyData)Facade(FacadeUrl.Dependency).Item("Default", "WizFileDep");
+         Assert.Equal(DependencyTypes.FileExists, dd.DependencyType);
+         Assert.Equal(DependencyFileCondition.FileExists, dd.Condition);
+         Assert.Equal("/tmp/in/ready.txt", dd.FileName);
+         Assert.Equal("WizJob", dd.ObjectName);
+      }
+
+      [Fact]
+      public void DeleteHistoryWizardAddsItsScheduleAndFillsTheOperation()
+      {
+         string[] summary;
+         FrmOperation op = RunWizard("rbHistory", pages =>
+         {
+            FrmWizHistoryDelete page = (FrmWizHistoryDelete)pages[1];
+            page.udEveryWeeks.Value = 2;
+            page.dtTime.Value = DateTime.Today.AddHours(3);
+            page.rbWed.IsChecked = true;
+         }, out summary);
+
+         Assert.Equal("SmartDeleteHistory will run once every 2 weeks.", summary[0]);
+         ScheduleData sd = (ScheduleData)Facade(FacadeUrl.Schedules).Item("Default", "SmartDeleteHistory");
+         Assert.Equal(DayOfWeekOptions.Wed, sd.DayOfWeek);
+         Assert.Equal(2, sd.FreqInterval);
+         Assert.Equal(3, sd.NextRunDate.Hour);
+         Assert.EndsWith("SmartDeleteHistory.exe\" AppName=* DateOffset=14", op.txtOperation.Text);
+         Assert.Equal("SmartDeleteHistory", op.cbSchedName.Text);
+         Assert.NotNull(Facade(FacadeUrl.Parameters).Item("Default", "@InstallPath"));
+      }
+
+      [Fact]
+      public void DatabaseOperationWizardWritesTheOperationText()
+      {
+         string[] summary;
+         FrmOperation op = RunWizard("rbDbOperation", pages =>
+         {
+            ((FrmDbOperationConnect)pages[1]).txtConnectString.Text = "Server=db;Database=sales";
+            FrmDbOperationSql sql = (FrmDbOperationSql)pages[2];
+            sql.txtSql.Text = "select 1";
+            sql.cbStatementType.SelectedIndex = FrmDbOperationSql.TEXT_WITH_OUTPUT;
+            sql.txtOutputFile.Text = "/tmp/out.csv";
+            sql.cbOutputAs.SelectedIndex = sql.cbOutputAs.FindStringExact("CSV");
+         }, out summary);
+
+         Assert.Equal("\"@InstallPath\\SmartDbOperation.exe\" connect=\"Server=db;Database=sales\" outputFileName=\"/tmp/out.csv\" OutFormat=CSV Overwrite=False Results=TRUE SQL=\"select 1\"", op.txtOperation.Text);
       }
    }
 }
