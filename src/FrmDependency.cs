@@ -326,7 +326,8 @@ namespace AlneNo.SmartBatch.SbAdmin
                     cbFileAttribute.SelectedIndex = fa;
                 }
 
-                // condition
+                // condition; none of these (a wizard's FileExists) shows <none>
+                fa = -1;
                 if (dd.Condition == DependencyFileCondition.Equals)
                 {
                     fa = cbCondition.FindStringExact("=");
@@ -362,7 +363,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
                 if (fa == -1)
                 {
-                    cbCondition.FindString("<none>");
+                    cbCondition.SelectedIndex = cbCondition.FindString("<none>");
                 }
                 else
                 {

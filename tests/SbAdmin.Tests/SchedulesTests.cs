@@ -455,6 +455,11 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          Assert.Equal(DependencyFileCondition.FileExists, dd.Condition);
          Assert.Equal("/tmp/in/ready.txt", dd.FileName);
          Assert.Equal("WizJob", dd.ObjectName);
+
+         // Its properties show no comparison (a file that exists has none).
+         FrmDependency frm = new FrmDependency(FrmMain.MyFrmMain.tvMain, FrmMain.MyFrmMain.lvMain, "WizFileDep", TestMainWindow.Select<DependencyNode>());
+         Assert.Equal("<none>", Get<RadDropDownList>(frm, "cbCondition").Text);
+         Assert.Equal("/tmp/in/ready.txt", Get<RadTextBox>(frm, "txtFileDepends").Text);
       }
 
       [Fact]
