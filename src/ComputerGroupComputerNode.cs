@@ -114,8 +114,8 @@ namespace AlneNo.SmartBatch.SbAdmin
         }
         private void AddContextMenuLv()
         {
-            // cmLv is not cleared here, so each FillList appends another Service Settings,
-            // separator and Help set to whatever the list menu already holds.
+            // Cleared before it is rebuilt, as the tree menu is.
+            cmLv.Items.Clear();
             cmLv.Items.Add("Service Settings", FrmMain.MyFrmMain.ilToolBar.Images["ServiceSettings"], ServiceSettingsLV_Click);
             cmLv.Items.Add("-");
             cmLv.Items.Add("Help", FrmMain.MyFrmMain.ilToolBar.Images["Help"], Help_Click);
@@ -154,6 +154,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
                 // clear the listview of items
                 lv.Items.Clear();
+                lv.Columns.Clear();
 
 
                 // create the appropriate listview column headings

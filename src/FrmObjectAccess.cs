@@ -661,7 +661,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
                 li = new ListViewDataItem(uoa.Match);
                 this.lvLocations.Items.Add(li);
-                li["Object Name"] = uoa.ObjectName;
+                li["Location"] = uoa.ObjectName;
             }
 
         }
@@ -1236,6 +1236,10 @@ namespace AlneNo.SmartBatch.SbAdmin
             // 
             // lvLocations
             // 
+            // The match is the row's text and the location its second column.
+            this.lvLocations.Columns.Add(new Telerik.WinControls.UI.ListViewDetailColumn("Match"));
+            this.lvLocations.Columns.Add(new Telerik.WinControls.UI.ListViewDetailColumn("Location"));
+            this.lvLocations.ViewType = Telerik.WinControls.UI.ListViewType.DetailsView;
             this.lvLocations.ContextMenuStrip = this.mnuLocations;
             this.lvLocations.Location = new System.Drawing.Point(158, 28);
             this.lvLocations.Name = "lvLocations";

@@ -321,9 +321,10 @@ namespace AlneNo.SmartBatch.SbAdmin
                 // rebuild runs inside BeginUpdate/EndUpdate so it repaints only once.
                 tv.Nodes.Clear();
 
-                // After Clear the tree is empty, so AddApplicationGroupNodes attaches to whatever
-                // tv.SelectedNode is at that point. It may be null.
-                AddApplicationGroupNodes();
+                // As at the start: the root, its groups and the security node. The root is left
+                // selected.
+                InitialNode(frmMain);
+                frmMain.formLoaded = true;
 
                 tv.SelectedNode.Expand();
             }

@@ -8,6 +8,8 @@ namespace AlneNo.SmartBatch.Security
    {
       Administrator,
       Operator,
-      Viewer
+      Viewer,
+      /// <summary>Uses only the objects and files granted to the user (User Object Access).</summary>
+      EndUser
    }
 }

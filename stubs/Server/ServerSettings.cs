@@ -30,7 +30,7 @@ namespace AlneNo.SmartBatch.Facade
       /// <summary>The server's settings: it has no database and runs as no service here.</summary>
       public ServerData Item()
       {
-         return new ServerData { Connect = String.Empty, DatabaseUser = String.Empty, ESServiceName = ServiceName };
+         return new ServerData { Connect = String.Empty, DatabaseUser = String.Empty, DatabasePassword = String.Empty, ESServiceName = ServiceName };
       }
 
       public DateTime GetServerDateTime()
