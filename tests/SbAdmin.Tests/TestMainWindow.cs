@@ -1,5 +1,7 @@
 namespace AlneNo.SmartBatch.SbAdmin.Tests
 {
+   using System.Collections.Specialized;
+   using System.Configuration;
    using System.Linq;
    using System.Reflection;
    using System.Windows.Forms;
@@ -17,6 +19,15 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       {
          if (frmMain == null)
          {
+            // The program's settings (SbAdmin.exe.config), which the test runner's configuration
+            // lacks, are added to it: Mono makes the app settings from it at each read.
+            NameValueCollection runnerSettings = ConfigurationManager.AppSettings;
+            object system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            Configuration runner = (Configuration)system.GetType().GetField("cfg", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(system);
+            foreach (KeyValueConfigurationElement e in ConfigurationManager.OpenExeConfiguration(typeof(FrmMain).Assembly.Location).AppSettings.Settings)
+            {
+               runner.AppSettings.Settings.Add(e.Key, e.Value);
+            }
             TestServer.Start();
             // The Enterprise edition's parts (computer groups) are in the tree too.
             FrmMain.Enterprise = true;
@@ -42,8 +53,10 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       /// </summary>
       internal static T Select<T>() where T : INode
       {
-         TreeNode group = Open().tvMain.Nodes[0].Nodes[0];
+         TreeNode group = Open().tvMain.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "Default");
          TreeNode node = group.Nodes.Cast<TreeNode>().First(n => n.Tag is T);
+         // A click reaches only a node that shows: its group is expanded (which selects the group).
+         group.Expand();
          frmMain.tvMain.SelectedNode = null;
          frmMain.tvMain.SelectedNode = node;
          return (T)node.Tag;
