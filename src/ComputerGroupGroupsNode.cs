@@ -492,11 +492,11 @@ namespace AlneNo.SmartBatch.SbAdmin
 
                         ComputerGroupFacade.Delete(computerGroupData);
                         
+                        // Kept before the row leaves the list, and with it the selection.
+                        items.Add(lv.SelectedItems[i]);
                         lv.Items.Remove(lv.SelectedItems[0]);
                         // Makes the next ComputerGroups read fetch the list from the facade again.
                         dirtyList = true;
-
-                        items.Add(lv.SelectedItems[i]);
 
 
                         // set it back 
