@@ -541,7 +541,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             this.btnNewParam.RootElement.ToolTipText = "New Parameter";
             this.btnNewParam.Size = new System.Drawing.Size(25, 25);
             this.btnNewParam.TabIndex = 123;
-            this.btnNewParam.Click += new System.EventHandler(this.mnuParamProperties_Click);
+            this.btnNewParam.Click += new System.EventHandler(this.btnParameter_Click);
             // 
             // FrmParamGroups
             // 
@@ -824,8 +824,6 @@ namespace AlneNo.SmartBatch.SbAdmin
 
 		private void mnuParamProperties_Click(object sender, EventArgs e)
 		{
-            // btnNewParam is also wired to this handler, so it needs a parameter selected in the
-            // left list.
             if ((this.lbParameters.SelectedIndex == -1) || (this.lbParameters.SelectedItem.ToString().Length == 0))
             {
                 Telerik.WinControls.RadMessageBox.Show("You must select a Parameter name.", Application.ProductName, MessageBoxButtons.OK, Telerik.WinControls.RadMessageIcon.Error);
