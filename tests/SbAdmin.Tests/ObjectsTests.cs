@@ -80,6 +80,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          Assert.Equal("Ops computers", cgd.Description);
 
          TreeNode nodeTree = Main.tvMain.SelectedNode;
+         nodeTree.Collapse();
          nodeTree.Expand();
          TreeNode groupTree = nodeTree.Nodes.Cast<TreeNode>().Single(n => n.Text == "OpsCg");
          Main.tvMain.SelectedNode = groupTree;
@@ -97,6 +98,21 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          Assert.Single(Answer("Yes", () => node.DeleteListNode()));
          Assert.DoesNotContain(Main.lvMain.Items, i => i.Text == "OpsCg");
          Assert.Null(Facade(FacadeUrl.ComputerGroups).Item("Default", "OpsCg"));
+      }
+
+      [Fact]
+      public void ComputerGroupIsDeletedFromItsOwnList()
+      {
+         Facade(FacadeUrl.ComputerGroups).Add(new ComputerGroupData { AppName = "Default", Name = "OpsCgOwn", Description = "d", Computers = new System.Collections.ArrayList() });
+         TestMainWindow.Select<ComputerGroupNode>();
+         Main.tvMain.SelectedNode.Collapse();
+         Main.tvMain.SelectedNode.Expand();
+         Main.tvMain.SelectedNode = Main.tvMain.SelectedNode.Nodes.Cast<TreeNode>().Single(n => n.Text == "OpsCgOwn");
+         Main.lvMain.SelectedItem = Main.lvMain.Items.Single();
+
+         Assert.Single(Answer("Yes", Main.cmLv.Items.Cast<ToolStripItem>().Single(i => i.Text == "Delete Computer Group").PerformClick));
+         Assert.Empty(Main.lvMain.Items);
+         Assert.Null(Facade(FacadeUrl.ComputerGroups).Item("Default", "OpsCgOwn"));
       }
 
       [Fact]
@@ -138,6 +154,8 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
 
          frm = new FrmParamGroups(Main.tvMain, Main.lvMain, "OpsPg", node);
          Assert.Equal("OpsPgParm", Get<RadListControl>(frm, "lbParamsInGroup").Items.Single().Text);
+         // Its "New Parameter" button opens a new parameter.
+         Assert.Equal("FrmParameters", Answer("Cancel", () => Press(Get<Control>(frm, "btnNewParam"))).Single());
 
          // An operation of the group shows its command with the group's values put in.
          OperationData od = new OperationData { AppName = "Default", Name = "OpsPgOper", OperationText = "run OpsPgParm", ParamList = "OpsPg", AttachFileStart = "", AttachFileSuccess = "", AttachFileFailure = "" };
@@ -250,8 +268,8 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       }
 
       /// <summary>
-      /// Runs action while a timer presses the button with this text on each dialog it opens;
-      /// returns the message (or form name) of each dialog pressed.
+      /// Runs action while a timer presses the button with this text on each dialog it opens (or
+      /// closes a dialog without one); returns the message (or form name) of each dialog.
       /// </summary>
       private static List<string> Answer(string button, Action action)
       {
@@ -261,12 +279,16 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          {
             foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
             {
+               FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+               shown.Add(text != null ? (string)text.GetValue(form) : form is FrmMsgBox ? form.Controls[0].Text : form.GetType().Name);
                Control pressed = Controls(form).FirstOrDefault(c => c is Button && c.Text.Replace("&", "") == button);
                if (pressed != null)
                {
-                  FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                  shown.Add(text != null ? (string)text.GetValue(form) : form is FrmMsgBox ? form.Controls[0].Text : form.GetType().Name);
-                  typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(pressed, new object[] { EventArgs.Empty });
+                  Press(pressed);
+               }
+               else
+               {
+                  form.Close();
                }
             }
          };
@@ -280,6 +302,11 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
             timer.Dispose();
          }
          return shown;
+      }
+
+      private static void Press(Control button)
+      {
+         typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
       }
 
       private static IEnumerable<Control> Controls(Control parent)
