@@ -214,9 +214,8 @@ namespace AlneNo.SmartBatch.SbAdmin
         #region SetColumnHeaders
         private void SetColumnHeaders()
         {
-            // The columns are not cleared here, so the Name column is added on top of any columns
-            // that are already present.
             ListViewSetup(lv);
+            lv.Columns.Clear();
 
             AddColumnHeader(lv, "Name", GetHdrNameSize);
         }
