@@ -38,7 +38,8 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          Click(Main, "tvMain_Click");
          Assert.Equal("Ops application", Main.lvMain.Items.Single()["Description"]);
 
-         Assert.Single(Answer("OK", () => ((INode)app.Tag).DeleteTvNode()));
+         ToolStripItem delete = Main.cmTv.Items.Cast<ToolStripItem>().Single(i => i.Text == "Delete Application Group");
+         Assert.Single(Answer("OK", delete.PerformClick));
          Assert.DoesNotContain(root.Nodes.Cast<TreeNode>(), n => n.Text == "OpsApp");
          Assert.DoesNotContain(ApplicationNode.AllTopNodes.Keys.Cast<string>(), k => k.StartsWith("OpsApp"));
          Assert.Null(Facade(FacadeUrl.SmartBatch).Item("OpsApp", "OpsApp"));
@@ -198,7 +199,10 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       {
          Store.Table(typeof(UserRoleData))["OpsUser"] = new UserRoleData { RoleName = "End User", DomainName = "OPS", UserName = "opsuser" };
          Facade(FacadeUrl.Operations).Add(new OperationData { AppName = "Default", Name = "OpsOaOper" });
+         TestMainWindow.Select<ParameterNode>();
          TreeNode security = Main.securityNode.node;
+         Main.tvMain.SelectedNode = security;
+         Assert.Equal("Name", Main.lvMain.Columns.Single().Name);
          security.Expand();
          Main.tvMain.SelectedNode = security.Nodes.Cast<TreeNode>().Single(n => n.Tag is RoleNode);
          Assert.Equal(new[] { "Administrator", "Operator", "Viewer", "End User" }, Main.lvMain.Items.Select(i => i.Text));
