@@ -31,12 +31,20 @@ namespace AlneNo.SmartBatch.Facade
 
       public void Execute(StatusData sd)
       {
-         Store.Run(sd.AppName, sd.ObjectType, sd.ObjectName, sd.StepName, sd.OperationName, sd.ModUser, false);
+         Run(sd, false);
       }
 
       public void ExecuteIgnoreDependencies(StatusData sd)
       {
-         Store.Run(sd.AppName, sd.ObjectType, sd.ObjectName, sd.StepName, sd.OperationName, sd.ModUser, true);
+         Run(sd, true);
+      }
+
+      /// <summary>Runs the row's object as its own facade does: an operation is its own operation, a step its own step.</summary>
+      private static void Run(StatusData sd, bool ignoreDependencies)
+      {
+         string name = sd.ObjectName;
+         Store.Run(sd.AppName, sd.ObjectType, name, sd.ObjectType == ObjectTypes.Step.ToString() ? name : sd.StepName,
+            sd.ObjectType == ObjectTypes.Operation.ToString() ? name : sd.OperationName, sd.ModUser, ignoreDependencies);
       }
 
       public void Hold(StatusData sd)

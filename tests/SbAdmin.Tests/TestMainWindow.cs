@@ -21,6 +21,8 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
             // The Enterprise edition's parts (computer groups) are in the tree too.
             FrmMain.Enterprise = true;
             frmMain = new FrmMain();
+            // Disposed when the run ends: Mono's finalizers would dispose its tool strip hosts after their fonts.
+            System.AppDomain.CurrentDomain.ProcessExit += delegate { frmMain.Dispose(); };
             Run("StartupProcessing");
             Run("SetupNodes");
             Run("LoadSettings");
