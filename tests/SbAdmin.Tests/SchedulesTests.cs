@@ -57,7 +57,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
 
       /// <summary>
       /// Runs open, and act on the form of type T (of that type name) that it shows modally; the
-      /// form is closed after act. A failure in act, or a message left unanswered, is thrown here.
+      /// form is closed after act. A failure in act, or a window left unanswered, is thrown here.
       /// </summary>
       private static void Modal<T>(Action open, Action<T> act, string typeName = null) where T : Form
       {
@@ -86,26 +86,48 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
                }
             }
          };
-         // A message that nothing answers within seconds is a failure; it is closed, not left to hang.
-         Timer guard = new Timer { Interval = 3000 };
-         guard.Tick += delegate
-         {
-            Form message = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
-            if (message != null)
-            {
-               failure = failure ?? new InvalidOperationException("Unanswered message: " + Get<string>(message, "msgbox_text"));
-               message.Close();
-            }
-         };
          timer.Start();
-         guard.Start();
-         open();
-         timer.Dispose();
-         guard.Dispose();
+         try
+         {
+            NoHang(open);
+         }
+         finally
+         {
+            timer.Dispose();
+         }
          if (failure != null)
          {
             System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
          }
+      }
+
+      /// <summary>
+      /// Runs open; a window that nothing answers within seconds is closed and makes it fail
+      /// rather than hang.
+      /// </summary>
+      private static void NoHang(Action open)
+      {
+         string unanswered = null;
+         Timer guard = new Timer { Interval = 10000 };
+         guard.Tick += delegate
+         {
+            Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+            if (top != null)
+            {
+               unanswered = unanswered ?? top.GetType().Name + ": " + (top.GetType().Name == "MessageBoxForm" ? Get<string>(top, "msgbox_text") : top.Text);
+               top.Close();
+            }
+         };
+         guard.Start();
+         try
+         {
+            open();
+         }
+         finally
+         {
+            guard.Dispose();
+         }
+         Assert.True(unanswered == null, "Unanswered " + unanswered);
       }
 
       [Fact]
@@ -405,7 +427,9 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       /// </summary>
       private static FrmOperation RunWizard(string choice, Action<ArrayList> fill, out string[] summary)
       {
-         OperationNode node = TestMainWindow.Select<OperationNode>();
+         // New Operation on the Operations node, which is selected first (the form reads its list).
+         OperationNode node = null;
+         NoHang(() => node = TestMainWindow.Select<OperationNode>());
          FrmOperation op = new FrmOperation(FrmMain.MyFrmMain.tvMain, FrmMain.MyFrmMain.lvMain, node);
          string[] shown = null;
          Modal<FrmWizMain>(() => Press(op, "btnWizard_Click"), wiz =>
