@@ -168,12 +168,12 @@ namespace AlneNo.SmartBatch.SbAdmin {
             }
 
             try {
-                ScheduleView.frmColors.btnOperationColorX.BackColor = Color.FromName(cfg.GetConfigValue("AdminConfiguration", "SchedResourceAppOperationColor", Color.Aqua.ToString()));
-                ScheduleView.frmColors.btnStepColorX.BackColor = Color.FromName(cfg.GetConfigValue("AdminConfiguration", "SchedResourceAppStepColor", Color.Blue.ToString()));
-                ScheduleView.frmColors.btnBgJobColorX.BackColor = Color.FromName(cfg.GetConfigValue("AdminConfiguration", "SchedResourceAppJobColor", Color.LimeGreen.ToString()));
-                ScheduleView.frmColors.btnBgOperationColorX.BackColor = Color.FromName(cfg.GetConfigValue("AdminConfiguration", "SchedResourceOperationColor", Color.LightGreen.ToString()));
-                ScheduleView.frmColors.btnBgStepColorX.BackColor = Color.FromName(cfg.GetConfigValue("AdminConfiguration", "SchedResourceStepColor", Color.LightBlue.ToString()));
-                ScheduleView.frmColors.btnBgJobColorX.BackColor = Color.FromName(cfg.GetConfigValue("AdminConfiguration", "SchedResourceJobColor", Color.Salmon.ToString()));
+                ScheduleView.frmColors.btnOperationColorX.BackColor = Color.FromName(cfg.GetConfigValue("AdminConfiguration", "SchedResourceAppOperationColor", Color.Aqua.Name));
+                ScheduleView.frmColors.btnStepColorX.BackColor = Color.FromName(cfg.GetConfigValue("AdminConfiguration", "SchedResourceAppStepColor", Color.Blue.Name));
+                ScheduleView.frmColors.btnJobColorX.BackColor = Color.FromName(cfg.GetConfigValue("AdminConfiguration", "SchedResourceAppJobColor", Color.LimeGreen.Name));
+                ScheduleView.frmColors.btnBgOperationColorX.BackColor = Color.FromName(cfg.GetConfigValue("AdminConfiguration", "SchedResourceOperationColor", Color.LightGreen.Name));
+                ScheduleView.frmColors.btnBgStepColorX.BackColor = Color.FromName(cfg.GetConfigValue("AdminConfiguration", "SchedResourceStepColor", Color.LightBlue.Name));
+                ScheduleView.frmColors.btnBgJobColorX.BackColor = Color.FromName(cfg.GetConfigValue("AdminConfiguration", "SchedResourceJobColor", Color.Salmon.Name));
                 ScheduleView.SchedView.rs.Height = Convert.ToInt32(cfg.GetConfigValue("AdminConfiguration", "SchedResourceHeight", ScheduleView.DefaultTopSize.ToString()));
                 ScheduleView.SchedView.chkOperations.MyCheckBox.Checked = Convert.ToBoolean(cfg.GetConfigValue("AdminConfiguration", "SchedResourceOperationCheck", "true"));
                 ScheduleView.SchedView.chkSteps.MyCheckBox.Checked = Convert.ToBoolean(cfg.GetConfigValue("AdminConfiguration", "SchedResourceStepCheck", "true"));

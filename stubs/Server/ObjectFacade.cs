@@ -1,8 +1,12 @@
 // Stand-in for the server's facades of the runnable objects (operations, steps, jobs): a keyed
-// facade that works out an object's next run from its schedule.
+// facade that answers an object with its schedule's part (enabled, start time, next run) as
+// that schedule is now.
 namespace AlneNo.SmartBatch.Facade
 {
+   using System;
+   using System.Collections;
    using AlneNo.SmartBatch.Data;
+   using AlneNo.SmartBatch.DateSupport;
 
    public abstract class ObjectFacade<T> : KeyedFacade<T> where T : ObjectData
    {
@@ -16,9 +20,36 @@ namespace AlneNo.SmartBatch.Facade
          return data.Name;
       }
 
-      protected override void Storing(T data)
+      public override SortedList Items(string appName)
       {
-         data.NextRunDate = Store.NextRun(data.AppName, data.SchedName);
+         SortedList list = base.Items(appName);
+         foreach (T data in list.Values)
+         {
+            Scheduled(data);
+         }
+         return list;
+      }
+
+      public override IData Item(string appName, string name)
+      {
+         T data = (T)base.Item(appName, name);
+         if (data != null)
+         {
+            Scheduled(data);
+         }
+         return data;
+      }
+
+      private static void Scheduled(T data)
+      {
+         lock (Store.Sync)
+         {
+            ScheduleData sd = Store.Schedule(data.AppName, data.SchedName);
+            data.ScheduleEnabled = sd != null && sd.Enabled;
+            data.ScheduleStartTime = sd == null ? default(DateTime) : sd.StartTime;
+            data.RunBetween = sd == null ? default(ScheduleRecurringOptions) : sd.RunBetween;
+            data.NextRunDate = sd == null ? default(DateTime) : new ScheduleUtil(sd).GetNextSchedule(DateTime.Now);
+         }
       }
    }
 }

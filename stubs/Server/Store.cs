@@ -7,7 +7,6 @@ namespace AlneNo.SmartBatch.Facade
    using System.Collections.Generic;
    using System.Linq;
    using AlneNo.SmartBatch.Data;
-   using AlneNo.SmartBatch.DateSupport;
 
    public static class Store
    {
@@ -58,11 +57,10 @@ namespace AlneNo.SmartBatch.Facade
          return data.GetType().GetProperty("ModUser")?.GetValue(data) as string;
       }
 
-      /// <summary>The next run of the named schedule (default when there is none).</summary>
-      public static DateTime NextRun(string appName, string schedName)
+      /// <summary>The named schedule; null when there is none.</summary>
+      public static ScheduleData Schedule(string appName, string schedName)
       {
-         ScheduleData sd = (ScheduleData)Table(typeof(ScheduleData))[appName + schedName];
-         return sd == null ? default(DateTime) : new ScheduleUtil(sd).GetNextSchedule(DateTime.Now);
+         return (ScheduleData)Table(typeof(ScheduleData))[appName + schedName];
       }
 
       /// <summary>Adds a history entry of an object ("Operation", "Step", "Job" or Audit).</summary>

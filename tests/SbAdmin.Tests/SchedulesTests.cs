@@ -524,5 +524,52 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
 
          Assert.Equal("\"@InstallPath\\SmartDbOperation.exe\" connect=\"Server=db;Database=sales\" outputFileName=\"/tmp/out.csv\" OutFormat=CSV Overwrite=False Results=TRUE SQL=\"select 1\"", op.txtOperation.Text);
       }
+
+      /// <summary>A daily schedule at 06:15 and a job that runs on it.</summary>
+      private static ScheduleData ScheduledJob(string schedName, string jobName)
+      {
+         TestMainWindow.Open();
+         ScheduleData sd = SetupObject.ScheduleFill("Default", schedName, "", new DateTime(2000, 1, 1, 6, 15, 0), 1, ScheduleTypes.Daily);
+         Facade(FacadeUrl.Schedules).Add(sd);
+         Facade(FacadeUrl.Jobs).Add(new JobData { AppName = "Default", Name = jobName, SchedName = schedName, Enabled = true, ComputerGroup = "<none>", JobSteps = new SortedList() });
+         return sd;
+      }
+
+      /// <summary>Shows this page of the main window, as a click on its tab does.</summary>
+      private static void ShowPage(Telerik.WinControls.UI.RadPageViewPage page)
+      {
+         TestMainWindow.Select<ScheduleNode>();
+         FrmMain.MyFrmMain.knMain.SelectedPage = FrmMain.MyFrmMain.tbStatus;
+         FrmMain.MyFrmMain.knMain.SelectedPage = page;
+      }
+
+      [Fact]
+      public void ScheduleListPageListsScheduledObjectsWithTheirNextRun()
+      {
+         ScheduleData sd = ScheduledJob("SchedPageSched", "SchedPageJob");
+         ShowPage(FrmMain.MyFrmMain.tbSchedList);
+
+         ListViewDataItem row = FrmMain.MyFrmMain.lvScheduled.Items.First(i => (string)i["Object Name"] == "SchedPageJob");
+         Assert.Equal("Job", row["Object Type"]);
+         Assert.Equal("SchedPageSched", row["Schedule Name"]);
+         Assert.Equal("Yes", row["Schedule Enabled"]);
+         Assert.Equal(new ScheduleUtil(sd).GetNextSchedule(DateTime.Now).ToLongDateString(), row["Next Run Date"]);
+         Assert.Equal(sd.StartTime.ToShortTimeString(), row["Next Run Time"]);
+      }
+
+      [Fact]
+      public void ScheduleResourceViewDrawsEachRunOfAScheduledObject()
+      {
+         ScheduleData sd = ScheduledJob("SchedViewSched", "SchedViewJob");
+         ShowPage(FrmMain.MyFrmMain.tbSchedResourceView);
+
+         ScheduleView view = FrmMain.MyFrmMain.cntlSchedView;
+         int row = view.rs.Resources.Cast<ComponentGo.Calendars.Resource>().ToList().FindIndex(r => r.Text == "SchedViewJob");
+         DateTime[] runs = view.rs.Appointments.Cast<ComponentGo.Calendars.Appointment>().Where(a => a.ResourceIndex == row).Select(a => a.DateBegin).ToArray();
+         DateTime next = new ScheduleUtil(sd).GetNextSchedule(DateTime.Now);
+         Assert.Equal(next, runs[0]);
+         Assert.Equal(runs.Length - 1, (runs[runs.Length - 1] - next).Days);
+         Assert.All(runs, r => Assert.Equal(sd.StartTime.TimeOfDay, r.TimeOfDay));
+      }
    }
 }
