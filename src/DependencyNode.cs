@@ -475,7 +475,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
         public void UpdateToolBar()
         {
-            FrmMain.myFrmMain.Enabled = true;           
+            FrmMain.myFrmMain.rtbnDepends.Enabled = true;           
         }
 
         public void UpdateToolBarLv()

@@ -272,7 +272,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			else if (sd.FrequencyType == ScheduleTypes.Daily)
 				return "Runs daily every " + sd.FreqInterval.ToString() + " day(s).";
 			else if (sd.FrequencyType == ScheduleTypes.MonthlyByDateIndex)
-				return "Runs monthly day " + sd.DayOfMonth.ToString() + " of every " + sd.FreqInterval.ToString() + "month(s)";
+				return "Runs monthly day " + sd.DayOfMonth.ToString() + " of every " + sd.FreqInterval.ToString() + " month(s)";
 
 			System.Text.StringBuilder sb = new System.Text.StringBuilder();
 

@@ -146,6 +146,19 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          Assert.Equal(sd.StartTime.ToShortTimeString(), row["Next Run Time"]);
       }
 
+      [Theory]
+      [InlineData(ScheduleTypes.MonthlyByDateIndex, (DayOfWeekOptions)0, 15L, "Runs monthly day 15 of every 2 month(s)")]
+      [InlineData(ScheduleTypes.MonthlyByDateList, (DayOfWeekOptions)0, (1L << 1) | (1L << 15), "Runs monthly on the following day(s): 1, 15")]
+      [InlineData(ScheduleTypes.Weekly, DayOfWeekOptions.Mon | DayOfWeekOptions.Fri, 0L, "Runs weekly every 2 week(s) on : Mon, Fri. |Runs once at {0}")]
+      [InlineData(ScheduleTypes.MonthlyByDayOfWeek, DayOfWeekOptions.Fri, (long)DayOfMonthOptions.Last, "Runs monthly the last  Fri of every 2 Month(s). |Runs once at {0}")]
+      public void ScheduleColumnTellsWhenTheScheduleRuns(ScheduleTypes type, DayOfWeekOptions days, long dayOfMonth, string text)
+      {
+         ScheduleData sd = SetupObject.ScheduleFill("Default", "SchedText", "", new DateTime(2000, 1, 1, 8, 0, 0), 2, type);
+         sd.DayOfWeek = days;
+         sd.DayOfMonth = (DayOfMonthOptions)dayOfMonth;
+         Assert.Equal(string.Format(text.Replace("|", Environment.NewLine), sd.StartTime.ToShortTimeString()), ScheduleNode.FormatScheduleColumn(sd));
+      }
+
       [Fact]
       public void RefreshListsSchedulesAddedSinceAndDeleteRemovesTheChosenOnes()
       {
@@ -285,6 +298,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          TestMainWindow.Open();
          Facade(FacadeUrl.Jobs).Add(new JobData { AppName = "Default", Name = "DepJob" });
          DependencyNode node = TestMainWindow.Select<DependencyNode>();
+         Assert.True(FrmMain.MyFrmMain.rtbnDepends.Enabled);
          FrmDependency frm = new FrmDependency(FrmMain.MyFrmMain.tvMain, FrmMain.MyFrmMain.lvMain, node);
          Get<RadTextBox>(frm, "txtName").Text = "DepWatch";
          Get<RadTextBox>(frm, "txtDescription").Text = "Waits for a.txt";
