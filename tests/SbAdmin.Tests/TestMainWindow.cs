@@ -1,6 +1,5 @@
 namespace AlneNo.SmartBatch.SbAdmin.Tests
 {
-   using System.Collections.Specialized;
    using System.Configuration;
    using System.Linq;
    using System.Reflection;
@@ -20,8 +19,9 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          if (frmMain == null)
          {
             // The program's settings (SbAdmin.exe.config), which the test runner's configuration
-            // lacks, are added to it: Mono makes the app settings from it at each read.
-            NameValueCollection runnerSettings = ConfigurationManager.AppSettings;
+            // lacks, are added to it (loaded by a first read): Mono makes the app settings from it
+            // at each read.
+            _ = ConfigurationManager.AppSettings;
             object system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
             Configuration runner = (Configuration)system.GetType().GetField("cfg", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(system);
             foreach (KeyValueConfigurationElement e in ConfigurationManager.OpenExeConfiguration(typeof(FrmMain).Assembly.Location).AppSettings.Settings)
