@@ -43,6 +43,8 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          Assert.DoesNotContain(root.Nodes.Cast<TreeNode>(), n => n.Text == "OpsApp");
          Assert.DoesNotContain(ApplicationNode.AllTopNodes.Keys.Cast<string>(), k => k.StartsWith("OpsApp"));
          Assert.Null(Facade(FacadeUrl.SmartBatch).Item("OpsApp", "OpsApp"));
+         Main.tvMain.SelectedNode = root.Nodes.Cast<TreeNode>().Single(n => n.Text == "Default");
+         Assert.Equal("Default", FrmMain.CurrentAppName);
       }
 
       [Fact]
@@ -57,6 +59,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          Assert.Contains(root.Nodes.Cast<TreeNode>(), n => n.Text == "Default" && n.Nodes.Count > 0);
          Assert.Same(Main.securityNode.node.Parent, root);
          Assert.True(Main.formLoaded);
+         Main.tvMain.SelectedNode = root.Nodes.Cast<TreeNode>().Single(n => n.Text == "Default");
       }
 
       [Fact]

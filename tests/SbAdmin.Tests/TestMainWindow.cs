@@ -55,7 +55,8 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       {
          TreeNode group = Open().tvMain.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "Default");
          TreeNode node = group.Nodes.Cast<TreeNode>().First(n => n.Tag is T);
-         // A click reaches only a node that shows: its group is expanded (which selects the group).
+         // As a user does: the group is clicked (it becomes the current one) and expanded.
+         frmMain.tvMain.SelectedNode = group;
          group.Expand();
          frmMain.tvMain.SelectedNode = null;
          frmMain.tvMain.SelectedNode = node;
