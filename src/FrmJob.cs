@@ -949,9 +949,9 @@ namespace AlneNo.SmartBatch.SbAdmin
 				{
 					// PopulateJob has just copied the name from the text box, so the copy's name
 					// has to be reapplied to the job and to each of its steps.
-					jd.Name = FrmPrompt.ResultText;
+					jd.Name = FrmPrompt.ResultText.Trim();
 					foreach(DictionaryEntry de in jd.JobSteps)
-						((JobStepData)de.Value).JobName = FrmPrompt.ResultText;
+						((JobStepData)de.Value).JobName = FrmPrompt.ResultText.Trim();
 				}
 				job.Add(jd);
 				txtJobName.Text = jd.Name;

@@ -364,7 +364,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 					// PopulateOperation has just overwritten od.Name from txtName, so the copy's
 					// name must be reapplied afterwards or the copy would take the source
 					// operation's name.
-					od.Name = FrmPrompt.ResultText;
+					od.Name = FrmPrompt.ResultText.Trim();
 				}
 				// add the operation to the list
 				operation.Add(od);

@@ -959,9 +959,9 @@ namespace AlneNo.SmartBatch.SbAdmin {
 				// StepName from the name box. The copy then takes the prompt's name in both
 				// places.
 				if (copy) {
-					this.sd.Name = FrmPrompt.ResultText;
+					this.sd.Name = FrmPrompt.ResultText.Trim();
 					foreach (DictionaryEntry d in this.sd.StepOperations) {
-						((StepOperationData)d.Value).StepName = FrmPrompt.ResultText;
+						((StepOperationData)d.Value).StepName = FrmPrompt.ResultText.Trim();
 					}
 				}
 

@@ -1,0 +1,366 @@
+namespace AlneNo.SmartBatch.SbAdmin.Tests
+{
+   using System;
+   using System.Collections;
+   using System.Collections.Generic;
+   using System.Linq;
+   using System.Reflection;
+   using System.Windows.Forms;
+   using AlneNo.SmartBatch.Data;
+   using AlneNo.SmartBatch.Facade;
+   using Telerik.WinControls.UI;
+   using Xunit;
+
+   /// <summary>
+   /// Jobs, steps and operations, driven from the main window's tree, lists, menus and forms.
+   /// </summary>
+   public class JobsTests
+   {
+      private static FrmMain Main
+      {
+         get { return TestMainWindow.Open(); }
+      }
+
+      private static IFacade Facade(FacadeUrl url)
+      {
+         return RemoteRequest.Instance().GetFacadeObject(url.ToString());
+      }
+
+      private static T Get<T>(object o, string field)
+      {
+         return (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+      }
+
+      /// <summary>Presses the form's button (a field's name or a button's text), as a click does.</summary>
+      private static void Press(Form form, string button)
+      {
+         FieldInfo fi = form.GetType().GetField(button, BindingFlags.Instance | BindingFlags.NonPublic);
+         Button b = fi != null ? (Button)fi.GetValue(form) : All(form).OfType<Button>().First(c => c.Text == button);
+         Assert.True(b.Enabled, button + " is disabled");
+         b.PerformClick();
+      }
+
+      private static IEnumerable<Control> All(Control c)
+      {
+         return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+      }
+
+      /// <summary>Types the text into the form's text box: the form sees the key press first.</summary>
+      private static void Type(Form form, string box, string text)
+      {
+         Get<Control>(form, box).Text = text;
+         typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { new KeyPressEventArgs(' ') });
+      }
+
+      /// <summary>Selects the list box's item of that text.</summary>
+      private static void Choose(Form form, string list, string text)
+      {
+         RadListControl lb = Get<RadListControl>(form, list);
+         lb.SelectedIndex = lb.Items.IndexOf(lb.Items.First(i => i.Text == text));
+      }
+
+      private static string[] Texts(RadListControl lb)
+      {
+         return lb.Items.Select(i => i.Text).ToArray();
+      }
+
+      /// <summary>Clicks the context menu's item of that text.</summary>
+      private static void Menu(ContextMenuStrip menu, string text)
+      {
+         menu.Items.Cast<ToolStripItem>().First(i => i.Text == text).PerformClick();
+      }
+
+      /// <summary>Selects the "Default" group's node of type T; no message may show.</summary>
+      private static T Pick<T>() where T : INode
+      {
+         using (Modals m = new Modals())
+         {
+            T node = TestMainWindow.Select<T>();
+            m.Done();
+            return node;
+         }
+      }
+
+      /// <summary>Selects the main list's row of that text, as a click does.</summary>
+      private static void Row(string text)
+      {
+         Main.lvMain.Select(Main.lvMain.Items.Where(i => i.Text == text).ToArray());
+      }
+
+      private static void Add(FacadeUrl url, IData data)
+      {
+         Facade(url).Add(data);
+      }
+
+      private static OperationData Op(string name)
+      {
+         return new OperationData { AppName = "Default", Name = name, Description = name, OperationText = "echo " + name, ComputerGroup = "", Enabled = true };
+      }
+
+      private static StepData Step(string name, params string[] ops)
+      {
+         SortedList list = new SortedList();
+         for (int i = 0; i < ops.Length; i++)
+         {
+            list.Add("Default" + name + i.ToString("000000000"), new StepOperationData { AppName = "Default", StepName = name, OperationName = ops[i], SeqNbr = i });
+         }
+         return new StepData { AppName = "Default", Name = name, Description = name, Enabled = true, StepOperations = list };
+      }
+
+      private static JobData Job(string name, params string[] steps)
+      {
+         SortedList list = new SortedList();
+         for (int i = 0; i < steps.Length; i++)
+         {
+            list.Add("Default" + name + i.ToString("000000000"), new JobStepData { AppName = "Default", JobName = name, StepName = steps[i], SeqNbr = i });
+         }
+         return new JobData { AppName = "Default", Name = name, Description = name, Enabled = true, JobSteps = list };
+      }
+
+      [Fact]
+      public void NewOperationIsSavedAndListedThenPropertiesApplyAnEdit()
+      {
+         Console.WriteLine("t1");
+         Pick<OperationNode>();
+         using (Modals m = new Modals(f =>
+         {
+            FrmOperation fo = (FrmOperation)f;
+            fo.txtName.Text = "JobsOpNew";
+            fo.txtOperation.Text = "echo new";
+            fo.txtDescription.Text = "first";
+            Press(fo, "btnOk");
+         }))
+         {
+            Menu(Main.cmLv, "New Operation");
+            m.Done();
+         }
+         Assert.Equal("first", ((OperationData)Facade(FacadeUrl.Operations).Item("Default", "JobsOpNew")).Description);
+         Assert.Contains(Main.lvMain.Items, i => i.Text == "JobsOpNew");
+
+         Row("JobsOpNew");
+         using (Modals m = new Modals(f =>
+         {
+            FrmOperation fo = (FrmOperation)f;
+            fo.txtDescription.Text = "edited";
+            Press(fo, "btnApply");
+            Press(fo, "btnCancel");
+         }))
+         {
+            Menu(Main.cmLv, "Properties");
+            m.Done();
+         }
+         OperationData od = (OperationData)Facade(FacadeUrl.Operations).Item("Default", "JobsOpNew");
+         Assert.Equal("edited", od.Description);
+         Assert.Equal("echo new", od.OperationText);
+      }
+
+      [Fact]
+      public void NewStepTakesOperationsInOrderThenPropertiesReorderThem()
+      {
+         Pick<StepNode>();
+         Add(FacadeUrl.Operations, Op("JobsOpA"));
+         Add(FacadeUrl.Operations, Op("JobsOpB"));
+         using (Modals m = new Modals(f =>
+         {
+            Get<RadTextBox>(f, "txtStepName").Text = "JobsStepNew";
+            Get<RadTextBox>(f, "txtDescription").Text = "new step";
+            Choose(f, "lbOperations", "JobsOpA");
+            Press(f, "btnAdd");
+            Choose(f, "lbOperations", "JobsOpB");
+            Press(f, "btnAdd");
+            Press(f, "btnOk");
+         }))
+         {
+            Menu(Main.cmLv, "New Step");
+            m.Done();
+         }
+         Assert.Contains(Main.lvMain.Items, i => i.Text == "JobsStepNew");
+
+         Row("JobsStepNew");
+         using (Modals m = new Modals(f =>
+         {
+            Assert.Equal(new[] { "JobsOpA", "JobsOpB" }, Texts(Get<RadListControl>(f, "lbStepOperations")));
+            Choose(f, "lbStepOperations", "JobsOpB");
+            Press(f, "btnMoveUp");
+            Press(f, "btnApply");
+            Press(f, "btnCancel");
+         }))
+         {
+            Menu(Main.cmLv, "Properties");
+            m.Done();
+         }
+         StepData sd = (StepData)Facade(FacadeUrl.Steps).Item("Default", "JobsStepNew");
+         Assert.Equal(new[] { "JobsOpB", "JobsOpA" }, sd.StepOperations.Values.Cast<StepOperationData>().Select(so => so.OperationName));
+      }
+
+      [Fact]
+      public void NewJobTakesStepsThenPropertiesCopyIt()
+      {
+         Pick<JobNode>();
+         Add(FacadeUrl.Operations, Op("JobsOpJ"));
+         Add(FacadeUrl.Steps, Step("JobsStepJ1", "JobsOpJ"));
+         Add(FacadeUrl.Steps, Step("JobsStepJ2", "JobsOpJ"));
+         using (Modals m = new Modals(f =>
+         {
+            Get<RadTextBox>(f, "txtJobName").Text = "JobsJobNew";
+            Get<RadTextBox>(f, "txtDescription").Text = "new job";
+            Choose(f, "lbSteps", "JobsStepJ2");
+            Press(f, "btnAdd");
+            Choose(f, "lbSteps", "JobsStepJ1");
+            Press(f, "btnAdd");
+            Press(f, "btnOk");
+         }))
+         {
+            Menu(Main.cmLv, "New Job");
+            m.Done();
+         }
+         JobData jd = (JobData)Facade(FacadeUrl.Jobs).Item("Default", "JobsJobNew");
+         Assert.Equal(new[] { "JobsStepJ2", "JobsStepJ1" }, jd.JobSteps.Values.Cast<JobStepData>().Select(js => js.StepName));
+         Assert.Contains(Main.lvMain.Items, i => i.Text == "JobsJobNew");
+
+         Row("JobsJobNew");
+         using (Modals m = new Modals(
+            f =>
+            {
+               Type(f, "txtDescription", "changed");
+               Press(f, "btnApply");
+               Press(f, "btnCopy");
+               Press(f, "btnCancel");
+            },
+            p =>
+            {
+               Get<RadTextBox>(p, "txtResult").Text = "JobsJobCopy ";
+               Press(p, "btnOk");
+            }))
+         {
+            Menu(Main.cmLv, "Properties");
+            m.Done();
+         }
+         Assert.Equal("changed", ((JobData)Facade(FacadeUrl.Jobs).Item("Default", "JobsJobNew")).Description);
+         JobData copy = (JobData)Facade(FacadeUrl.Jobs).Item("Default", "JobsJobCopy");
+         Assert.Equal(new[] { "JobsJobCopy", "JobsJobCopy" }, copy.JobSteps.Values.Cast<JobStepData>().Select(js => js.JobName));
+      }
+
+      [Fact]
+      public void ExecuteAndDeleteFromTheListsReachTheServer()
+      {
+         Console.WriteLine("t2");
+         TestMainWindow.Open();
+         Add(FacadeUrl.Operations, Op("JobsOpRun"));
+         Add(FacadeUrl.Steps, Step("JobsStepRun", "JobsOpRun"));
+         Add(FacadeUrl.Jobs, Job("JobsJobRun", "JobsStepRun"));
+         IFacade status = Facade(FacadeUrl.Status);
+
+         Pick<OperationNode>();
+         Row("JobsOpRun");
+         using (Modals m = new Modals(f => Press(f, "Yes")))
+         {
+            Menu(Main.cmLv, "Execute");
+            m.Done();
+         }
+         Pick<StepNode>();
+         Row("JobsStepRun");
+         using (Modals m = new Modals(f => Press(f, "Yes"), f => Press(f, "btnOk")))
+         {
+            Menu(Main.cmLv, "Execute");
+            m.Done();
+         }
+         Pick<JobNode>();
+         Row("JobsJobRun");
+         using (Modals m = new Modals(f => Press(f, "Yes"), f => Press(f, "btnOk")))
+         {
+            Menu(Main.cmLv, "Execute");
+            m.Done();
+         }
+         SortedList rows = ((IStatus)status).Items("Default");
+         Assert.Contains("DefaultOperationJobsOpRun", rows.Keys.Cast<string>());
+         Assert.Equal("JobsOpRun", ((StatusData)rows["DefaultStepJobsStepRun"]).OperationName);
+         Assert.Equal("JobsStepRun", ((StatusData)rows["DefaultJobJobsJobRun"]).StepName);
+
+         using (Modals m = new Modals(f => Press(f, "Yes")))
+         {
+            Menu(Main.cmLv, "Delete Job");
+            m.Done();
+         }
+         Assert.Null(Facade(FacadeUrl.Jobs).Item("Default", "JobsJobRun"));
+         Assert.DoesNotContain(Main.lvMain.Items, i => i.Text == "JobsJobRun");
+      }
+   }
+
+   /// <summary>
+   /// Answers the modal forms that open while it is in use: each new one goes to the next handler
+   /// given; one with no handler left is cancelled and recorded as unexpected.
+   /// </summary>
+   internal sealed class Modals : IDisposable
+   {
+      private readonly Queue<Action<Form>> handlers;
+      private readonly Dictionary<Form, DateTime> seen = new Dictionary<Form, DateTime>();
+      private readonly Timer timer = new Timer { Interval = 50 };
+      private readonly List<string> unexpected = new List<string>();
+
+      internal Modals(params Action<Form>[] handlers)
+      {
+         this.handlers = new Queue<Action<Form>>(handlers);
+         timer.Tick += Tick;
+         timer.Start();
+      }
+
+      private void Tick(object sender, EventArgs e)
+      {
+         // A form left open by its handler is closed, so that no test hangs.
+         foreach (Form open in seen.Keys.Where(x => x.Visible && DateTime.Now - seen[x] > TimeSpan.FromSeconds(10)).ToList())
+         {
+            unexpected.Add(open.GetType().Name + " '" + Text(open) + "' left open");
+            seen[open] = DateTime.MaxValue;
+            open.DialogResult = DialogResult.Cancel;
+         }
+         Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible && !seen.ContainsKey(x));
+         if (f == null)
+         {
+            return;
+         }
+         seen.Add(f, DateTime.Now);
+         // Run from the message queue, not from this tick, so that the timer ticks again while a
+         // form that the handler opens is shown.
+         f.BeginInvoke((Action)(() => Answer(f)));
+      }
+
+      private void Answer(Form f)
+      {
+         try
+         {
+            if (handlers.Count == 0)
+            {
+               throw new InvalidOperationException("unexpected");
+            }
+            handlers.Dequeue()(f);
+         }
+         catch (Exception ex)
+         {
+            unexpected.Add(f.GetType().Name + " '" + Text(f) + "': " + ex);
+            if (f.Visible)
+            {
+               f.DialogResult = DialogResult.Cancel;
+            }
+         }
+      }
+
+      private static string Text(Form f)
+      {
+         FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+         return fi == null ? f.Text : (string)fi.GetValue(f);
+      }
+
+      /// <summary>Asserts that every handler ran and nothing unexpected opened.</summary>
+      internal void Done()
+      {
+         Assert.True(unexpected.Count == 0, String.Join(Environment.NewLine, unexpected));
+         Assert.True(handlers.Count == 0, handlers.Count + " forms did not open");
+      }
+
+      public void Dispose()
+      {
+         timer.Dispose();
+      }
+   }
+}
