@@ -40,6 +40,11 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          b.PerformClick();
       }
 
+      private static IEnumerable<TreeNode> Tree(TreeNode n)
+      {
+         return new[] { n }.Concat(n.Nodes.Cast<TreeNode>().SelectMany(Tree));
+      }
+
       private static IEnumerable<Control> All(Control c)
       {
          return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
@@ -81,6 +86,33 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          }
       }
 
+      /// <summary>Selects the tree node, as a click does; no message may show.</summary>
+      private static void Select(TreeNode node)
+      {
+         using (Modals m = new Modals())
+         {
+            Main.tvMain.SelectedNode = node;
+            m.Done();
+         }
+      }
+
+      /// <summary>Expands the tree node and returns its child of that text.</summary>
+      private static TreeNode Open(TreeNode node, string child)
+      {
+         node.Expand();
+         return node.Nodes.Cast<TreeNode>().First(n => n.Text == child);
+      }
+
+      /// <summary>Opens the form from the menu item and answers it with the handlers.</summary>
+      private static void Run(ContextMenuStrip menu, string item, params Action<Form>[] handlers)
+      {
+         using (Modals m = new Modals(handlers))
+         {
+            Menu(menu, item);
+            m.Done();
+         }
+      }
+
       /// <summary>Selects the main list's row of that text, as a click does.</summary>
       private static void Row(string text)
       {
@@ -94,7 +126,12 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
 
       private static OperationData Op(string name)
       {
-         return new OperationData { AppName = "Default", Name = name, Description = name, OperationText = "echo " + name, ComputerGroup = "", Enabled = true };
+         // As FrmOperation saves one: its text fields are never null.
+         return new OperationData
+         {
+            AppName = "Default", Name = name, Description = name, OperationText = "echo " + name, Enabled = true, ComputerGroup = "",
+            AttachFileStart = "", AttachFileSuccess = "", AttachFileFailure = "", OnErrorObjectType = "<none>", OnErrorObjectName = "<none>"
+         };
       }
 
       private static StepData Step(string name, params string[] ops)
@@ -239,6 +276,68 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          Assert.Equal("changed", ((JobData)Facade(FacadeUrl.Jobs).Item("Default", "JobsJobNew")).Description);
          JobData copy = (JobData)Facade(FacadeUrl.Jobs).Item("Default", "JobsJobCopy");
          Assert.Equal(new[] { "JobsJobCopy", "JobsJobCopy" }, copy.JobSteps.Values.Cast<JobStepData>().Select(js => js.JobName));
+      }
+
+      [Fact]
+      public void JobTreeOpensToItsStepsAndOperationsWhoseNodesListAndEditThem()
+      {
+         Pick<JobNode>();
+         Add(FacadeUrl.Operations, Op("JobsOpT"));
+         Add(FacadeUrl.Steps, Step("JobsStepT", "JobsOpT"));
+         Add(FacadeUrl.Jobs, Job("JobsJobT", "JobsStepT"));
+         Pick<JobNode>();
+
+         TreeNode job = Open(Main.tvMain.SelectedNode, "JobsJobT");
+         TreeNode step = Open(job, "JobsStepT");
+         TreeNode op = Open(step, "JobsOpT");
+         Select(op);
+         Assert.Equal(new[] { "JobsOpT" }, Main.lvMain.Items.Select(i => i.Text));
+         Run(Main.cmTv, "Properties", f =>
+         {
+            ((FrmOperation)f).txtDescription.Text = "operation from tree";
+            Press(f, "btnOk");
+         });
+         Select(step);
+         Assert.Equal(new[] { "JobsStepT" }, Main.lvMain.Items.Select(i => i.Text));
+         Run(Main.cmTv, "Properties", f =>
+         {
+            Type(f, "txtDescription", "step from tree");
+            Press(f, "btnOk");
+         });
+         Select(job);
+         Assert.Equal(new[] { "JobsJobT" }, Main.lvMain.Items.Select(i => i.Text));
+         Run(Main.cmTv, "Properties", f =>
+         {
+            Type(f, "txtDescription", "job from tree");
+            Press(f, "btnOk");
+         });
+
+         Assert.Equal("job from tree", ((JobData)Facade(FacadeUrl.Jobs).Item("Default", "JobsJobT")).Description);
+         Assert.Equal("step from tree", ((StepData)Facade(FacadeUrl.Steps).Item("Default", "JobsStepT")).Description);
+         Assert.Equal("operation from tree", ((OperationData)Facade(FacadeUrl.Operations).Item("Default", "JobsOpT")).Description);
+      }
+
+      [Fact]
+      public void StepTreeNodesExecuteTheirStepAndOperationAndDeleteTheStep()
+      {
+         Pick<StepNode>();
+         Add(FacadeUrl.Operations, Op("JobsOpS"));
+         Add(FacadeUrl.Steps, Step("JobsStepS", "JobsOpS"));
+         Pick<StepNode>();
+
+         TreeNode step = Open(Main.tvMain.SelectedNode, "JobsStepS");
+         Select(step);
+         Run(Main.cmTv, "Execute Step", f => Press(f, "btnOk"));
+         Select(Open(step, "JobsOpS"));
+         Run(Main.cmTv, "Execute", f => f.DialogResult = DialogResult.OK);
+         SortedList rows = ((IStatus)Facade(FacadeUrl.Status)).Items("Default");
+         Assert.Equal("JobsOpS", ((StatusData)rows["DefaultStepJobsStepS"]).OperationName);
+         Assert.True(rows.ContainsKey("DefaultOperationJobsOpS"));
+
+         Select(step);
+         Run(Main.cmTv, "Delete Step", f => f.DialogResult = DialogResult.OK);
+         Assert.Null(Facade(FacadeUrl.Steps).Item("Default", "JobsStepS"));
+         Assert.DoesNotContain(Main.tvMain.Nodes.Cast<TreeNode>().SelectMany(Tree), n => n.Text == "JobsStepS");
       }
 
       [Fact]
