@@ -512,10 +512,10 @@ namespace AlneNo.SmartBatch.SbAdmin
         public void RefreshTv()
         {
             // get a reference to the category node
-            TreeNode catNode = this.tv.SelectedNode;
+            TreeNode catNode = this.node;
             TreeNode tn = null;
             // remove the child nodes
-            this.tv.SelectedNode.Nodes.Clear();
+            catNode.Nodes.Clear();
 
             //Dont Cache, get a fresh list.
             this.sortedList = StepFacade.Items(this.appName);

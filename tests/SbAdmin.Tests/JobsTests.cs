@@ -341,6 +341,48 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       }
 
       [Fact]
+      public void NewStepAndNewOperationButtonsOfTheFormsAddToTheirListsAndLeaveTheTreeWhole()
+      {
+         Pick<JobNode>();
+         Add(FacadeUrl.Jobs, Job("JobsJobKept"));
+         Pick<JobNode>();
+         Main.tvMain.SelectedNode.Collapse();
+         Main.tvMain.SelectedNode.Expand();
+         Run(Main.cmLv, "New Job", job =>
+         {
+            using (Modals m = new Modals(step =>
+            {
+               using (Modals m2 = new Modals(op =>
+               {
+                  FrmOperation fo = (FrmOperation)op;
+                  fo.txtName.Text = "JobsOpBtn";
+                  fo.txtOperation.Text = "echo button";
+                  fo.txtDescription.Text = "from the step form";
+                  Press(fo, "btnOk");
+               }))
+               {
+                  Press(step, "btnAddOperation");
+                  m2.Done();
+               }
+               Get<RadTextBox>(step, "txtStepName").Text = "JobsStepBtn";
+               Get<RadTextBox>(step, "txtDescription").Text = "from the job form";
+               Choose(step, "lbOperations", "JobsOpBtn");
+               Press(step, "btnAdd");
+               Press(step, "btnOk");
+            }))
+            {
+               Press(job, "btnAddStep");
+               m.Done();
+            }
+            Assert.Contains("JobsStepBtn", Texts(Get<RadListControl>(job, "lbSteps")));
+            Press(job, "btnCancel");
+         });
+         Assert.NotNull(Facade(FacadeUrl.Steps).Item("Default", "JobsStepBtn"));
+         Assert.All(Main.tvMain.SelectedNode.Nodes.Cast<TreeNode>(), n => Assert.IsType<JobJobNode>(n.Tag));
+         Assert.Contains(Main.tvMain.SelectedNode.Nodes.Cast<TreeNode>(), n => n.Text == "JobsJobKept");
+      }
+
+      [Fact]
       public void ExecuteAndDeleteFromTheListsReachTheServer()
       {
          Console.WriteLine("t2");
@@ -397,8 +439,12 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       private readonly Timer timer = new Timer { Interval = 50 };
       private readonly List<string> unexpected = new List<string>();
 
+      /// <summary>The innermost one in use answers.</summary>
+      private static readonly Stack<Modals> inUse = new Stack<Modals>();
+
       internal Modals(params Action<Form>[] handlers)
       {
+         inUse.Push(this);
          this.handlers = new Queue<Action<Form>>(handlers);
          timer.Tick += Tick;
          timer.Start();
@@ -406,6 +452,10 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
 
       private void Tick(object sender, EventArgs e)
       {
+         if (inUse.Peek() != this)
+         {
+            return;
+         }
          // A form left open by its handler is closed, so that no test hangs.
          foreach (Form open in seen.Keys.Where(x => x.Visible && DateTime.Now - seen[x] > TimeSpan.FromSeconds(10)).ToList())
          {
@@ -459,6 +509,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
 
       public void Dispose()
       {
+         inUse.Pop();
          timer.Dispose();
       }
    }
