@@ -310,20 +310,17 @@ namespace AlneNo.SmartBatch.SbAdmin {
         // Restore window size, location, and state when the form loads.....
         private void RestoreState() {
 
-            // If there is no saved state (size = 0,0) exit...
-            if (SbAdmin.Properties.Settings.Default.MainFormSize == new Size(0, 0)) {
-                // A size of 0,0 means the settings were never saved, so the form keeps its
-                // designer position and size.
-                return;
+            // A size of 0,0 means the settings were never saved, so the form keeps its designer
+            // position and size; the editor's settings below still apply (their defaults then).
+            if (SbAdmin.Properties.Settings.Default.MainFormSize != new Size(0, 0)) {
+                // Restore the window size, location and state (maximized, minimized, or normal)....							
+                this.StartPosition = FormStartPosition.Manual;
+                this.Location = SbAdmin.Properties.Settings.Default.MainFormLocation;
+                this.Size = SbAdmin.Properties.Settings.Default.MainFormSize;
+                // A window saved while minimized reopens as Normal so that it does not start hidden on
+                // the taskbar.
+                this.WindowState = SbAdmin.Properties.Settings.Default.MainFormState == FormWindowState.Minimized ? FormWindowState.Normal : SbAdmin.Properties.Settings.Default.MainFormState;
             }
-
-            // Restore the window size, location and state (maximized, minimized, or normal)....							
-            this.StartPosition = FormStartPosition.Manual;
-            this.Location = SbAdmin.Properties.Settings.Default.MainFormLocation;
-            this.Size = SbAdmin.Properties.Settings.Default.MainFormSize;
-            // A window saved while minimized reopens as Normal so that it does not start hidden on
-            // the taskbar.
-            this.WindowState = SbAdmin.Properties.Settings.Default.MainFormState == FormWindowState.Minimized ? FormWindowState.Normal : SbAdmin.Properties.Settings.Default.MainFormState;
 
             // Operation Form Size and Lcoation...
             FrmOperation.editorLocation = SbAdmin.Properties.Settings.Default.Location;

@@ -55,13 +55,13 @@ namespace AlneNo.SmartBatch.SbAdmin
 				sb.Append("outputFileName=").Append("\"").Append(frmSql.txtOutputFile.Text.Trim()).Append("\"");
 				sb.Append(" ");
 			}
-			// Matches on the text prefix of the output choice; anything that is neither tab nor
-			// comma falls back to XML.
+			// Matches on the text prefix of the output choice; anything that is neither TAB nor
+			// CSV falls back to XML.
 			if (frmSql.cbOutputAs.Text.ToUpper().StartsWith("TAB"))
 			{
 				sb.Append("OutFormat=TAB ");
 			}
-			else if (frmSql.cbOutputAs.Text.ToUpper().StartsWith("COMMA"))
+			else if (frmSql.cbOutputAs.Text.ToUpper().StartsWith("CSV"))
 			{
 				sb.Append("OutFormat=CSV ");
 			}

@@ -383,6 +383,116 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       }
 
       [Fact]
+      public void OperationFormInsertsAParameterAndPreviewsTheCommandWithItsValue()
+      {
+         Pick<OperationNode>();
+         Add(FacadeUrl.Parameters, new ParamData { AppName = "Default", Name = "JobsParamDir", Description = "input", ParamValue = "/data/in" });
+         Add(FacadeUrl.Operations, Op("JobsOpParam"));
+         Pick<OperationNode>();
+         Row("JobsOpParam");
+         string preview = null;
+         Run(Main.cmLv, "Properties", f =>
+         {
+            FrmOperation fo = (FrmOperation)f;
+            fo.txtOperation.Text = "copy ";
+            fo.txtOperation.SelectionStart = fo.txtOperation.TextLength;
+            Press(fo, "btnOperParam");
+            FrmLvParams picker = Application.OpenForms.OfType<FrmLvParams>().Single();
+            RadListView list = Get<RadListView>(picker, "lvParams");
+            list.Select(list.Items.Where(i => i.Text == "JobsParamDir").ToArray());
+            Menu(Get<ContextMenuStrip>(picker, "cmParam"), "Select");
+            Assert.Equal("copy JobsParamDir", fo.txtOperation.Text);
+
+            fo.cbParamList.SelectedIndex = fo.cbParamList.FindStringExact("<all>");
+            using (Modals m = new Modals(p =>
+            {
+               preview = Get<RadTextBox>(p, "txtCommand").Text;
+               Press(p, "btnClose");
+            }))
+            {
+               Press(fo, "btnPreview");
+               m.Done();
+            }
+            Press(fo, "btnOk");
+         });
+         Assert.Equal("copy /data/in", preview);
+         OperationData od = (OperationData)Facade(FacadeUrl.Operations).Item("Default", "JobsOpParam");
+         Assert.Equal("copy JobsParamDir", od.OperationText);
+         Assert.Equal("<all>", od.ParamList);
+      }
+
+      [Fact]
+      public void SourceFileOfAnOperationOpensInTheCodeEditorAndSavesThroughTheServer()
+      {
+         string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "JobsSource.bat");
+         System.IO.File.WriteAllText(file, "echo before");
+         Pick<OperationNode>();
+         Add(FacadeUrl.Operations, Op("JobsOpCode"));
+         Pick<OperationNode>();
+         Row("JobsOpCode");
+         string opened = null;
+         Run(Main.cmLv, "Properties", f =>
+         {
+            Get<RadTextBox>(f, "txtCodeFile").Text = file;
+            using (Modals m = new Modals(
+               editor =>
+               {
+                  ActiproSoftware.SyntaxEditor.SyntaxEditor text = Get<ActiproSoftware.SyntaxEditor.SyntaxEditor>(editor, "editor");
+                  opened = text.Document.Text;
+                  Console.WriteLine("EDITOR " + editor.Size + " " + editor.WindowState + " " + editor.Location);
+                  text.Document.Text = "echo after";
+                  Get<MenuItem>(editor, "fileSaveMenuItem").PerformClick();
+                  editor.Close();
+               },
+               saved => saved.DialogResult = DialogResult.OK))
+            {
+               Press(f, "btnCodeEdit");
+               m.Done();
+            }
+            Press(f, "btnCancel");
+         });
+         Assert.Equal("echo before", opened);
+         Assert.Equal("echo after", System.IO.File.ReadAllText(file));
+      }
+
+      [Fact]
+      public void DatabaseWizardOfANewOperationWritesItsCommand()
+      {
+         Pick<OperationNode>();
+         string command = null;
+         Run(Main.cmLv, "New Operation", f =>
+         {
+            using (Modals m = new Modals(
+               w =>
+               {
+                  FrmWizMain wiz = (FrmWizMain)w;
+                  Press(wiz, "btnNext");
+                  FrmDbOperationConnect connect = (FrmDbOperationConnect)wiz.wizForms[1];
+                  connect.txtConnectString.Text = "Data Source=db;Initial Catalog=jobs";
+                  Press(wiz, "btnNext");
+                  FrmDbOperationSql sql = (FrmDbOperationSql)wiz.wizForms[2];
+                  sql.txtSql.Text = "select 1";
+                  sql.cbStatementType.SelectedIndex = 3;
+                  sql.txtOutputFile.Text = "out.csv";
+                  sql.cbOutputAs.SelectedIndex = sql.cbOutputAs.FindStringExact("CSV");
+                  Press(wiz, "btnNext");
+                  Press(wiz, "btnNext");
+               },
+               noTemplates => noTemplates.DialogResult = DialogResult.OK,
+               done => done.DialogResult = DialogResult.OK))
+            {
+               Press(f, "btnWizard");
+               m.Done();
+            }
+            command = ((FrmOperation)f).txtOperation.Text;
+            Press(f, "btnCancel");
+         });
+         Assert.StartsWith("\"@InstallPath\\SmartDbOperation.exe\" connect=\"Data Source=db;Initial Catalog=jobs\" outputFileName=\"out.csv\" OutFormat=CSV", command);
+         Assert.EndsWith("SQL=\"select 1\"", command);
+         Assert.NotNull(Facade(FacadeUrl.Parameters).Item("Default", "@InstallPath"));
+      }
+
+      [Fact]
       public void ExecuteAndDeleteFromTheListsReachTheServer()
       {
          Console.WriteLine("t2");
@@ -469,6 +579,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
             return;
          }
          seen.Add(f, DateTime.Now);
+         Console.WriteLine("MODAL " + f.GetType().Name + ": " + Text(f));
          // Run from the message queue, not from this tick, so that the timer ticks again while a
          // form that the handler opens is shown.
          f.BeginInvoke((Action)(() => Answer(f)));

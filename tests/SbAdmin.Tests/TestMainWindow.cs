@@ -24,7 +24,9 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
             Run("StartupProcessing");
             Run("SetupNodes");
             Run("LoadSettings");
+            Run("RestoreState");
             frmMain.formLoaded = true;
+            frmMain.sbEsComputer.Text = (string)typeof(FrmMain).GetMethod("GetEsComputer", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frmMain, null);
             // The tree raises its selection events once it has a window, as it has when shown.
             System.IntPtr handle = frmMain.tvMain.Handle;
          }
