@@ -8,6 +8,8 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
    using System.Windows.Forms;
    using AlneNo.SmartBatch.Data;
    using AlneNo.SmartBatch.Facade;
+   using Microsoft.ConsultingServices.HtmlEditor;
+   using Northwoods.Go;
    using Telerik.WinControls.UI;
    using Xunit;
 
@@ -110,6 +112,30 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          {
             Menu(menu, item);
             m.Done();
+         }
+      }
+
+      /// <summary>Clicks the ribbon button, which must be enabled.</summary>
+      private static void Ribbon(RadButtonElement button)
+      {
+         Assert.True(button.Enabled, button.Text + " is disabled");
+         typeof(Telerik.WinControls.RadItem).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
+      }
+
+      /// <summary>Selects the "Default" group's list node of that display name.</summary>
+      private static void PickList(string name)
+      {
+         if (name == "Operations")
+         {
+            Pick<OperationNode>();
+         }
+         else if (name == "Steps")
+         {
+            Pick<StepNode>();
+         }
+         else
+         {
+            Pick<JobNode>();
          }
       }
 
@@ -490,6 +516,116 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          Assert.StartsWith("\"@InstallPath\\SmartDbOperation.exe\" connect=\"Data Source=db;Initial Catalog=jobs\" outputFileName=\"out.csv\" OutFormat=CSV", command);
          Assert.EndsWith("SQL=\"select 1\"", command);
          Assert.NotNull(Facade(FacadeUrl.Parameters).Item("Default", "@InstallPath"));
+      }
+
+      [Fact]
+      public void RunbookWrittenFromTheJobsListIsTheOneTheJobFormOpens()
+      {
+         Pick<JobNode>();
+         Add(FacadeUrl.Jobs, Job("JobsJobBook"));
+         Pick<JobNode>();
+         Row("JobsJobBook");
+         Run(Main.cmLv, "Runbook", f =>
+         {
+            Get<HtmlEditorControl>(f, "htmlRunbook").BodyHtml = "<p>Restart from step 2</p>";
+            Press(f, "btnOk");
+         });
+         string text = null;
+         Run(Main.cmLv, "Properties", job =>
+         {
+            using (Modals m = new Modals(book =>
+            {
+               text = Get<HtmlEditorControl>(book, "htmlRunbook").BodyHtml;
+               Press(book, "btnCancel");
+            }))
+            {
+               Press(job, "btnRunbook");
+               m.Done();
+            }
+            Press(job, "btnCancel");
+         });
+         Assert.Equal("<p>Restart from step 2</p>", text);
+         Assert.Equal("<p>Restart from step 2</p>", ((IRunbooks)Facade(FacadeUrl.Runbooks)).Item("Default", "JobsJobBook", "Job", "General").UserText);
+      }
+
+      [Theory]
+      [InlineData("Operations", "JobsOpD", new[] { "JobsOpD" })]
+      [InlineData("Steps", "JobsStepD", new[] { "JobsStepD", "JobsOpD" })]
+      [InlineData("Jobs", "JobsJobD", new[] { "JobsJobD", "JobsStepD", "JobsOpD" })]
+      public void DiagramViewDrawsTheObjectWithWhatItContains(string list, string name, string[] drawn)
+      {
+         Pick<JobNode>();
+         if (Facade(FacadeUrl.Jobs).Item("Default", "JobsJobD") == null)
+         {
+            Add(FacadeUrl.Operations, Op("JobsOpD"));
+            Add(FacadeUrl.Steps, Step("JobsStepD", "JobsOpD"));
+            Add(FacadeUrl.Jobs, Job("JobsJobD", "JobsStepD"));
+         }
+         PickList(list);
+         Row(name);
+         Run(Main.cmLv, "Diagram View");
+         GoView view = Get<GoView>(Main.diagramViewControl, "goView1");
+         Assert.Equal(drawn, view.Document.OfType<GoIconicNode>().Select(n => n.Label.Text).Where(t => drawn.Contains(t)));
+      }
+
+      [Theory]
+      [InlineData("Operations")]
+      [InlineData("Steps")]
+      [InlineData("Jobs")]
+      public void RefreshListsWhatTheServerHoldsNow(string list)
+      {
+         PickList(list);
+         string name = "JobsRefresh" + list;
+         Add(list == "Operations" ? FacadeUrl.Operations : list == "Steps" ? FacadeUrl.Steps : FacadeUrl.Jobs,
+            list == "Operations" ? (IData)Op(name) : list == "Steps" ? (IData)Step(name) : Job(name));
+         Assert.DoesNotContain(Main.lvMain.Items, i => i.Text == name);
+         Run(Main.cmLv, "Refresh");
+         Assert.Contains(Main.lvMain.Items, i => i.Text == name);
+      }
+
+      [Fact]
+      public void JobsRibbonButtonAddsThenEditsAndDeleteRemovesTheSelectedJobs()
+      {
+         Pick<JobNode>();
+         Add(FacadeUrl.Steps, Step("JobsStepR"));
+         Add(FacadeUrl.Jobs, Job("JobsJobR2", "JobsStepR"));
+         Pick<JobNode>();
+         using (Modals m = new Modals(f =>
+         {
+            Get<RadTextBox>(f, "txtJobName").Text = "JobsJobR1";
+            Get<RadTextBox>(f, "txtDescription").Text = "from the ribbon";
+            Choose(f, "lbSteps", "JobsStepR");
+            Press(f, "btnAdd");
+            Press(f, "btnOk");
+         }))
+         {
+            Ribbon(Main.rtbnJobs);
+            m.Done();
+         }
+         // The form the ribbon opens for a new job refreshes the tree, not the list.
+         Assert.Contains(Main.tvMain.SelectedNode.Nodes.Cast<TreeNode>(), n => n.Text == "JobsJobR1");
+         Run(Main.cmLv, "Refresh");
+         Row("JobsJobR1");
+         using (Modals m = new Modals(f =>
+         {
+            Type(f, "txtDescription", "edited from the ribbon");
+            Press(f, "btnOk");
+         }))
+         {
+            Ribbon(Main.rtbnJobs);
+            m.Done();
+         }
+         Assert.Equal("edited from the ribbon", ((JobData)Facade(FacadeUrl.Jobs).Item("Default", "JobsJobR1")).Description);
+
+         Main.lvMain.Select(Main.lvMain.Items.Where(i => i.Text.StartsWith("JobsJobR")).ToArray());
+         using (Modals m = new Modals(f => Press(f, "Yes to All")))
+         {
+            Ribbon(Main.rtbnDelete);
+            m.Done();
+         }
+         Assert.Null(Facade(FacadeUrl.Jobs).Item("Default", "JobsJobR1"));
+         Assert.Null(Facade(FacadeUrl.Jobs).Item("Default", "JobsJobR2"));
+         Assert.DoesNotContain(Main.lvMain.Items, i => i.Text.StartsWith("JobsJobR"));
       }
 
       [Fact]
