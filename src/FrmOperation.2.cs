@@ -34,7 +34,6 @@ namespace AlneNo.SmartBatch.SbAdmin
 		#region Private Methods
 		private void GetJobs()
 		{
-			cbObjectName.Items.Add("<none>");
 			foreach (DictionaryEntry de in GetJobObject().Items(appName))
 			{
 				JobData jd = (JobData)de.Value;
@@ -43,7 +42,6 @@ namespace AlneNo.SmartBatch.SbAdmin
 		}
 		private void GetSteps()
 		{
-			cbObjectName.Items.Add("<none>");
 			foreach (DictionaryEntry de in GetStepObject().Items(appName))
 			{
 				StepData sd = (StepData)de.Value;
@@ -52,7 +50,6 @@ namespace AlneNo.SmartBatch.SbAdmin
 		}
 		private void GetOperations()
 		{
-			cbObjectName.Items.Add("<none>");
 			foreach (DictionaryEntry de in GetOperationObject().Items(appName))
 			{
 				OperationData od = (OperationData)de.Value;

@@ -352,7 +352,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
 		public void DeleteTv_Click(object sender, EventArgs e)
 		{
-			if(tv.SelectedNode.Text.Length > 0 && okToDelete(tv.SelectedNode.Text))
+			if(tv.SelectedNode.Text.Length > 0)
 			{
 				if (DeleteJob(tv.SelectedNode.Text))
 				{

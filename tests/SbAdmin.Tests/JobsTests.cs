@@ -101,6 +101,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       /// <summary>Expands the tree node and returns its child of that text.</summary>
       private static TreeNode Open(TreeNode node, string child)
       {
+         node.Collapse();
          node.Expand();
          return node.Nodes.Cast<TreeNode>().First(n => n.Text == child);
       }
@@ -183,7 +184,6 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       [Fact]
       public void NewOperationIsSavedAndListedThenPropertiesApplyAnEdit()
       {
-         Console.WriteLine("t1");
          Pick<OperationNode>();
          using (Modals m = new Modals(f =>
          {
@@ -465,7 +465,6 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
                {
                   ActiproSoftware.SyntaxEditor.SyntaxEditor text = Get<ActiproSoftware.SyntaxEditor.SyntaxEditor>(editor, "editor");
                   opened = text.Document.Text;
-                  Console.WriteLine("EDITOR " + editor.Size + " " + editor.WindowState + " " + editor.Location);
                   text.Document.Text = "echo after";
                   Get<MenuItem>(editor, "fileSaveMenuItem").PerformClick();
                   editor.Close();
@@ -629,48 +628,87 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       }
 
       [Fact]
+      public void JobNodeOfTheTreeExecutesItsJobFromAChosenStepAndDeletesIt()
+      {
+         Pick<JobNode>();
+         Add(FacadeUrl.Operations, Op("JobsOpX"));
+         Add(FacadeUrl.Steps, Step("JobsStepX1", "JobsOpX"));
+         Add(FacadeUrl.Steps, Step("JobsStepX2", "JobsOpX"));
+         Add(FacadeUrl.Jobs, Job("JobsJobX", "JobsStepX1", "JobsStepX2"));
+         Pick<JobNode>();
+         TreeNode jobs = Main.tvMain.SelectedNode;
+         jobs.Collapse();
+         Select(Open(jobs, "JobsJobX"));
+         Run(Main.cmTv, "Execute Job", f =>
+         {
+            Get<RadDropDownList>(f, "cbSteps").SelectedIndex = 1;
+            Press(f, "btnOk");
+         });
+         StatusData sd = (StatusData)((IStatus)Facade(FacadeUrl.Status)).Items("Default")["DefaultJobJobsJobX"];
+         Assert.Equal("JobsStepX2", sd.StepName);
+
+         Run(Main.cmTv, "Delete Job", f => f.DialogResult = DialogResult.OK);
+         Assert.Null(Facade(FacadeUrl.Jobs).Item("Default", "JobsJobX"));
+         Assert.DoesNotContain(jobs.Nodes.Cast<TreeNode>(), n => n.Text == "JobsJobX");
+      }
+
+      [Fact]
+      public void OnErrorOfAnOperationNamesAnObjectOfTheChosenType()
+      {
+         Pick<OperationNode>();
+         Add(FacadeUrl.Jobs, Job("JobsJobOnError"));
+         Add(FacadeUrl.Operations, Op("JobsOpOnError"));
+         Pick<OperationNode>();
+         Row("JobsOpOnError");
+         Run(Main.cmLv, "Properties", f =>
+         {
+            RadDropDownList type = Get<RadDropDownList>(f, "cbObjectType");
+            RadDropDownList name = Get<RadDropDownList>(f, "cbObjectName");
+            type.SelectedIndex = type.FindStringExact("Job");
+            Assert.Single(name.Items, i => i.Text == "<none>");
+            name.SelectedIndex = name.FindStringExact("JobsJobOnError");
+            Press(f, "btnOk");
+         });
+         OperationData od = (OperationData)Facade(FacadeUrl.Operations).Item("Default", "JobsOpOnError");
+         Assert.Equal("Job", od.OnErrorObjectType);
+         Assert.Equal("JobsJobOnError", od.OnErrorObjectName);
+      }
+
+      [Fact]
       public void ExecuteAndDeleteFromTheListsReachTheServer()
       {
-         Console.WriteLine("t2");
-         TestMainWindow.Open();
+         Pick<JobNode>();
          Add(FacadeUrl.Operations, Op("JobsOpRun"));
          Add(FacadeUrl.Steps, Step("JobsStepRun", "JobsOpRun"));
          Add(FacadeUrl.Jobs, Job("JobsJobRun", "JobsStepRun"));
-         IFacade status = Facade(FacadeUrl.Status);
 
          Pick<OperationNode>();
          Row("JobsOpRun");
-         using (Modals m = new Modals(f => Press(f, "Yes")))
-         {
-            Menu(Main.cmLv, "Execute");
-            m.Done();
-         }
+         Run(Main.cmLv, "Execute", f => Press(f, "Yes"));
          Pick<StepNode>();
          Row("JobsStepRun");
-         using (Modals m = new Modals(f => Press(f, "Yes"), f => Press(f, "btnOk")))
-         {
-            Menu(Main.cmLv, "Execute");
-            m.Done();
-         }
+         Run(Main.cmLv, "Execute", f => Press(f, "Yes"), f => Press(f, "btnOk"));
          Pick<JobNode>();
          Row("JobsJobRun");
-         using (Modals m = new Modals(f => Press(f, "Yes"), f => Press(f, "btnOk")))
-         {
-            Menu(Main.cmLv, "Execute");
-            m.Done();
-         }
-         SortedList rows = ((IStatus)status).Items("Default");
-         Assert.Contains("DefaultOperationJobsOpRun", rows.Keys.Cast<string>());
+         Run(Main.cmLv, "Execute", f => Press(f, "Yes"), f => Press(f, "btnOk"));
+         SortedList rows = ((IStatus)Facade(FacadeUrl.Status)).Items("Default");
+         Assert.True(rows.ContainsKey("DefaultOperationJobsOpRun"));
          Assert.Equal("JobsOpRun", ((StatusData)rows["DefaultStepJobsStepRun"]).OperationName);
          Assert.Equal("JobsStepRun", ((StatusData)rows["DefaultJobJobsJobRun"]).StepName);
 
-         using (Modals m = new Modals(f => Press(f, "Yes")))
-         {
-            Menu(Main.cmLv, "Delete Job");
-            m.Done();
-         }
-         Assert.Null(Facade(FacadeUrl.Jobs).Item("Default", "JobsJobRun"));
+         Run(Main.cmLv, "Delete Job", f => Press(f, "Yes"));
          Assert.DoesNotContain(Main.lvMain.Items, i => i.Text == "JobsJobRun");
+         Pick<StepNode>();
+         Row("JobsStepRun");
+         Run(Main.cmLv, "Delete Step", f => Press(f, "Yes"));
+         Assert.DoesNotContain(Main.lvMain.Items, i => i.Text == "JobsStepRun");
+         Pick<OperationNode>();
+         Row("JobsOpRun");
+         Run(Main.cmLv, "Delete Operation", f => Press(f, "Yes"));
+         Assert.DoesNotContain(Main.lvMain.Items, i => i.Text == "JobsOpRun");
+         Assert.Null(Facade(FacadeUrl.Jobs).Item("Default", "JobsJobRun"));
+         Assert.Null(Facade(FacadeUrl.Steps).Item("Default", "JobsStepRun"));
+         Assert.Null(Facade(FacadeUrl.Operations).Item("Default", "JobsOpRun"));
       }
    }
 
@@ -715,7 +753,6 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
             return;
          }
          seen.Add(f, DateTime.Now);
-         Console.WriteLine("MODAL " + f.GetType().Name + ": " + Text(f));
          // Run from the message queue, not from this tick, so that the timer ticks again while a
          // form that the handler opens is shown.
          f.BeginInvoke((Action)(() => Answer(f)));
