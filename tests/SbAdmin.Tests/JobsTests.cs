@@ -33,13 +33,25 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          return (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
       }
 
-      /// <summary>Presses the form's button (a field's name or a button's text), as a click does.</summary>
-      private static void Press(Form form, string button)
+      /// <summary>
+      /// Presses the form's button (a field's name or a button's text), as a click does; the
+      /// handlers answer the forms that it opens.
+      /// </summary>
+      private static void Press(Form form, string button, params Action<Form>[] handlers)
       {
          FieldInfo fi = form.GetType().GetField(button, BindingFlags.Instance | BindingFlags.NonPublic);
          Button b = fi != null ? (Button)fi.GetValue(form) : All(form).OfType<Button>().First(c => c.Text == button);
          Assert.True(b.Enabled, button + " is disabled");
-         b.PerformClick();
+         if (handlers.Length == 0)
+         {
+            b.PerformClick();
+            return;
+         }
+         using (Modals m = new Modals(handlers))
+         {
+            b.PerformClick();
+            m.Done();
+         }
       }
 
       private static IEnumerable<TreeNode> Tree(TreeNode n)
@@ -71,12 +83,6 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          return lb.Items.Select(i => i.Text).ToArray();
       }
 
-      /// <summary>Clicks the context menu's item of that text.</summary>
-      private static void Menu(ContextMenuStrip menu, string text)
-      {
-         menu.Items.Cast<ToolStripItem>().First(i => i.Text == text).PerformClick();
-      }
-
       /// <summary>Selects the "Default" group's node of type T; no message may show.</summary>
       private static T Pick<T>() where T : INode
       {
@@ -106,38 +112,32 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          return node.Nodes.Cast<TreeNode>().First(n => n.Text == child);
       }
 
-      /// <summary>Opens the form from the menu item and answers it with the handlers.</summary>
+      /// <summary>Clicks the menu item; the handlers answer the forms that it opens.</summary>
       private static void Run(ContextMenuStrip menu, string item, params Action<Form>[] handlers)
       {
          using (Modals m = new Modals(handlers))
          {
-            Menu(menu, item);
+            menu.Items.Cast<ToolStripItem>().First(i => i.Text == item).PerformClick();
             m.Done();
          }
       }
 
-      /// <summary>Clicks the ribbon button, which must be enabled.</summary>
-      private static void Ribbon(RadButtonElement button)
+      /// <summary>Clicks the ribbon button, which must be enabled; the handlers answer the forms it opens.</summary>
+      private static void Ribbon(RadButtonElement button, params Action<Form>[] handlers)
       {
          Assert.True(button.Enabled, button.Text + " is disabled");
-         typeof(Telerik.WinControls.RadItem).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
+         using (Modals m = new Modals(handlers))
+         {
+            typeof(Telerik.WinControls.RadItem).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
+            m.Done();
+         }
       }
 
-      /// <summary>Selects the "Default" group's list node of that display name.</summary>
+      /// <summary>Selects the "Default" group's child node of that text.</summary>
       private static void PickList(string name)
       {
-         if (name == "Operations")
-         {
-            Pick<OperationNode>();
-         }
-         else if (name == "Steps")
-         {
-            Pick<StepNode>();
-         }
-         else
-         {
-            Pick<JobNode>();
-         }
+         Pick<JobNode>();
+         Select(Main.tvMain.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == name));
       }
 
       /// <summary>Selects the main list's row of that text, as a click does.</summary>
@@ -148,6 +148,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
 
       private static void Add(FacadeUrl url, IData data)
       {
+         TestMainWindow.Open();
          Facade(url).Add(data);
       }
 
@@ -185,33 +186,25 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       public void NewOperationIsSavedAndListedThenPropertiesApplyAnEdit()
       {
          Pick<OperationNode>();
-         using (Modals m = new Modals(f =>
+         Run(Main.cmLv, "New Operation", f =>
          {
             FrmOperation fo = (FrmOperation)f;
             fo.txtName.Text = "JobsOpNew";
             fo.txtOperation.Text = "echo new";
             fo.txtDescription.Text = "first";
             Press(fo, "btnOk");
-         }))
-         {
-            Menu(Main.cmLv, "New Operation");
-            m.Done();
-         }
+         });
          Assert.Equal("first", ((OperationData)Facade(FacadeUrl.Operations).Item("Default", "JobsOpNew")).Description);
          Assert.Contains(Main.lvMain.Items, i => i.Text == "JobsOpNew");
 
          Row("JobsOpNew");
-         using (Modals m = new Modals(f =>
+         Run(Main.cmLv, "Properties", f =>
          {
             FrmOperation fo = (FrmOperation)f;
             fo.txtDescription.Text = "edited";
             Press(fo, "btnApply");
             Press(fo, "btnCancel");
-         }))
-         {
-            Menu(Main.cmLv, "Properties");
-            m.Done();
-         }
+         });
          OperationData od = (OperationData)Facade(FacadeUrl.Operations).Item("Default", "JobsOpNew");
          Assert.Equal("edited", od.Description);
          Assert.Equal("echo new", od.OperationText);
@@ -220,10 +213,10 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       [Fact]
       public void NewStepTakesOperationsInOrderThenPropertiesReorderThem()
       {
-         Pick<StepNode>();
          Add(FacadeUrl.Operations, Op("JobsOpA"));
          Add(FacadeUrl.Operations, Op("JobsOpB"));
-         using (Modals m = new Modals(f =>
+         Pick<StepNode>();
+         Run(Main.cmLv, "New Step", f =>
          {
             Get<RadTextBox>(f, "txtStepName").Text = "JobsStepNew";
             Get<RadTextBox>(f, "txtDescription").Text = "new step";
@@ -232,26 +225,18 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
             Choose(f, "lbOperations", "JobsOpB");
             Press(f, "btnAdd");
             Press(f, "btnOk");
-         }))
-         {
-            Menu(Main.cmLv, "New Step");
-            m.Done();
-         }
+         });
          Assert.Contains(Main.lvMain.Items, i => i.Text == "JobsStepNew");
 
          Row("JobsStepNew");
-         using (Modals m = new Modals(f =>
+         Run(Main.cmLv, "Properties", f =>
          {
             Assert.Equal(new[] { "JobsOpA", "JobsOpB" }, Texts(Get<RadListControl>(f, "lbStepOperations")));
             Choose(f, "lbStepOperations", "JobsOpB");
             Press(f, "btnMoveUp");
             Press(f, "btnApply");
             Press(f, "btnCancel");
-         }))
-         {
-            Menu(Main.cmLv, "Properties");
-            m.Done();
-         }
+         });
          StepData sd = (StepData)Facade(FacadeUrl.Steps).Item("Default", "JobsStepNew");
          Assert.Equal(new[] { "JobsOpB", "JobsOpA" }, sd.StepOperations.Values.Cast<StepOperationData>().Select(so => so.OperationName));
       }
@@ -259,11 +244,11 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       [Fact]
       public void NewJobTakesStepsThenPropertiesCopyIt()
       {
-         Pick<JobNode>();
          Add(FacadeUrl.Operations, Op("JobsOpJ"));
          Add(FacadeUrl.Steps, Step("JobsStepJ1", "JobsOpJ"));
          Add(FacadeUrl.Steps, Step("JobsStepJ2", "JobsOpJ"));
-         using (Modals m = new Modals(f =>
+         Pick<JobNode>();
+         Run(Main.cmLv, "New Job", f =>
          {
             Get<RadTextBox>(f, "txtJobName").Text = "JobsJobNew";
             Get<RadTextBox>(f, "txtDescription").Text = "new job";
@@ -272,33 +257,23 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
             Choose(f, "lbSteps", "JobsStepJ1");
             Press(f, "btnAdd");
             Press(f, "btnOk");
-         }))
-         {
-            Menu(Main.cmLv, "New Job");
-            m.Done();
-         }
+         });
          JobData jd = (JobData)Facade(FacadeUrl.Jobs).Item("Default", "JobsJobNew");
          Assert.Equal(new[] { "JobsStepJ2", "JobsStepJ1" }, jd.JobSteps.Values.Cast<JobStepData>().Select(js => js.StepName));
          Assert.Contains(Main.lvMain.Items, i => i.Text == "JobsJobNew");
 
          Row("JobsJobNew");
-         using (Modals m = new Modals(
-            f =>
-            {
-               Type(f, "txtDescription", "changed");
-               Press(f, "btnApply");
-               Press(f, "btnCopy");
-               Press(f, "btnCancel");
-            },
-            p =>
+         Run(Main.cmLv, "Properties", f =>
+         {
+            Type(f, "txtDescription", "changed");
+            Press(f, "btnApply");
+            Press(f, "btnCopy", p =>
             {
                Get<RadTextBox>(p, "txtResult").Text = "JobsJobCopy ";
                Press(p, "btnOk");
-            }))
-         {
-            Menu(Main.cmLv, "Properties");
-            m.Done();
-         }
+            });
+            Press(f, "btnCancel");
+         });
          Assert.Equal("changed", ((JobData)Facade(FacadeUrl.Jobs).Item("Default", "JobsJobNew")).Description);
          JobData copy = (JobData)Facade(FacadeUrl.Jobs).Item("Default", "JobsJobCopy");
          Assert.Equal(new[] { "JobsJobCopy", "JobsJobCopy" }, copy.JobSteps.Values.Cast<JobStepData>().Select(js => js.JobName));
@@ -307,7 +282,6 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       [Fact]
       public void JobTreeOpensToItsStepsAndOperationsWhoseNodesListAndEditThem()
       {
-         Pick<JobNode>();
          Add(FacadeUrl.Operations, Op("JobsOpT"));
          Add(FacadeUrl.Steps, Step("JobsStepT", "JobsOpT"));
          Add(FacadeUrl.Jobs, Job("JobsJobT", "JobsStepT"));
@@ -346,7 +320,6 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       [Fact]
       public void StepTreeNodesExecuteTheirStepAndOperationAndDeleteTheStep()
       {
-         Pick<StepNode>();
          Add(FacadeUrl.Operations, Op("JobsOpS"));
          Add(FacadeUrl.Steps, Step("JobsStepS", "JobsOpS"));
          Pick<StepNode>();
@@ -369,37 +342,28 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       [Fact]
       public void NewStepAndNewOperationButtonsOfTheFormsAddToTheirListsAndLeaveTheTreeWhole()
       {
-         Pick<JobNode>();
          Add(FacadeUrl.Jobs, Job("JobsJobKept"));
          Pick<JobNode>();
          Main.tvMain.SelectedNode.Collapse();
          Main.tvMain.SelectedNode.Expand();
          Run(Main.cmLv, "New Job", job =>
          {
-            using (Modals m = new Modals(step =>
+            Press(job, "btnAddStep", step =>
             {
-               using (Modals m2 = new Modals(op =>
+               Press(step, "btnAddOperation", op =>
                {
                   FrmOperation fo = (FrmOperation)op;
                   fo.txtName.Text = "JobsOpBtn";
                   fo.txtOperation.Text = "echo button";
                   fo.txtDescription.Text = "from the step form";
                   Press(fo, "btnOk");
-               }))
-               {
-                  Press(step, "btnAddOperation");
-                  m2.Done();
-               }
+               });
                Get<RadTextBox>(step, "txtStepName").Text = "JobsStepBtn";
                Get<RadTextBox>(step, "txtDescription").Text = "from the job form";
                Choose(step, "lbOperations", "JobsOpBtn");
                Press(step, "btnAdd");
                Press(step, "btnOk");
-            }))
-            {
-               Press(job, "btnAddStep");
-               m.Done();
-            }
+            });
             Assert.Contains("JobsStepBtn", Texts(Get<RadListControl>(job, "lbSteps")));
             Press(job, "btnCancel");
          });
@@ -411,7 +375,6 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       [Fact]
       public void OperationFormInsertsAParameterAndPreviewsTheCommandWithItsValue()
       {
-         Pick<OperationNode>();
          Add(FacadeUrl.Parameters, new ParamData { AppName = "Default", Name = "JobsParamDir", Description = "input", ParamValue = "/data/in" });
          Add(FacadeUrl.Operations, Op("JobsOpParam"));
          Pick<OperationNode>();
@@ -426,19 +389,15 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
             FrmLvParams picker = Application.OpenForms.OfType<FrmLvParams>().Single();
             RadListView list = Get<RadListView>(picker, "lvParams");
             list.Select(list.Items.Where(i => i.Text == "JobsParamDir").ToArray());
-            Menu(Get<ContextMenuStrip>(picker, "cmParam"), "Select");
+            Run(Get<ContextMenuStrip>(picker, "cmParam"), "Select");
             Assert.Equal("copy JobsParamDir", fo.txtOperation.Text);
 
             fo.cbParamList.SelectedIndex = fo.cbParamList.FindStringExact("<all>");
-            using (Modals m = new Modals(p =>
+            Press(fo, "btnPreview", p =>
             {
                preview = Get<RadTextBox>(p, "txtCommand").Text;
                Press(p, "btnClose");
-            }))
-            {
-               Press(fo, "btnPreview");
-               m.Done();
-            }
+            });
             Press(fo, "btnOk");
          });
          Assert.Equal("copy /data/in", preview);
@@ -460,7 +419,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          Run(Main.cmLv, "Properties", f =>
          {
             Get<RadTextBox>(f, "txtCodeFile").Text = file;
-            using (Modals m = new Modals(
+            Press(f, "btnCodeEdit",
                editor =>
                {
                   ActiproSoftware.SyntaxEditor.SyntaxEditor text = Get<ActiproSoftware.SyntaxEditor.SyntaxEditor>(editor, "editor");
@@ -469,11 +428,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
                   Get<MenuItem>(editor, "fileSaveMenuItem").PerformClick();
                   editor.Close();
                },
-               saved => saved.DialogResult = DialogResult.OK))
-            {
-               Press(f, "btnCodeEdit");
-               m.Done();
-            }
+               saved => saved.DialogResult = DialogResult.OK);
             Press(f, "btnCancel");
          });
          Assert.Equal("echo before", opened);
@@ -487,7 +442,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          string command = null;
          Run(Main.cmLv, "New Operation", f =>
          {
-            using (Modals m = new Modals(
+            Press(f, "btnWizard",
                w =>
                {
                   FrmWizMain wiz = (FrmWizMain)w;
@@ -504,11 +459,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
                   Press(wiz, "btnNext");
                },
                noTemplates => noTemplates.DialogResult = DialogResult.OK,
-               done => done.DialogResult = DialogResult.OK))
-            {
-               Press(f, "btnWizard");
-               m.Done();
-            }
+               done => done.DialogResult = DialogResult.OK);
             command = ((FrmOperation)f).txtOperation.Text;
             Press(f, "btnCancel");
          });
@@ -520,7 +471,6 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       [Fact]
       public void RunbookWrittenFromTheJobsListIsTheOneTheJobFormOpens()
       {
-         Pick<JobNode>();
          Add(FacadeUrl.Jobs, Job("JobsJobBook"));
          Pick<JobNode>();
          Row("JobsJobBook");
@@ -532,15 +482,11 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          string text = null;
          Run(Main.cmLv, "Properties", job =>
          {
-            using (Modals m = new Modals(book =>
+            Press(job, "btnRunbook", book =>
             {
                text = Get<HtmlEditorControl>(book, "htmlRunbook").BodyHtml;
                Press(book, "btnCancel");
-            }))
-            {
-               Press(job, "btnRunbook");
-               m.Done();
-            }
+            });
             Press(job, "btnCancel");
          });
          Assert.Equal("<p>Restart from step 2</p>", text);
@@ -585,43 +531,30 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       [Fact]
       public void JobsRibbonButtonAddsThenEditsAndDeleteRemovesTheSelectedJobs()
       {
-         Pick<JobNode>();
          Add(FacadeUrl.Steps, Step("JobsStepR"));
          Add(FacadeUrl.Jobs, Job("JobsJobR2", "JobsStepR"));
          Pick<JobNode>();
-         using (Modals m = new Modals(f =>
+         Ribbon(Main.rtbnJobs, f =>
          {
             Get<RadTextBox>(f, "txtJobName").Text = "JobsJobR1";
             Get<RadTextBox>(f, "txtDescription").Text = "from the ribbon";
             Choose(f, "lbSteps", "JobsStepR");
             Press(f, "btnAdd");
             Press(f, "btnOk");
-         }))
-         {
-            Ribbon(Main.rtbnJobs);
-            m.Done();
-         }
+         });
          // The form the ribbon opens for a new job refreshes the tree, not the list.
          Assert.Contains(Main.tvMain.SelectedNode.Nodes.Cast<TreeNode>(), n => n.Text == "JobsJobR1");
          Run(Main.cmLv, "Refresh");
          Row("JobsJobR1");
-         using (Modals m = new Modals(f =>
+         Ribbon(Main.rtbnJobs, f =>
          {
             Type(f, "txtDescription", "edited from the ribbon");
             Press(f, "btnOk");
-         }))
-         {
-            Ribbon(Main.rtbnJobs);
-            m.Done();
-         }
+         });
          Assert.Equal("edited from the ribbon", ((JobData)Facade(FacadeUrl.Jobs).Item("Default", "JobsJobR1")).Description);
 
          Main.lvMain.Select(Main.lvMain.Items.Where(i => i.Text.StartsWith("JobsJobR")).ToArray());
-         using (Modals m = new Modals(f => Press(f, "Yes to All")))
-         {
-            Ribbon(Main.rtbnDelete);
-            m.Done();
-         }
+         Ribbon(Main.rtbnDelete, f => Press(f, "Yes to All"));
          Assert.Null(Facade(FacadeUrl.Jobs).Item("Default", "JobsJobR1"));
          Assert.Null(Facade(FacadeUrl.Jobs).Item("Default", "JobsJobR2"));
          Assert.DoesNotContain(Main.lvMain.Items, i => i.Text.StartsWith("JobsJobR"));
@@ -630,7 +563,6 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       [Fact]
       public void JobNodeOfTheTreeExecutesItsJobFromAChosenStepAndDeletesIt()
       {
-         Pick<JobNode>();
          Add(FacadeUrl.Operations, Op("JobsOpX"));
          Add(FacadeUrl.Steps, Step("JobsStepX1", "JobsOpX"));
          Add(FacadeUrl.Steps, Step("JobsStepX2", "JobsOpX"));
@@ -655,7 +587,6 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       [Fact]
       public void OnErrorOfAnOperationNamesAnObjectOfTheChosenType()
       {
-         Pick<OperationNode>();
          Add(FacadeUrl.Jobs, Job("JobsJobOnError"));
          Add(FacadeUrl.Operations, Op("JobsOpOnError"));
          Pick<OperationNode>();
@@ -677,7 +608,6 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       [Fact]
       public void ExecuteAndDeleteFromTheListsReachTheServer()
       {
-         Pick<JobNode>();
          Add(FacadeUrl.Operations, Op("JobsOpRun"));
          Add(FacadeUrl.Steps, Step("JobsStepRun", "JobsOpRun"));
          Add(FacadeUrl.Jobs, Job("JobsJobRun", "JobsStepRun"));
