@@ -34,7 +34,6 @@ namespace AlneNo.SmartBatch.SbAdmin
 		#region Private Methods
 		private void GetJobs()
 		{
-			cbObjectName.Items.Add("<none>");
 			foreach (DictionaryEntry de in GetJobObject().Items(appName))
 			{
 				JobData jd = (JobData)de.Value;
@@ -43,7 +42,6 @@ namespace AlneNo.SmartBatch.SbAdmin
 		}
 		private void GetSteps()
 		{
-			cbObjectName.Items.Add("<none>");
 			foreach (DictionaryEntry de in GetStepObject().Items(appName))
 			{
 				StepData sd = (StepData)de.Value;
@@ -52,7 +50,6 @@ namespace AlneNo.SmartBatch.SbAdmin
 		}
 		private void GetOperations()
 		{
-			cbObjectName.Items.Add("<none>");
 			foreach (DictionaryEntry de in GetOperationObject().Items(appName))
 			{
 				OperationData od = (OperationData)de.Value;
@@ -364,7 +361,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 					// PopulateOperation has just overwritten od.Name from txtName, so the copy's
 					// name must be reapplied afterwards or the copy would take the source
 					// operation's name.
-					od.Name = FrmPrompt.ResultText;
+					od.Name = FrmPrompt.ResultText.Trim();
 				}
 				// add the operation to the list
 				operation.Add(od);
