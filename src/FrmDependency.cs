@@ -326,7 +326,8 @@ namespace AlneNo.SmartBatch.SbAdmin
                     cbFileAttribute.SelectedIndex = fa;
                 }
 
-                // condition
+                // condition; none of these (a wizard's FileExists) shows <none>
+                fa = -1;
                 if (dd.Condition == DependencyFileCondition.Equals)
                 {
                     fa = cbCondition.FindStringExact("=");
@@ -362,7 +363,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
                 if (fa == -1)
                 {
-                    cbCondition.FindString("<none>");
+                    cbCondition.SelectedIndex = cbCondition.FindString("<none>");
                 }
                 else
                 {
@@ -2356,6 +2357,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             // This handler is shared by Subtree and the four change-type boxes, but only Changed
             // decides whether the filter group is usable.
             gbFilter.Enabled = chkChanged.Checked;
+            SetEnabled();
         }
         #endregion
         #region Parameters and drag and drop
