@@ -776,9 +776,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             ListViewSetup(lvHistory);
             lvHistory.ViewType = ListViewType.DetailsView;
             AddColumnHeader(lvHistory, "Date/Time", ColHdrDateTimeSize);
-            // In the Job list this hidden column has the header "Sequence Number", but rows still
-            // write their value to the "ID" field.
-            AddColumnHeader(lvHistory, "Sequence Number", 0);
+            AddColumnHeader(lvHistory, "ID", 0);
             AddColumnHeader(lvHistory, "Computer", ColHdrComputerSize);
             AddColumnHeader(lvHistory, ObjectTypes.Job.ToString(), ColHdrJobSize);
             AddColumnHeader(lvHistory, ObjectTypes.Step.ToString(), ColHdrStepSize);

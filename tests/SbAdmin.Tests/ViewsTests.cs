@@ -3,6 +3,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
    using System.Collections;
    using System.Collections.Generic;
    using System.Linq;
+   using System.Reflection;
    using System.Windows.Forms;
    using AlneNo.SmartBatch.Data;
    using AlneNo.SmartBatch.Facade;
@@ -35,22 +36,50 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          Status.Execute(new StatusData { AppName = "Default", ObjectType = "Operation", ObjectName = name, ModUser = "views" });
       }
 
+      private static readonly Queue<string> answers = new Queue<string>();
+      private static Timer answerer;
+      private static bool pending;
+      private static int waited;
+      private static readonly List<Form> answered = new List<Form>();
+
       /// <summary>
-      /// Answers the modal dialogs that open next, in turn, by clicking the button of each text.
+      /// Answers the modal dialogs that open next, in turn, by pressing the button of each text
+      /// (or closing the dialog). A dialog that no answer waits for is closed after 3 s, so that
+      /// a fault shows as a failed test, not a hang.
       /// </summary>
       internal static void Answer(params string[] buttons)
       {
-         Queue<string> answers = new Queue<string>(buttons);
-         Timer timer = new Timer { Interval = 100 };
-         timer.Tick += delegate
+         foreach (string button in buttons)
          {
-            Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
-            if (dialog == null)
-            {
-               return;
-            }
-            string text = answers.Dequeue();
-            Button button = Controls(dialog).OfType<Button>().FirstOrDefault(b => b.Text == text);
+            answers.Enqueue(button);
+         }
+         if (answerer == null)
+         {
+            // The dialogs are disposed when the run ends: Mono's finalizers would dispose them after their fonts.
+            System.AppDomain.CurrentDomain.ProcessExit += delegate { answered.ForEach(f => f.Dispose()); };
+            answerer = new Timer { Interval = 100 };
+            answerer.Tick += AnswerDialog;
+            answerer.Start();
+         }
+      }
+
+      private static void AnswerDialog(object sender, System.EventArgs e)
+      {
+         Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+         if (dialog == null || pending || (answers.Count == 0 && ++waited < 30))
+         {
+            return;
+         }
+         waited = 0;
+         answered.Add(dialog);
+         string text = answers.Count == 0 ? null : answers.Dequeue();
+         Shown.Add((text == null ? "Unexpected: " : "") + dialog.Text + "|" + string.Join("|", Controls(dialog).Select(c => c.Text)));
+         Button button = Controls(dialog).OfType<Button>().FirstOrDefault(b => b.Text == text);
+         // Pressed after the tick, which a dialog that the press opens would hold up.
+         pending = true;
+         dialog.BeginInvoke((MethodInvoker)delegate
+         {
+            pending = false;
             if (button != null)
             {
                button.PerformClick();
@@ -59,17 +88,52 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
             {
                dialog.Close();
             }
-            if (answers.Count == 0)
-            {
-               timer.Dispose();
-            }
-         };
-         timer.Start();
+         });
       }
+
+      /// <summary>The texts of the dialogs that Answer closed, a line a dialog.</summary>
+      internal static readonly List<string> Shown = new List<string>();
 
       private static IEnumerable<Control> Controls(Control parent)
       {
          return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
+      }
+
+      /// <summary>A private member of the owner, e.g. a control's tool strip item.</summary>
+      private static T Field<T>(object owner, string name)
+      {
+         return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+      }
+
+      private static void DoubleClick(Control control)
+      {
+         typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { System.EventArgs.Empty });
+      }
+
+      /// <summary>Shows a page of the status pages as a click on its tab does.</summary>
+      private static void ShowPage(RadPageViewPage page)
+      {
+         FrmMain frmMain = TestMainWindow.Open();
+         frmMain.knMain.SelectedPage = page == frmMain.tbStatus ? frmMain.tbHistoryChart : frmMain.tbStatus;
+         frmMain.knMain.SelectedPage = page;
+      }
+
+      /// <summary>Runs an object of the type through its own facade, or adds it (the audit).</summary>
+      private static void Run(string type, string name)
+      {
+         RemoteRequest rr = RemoteRequest.Instance();
+         if (type == "Step")
+         {
+            ((ISteps)rr.GetFacadeObject(FacadeUrl.Steps.ToString())).Execute(new StepData { AppName = "Default", Name = name }, false);
+         }
+         else if (type == "Job")
+         {
+            ((IJobs)rr.GetFacadeObject(FacadeUrl.Jobs.ToString())).Execute(new JobData { AppName = "Default", Name = name }, false);
+         }
+         else
+         {
+            Execute(name);
+         }
       }
 
       private static void Click(ContextMenuStrip menu, string text)
@@ -164,6 +228,154 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          {
             frmMain.cntlStatus.TxtFilter.Text = "";
          }
+      }
+   
+      [Fact]
+      public void HistoryPageListsTheRunsOfTheGroup()
+      {
+         FrmMain frmMain = TestMainWindow.Open();
+         Execute("ViewsHistoryOp");
+         TestMainWindow.Select<StatusNode>();
+
+         ShowPage(frmMain.tbHistory);
+
+         Assert.Contains(frmMain.cntlHistory.LvHistory.Items,
+            i => (string)i["Operation"] == "ViewsHistoryOp" && (string)i["Event"] == "Started");
+      }
+
+      [Theory]
+      [InlineData("mnuListOperations", "Operation", "Operation")]
+      [InlineData("mnuListSteps", "Step", "Step")]
+      [InlineData("mnuListJobs", "Job", "Job")]
+      [InlineData("mnuListAuditInfo", "Audit", "Description")]
+      public void HistoryListsEachKindOfObject(string item, string type, string column)
+      {
+         FrmMain frmMain = TestMainWindow.Open();
+         string name = "ViewsHistoryList" + type;
+         Run(type, name);
+         TestMainWindow.Select<StatusNode>();
+         ShowPage(frmMain.tbHistory);
+
+         Field<ToolStripItem>(frmMain.cntlHistory, item).PerformClick();
+
+         Assert.Contains(frmMain.cntlHistory.LvHistory.Items, i => ((string)i[column] ?? "").Contains(name));
+      }
+
+      [Theory]
+      [InlineData("viewshistoryf.*b$", false, "mnuSelectNone", true)]
+      [InlineData("%HistoryFB", true, "mnuSelectNone", true)]
+      [InlineData("", false, "tbOne", true)]
+      [InlineData("", false, "mnuSelectExact", false)]
+      public void HistoryFiltersOnNameAndDate(string filter, bool sqlLike, string dateItem, bool listed)
+      {
+         FrmMain frmMain = TestMainWindow.Open();
+         Execute("ViewsHistoryFA");
+         Execute("ViewsHistoryFB");
+         TestMainWindow.Select<StatusNode>();
+         ShowPage(frmMain.tbHistory);
+         HistoryControl history = frmMain.cntlHistory;
+         Field<ToolStripItem>(history, "mnuListOperations").PerformClick();
+
+         history.TxtFilter.Text = filter;
+         history.tsUseSQLLike.MyCheckBox.Checked = sqlLike;
+         history.StartDate = System.DateTime.Today.AddDays(-1);
+         try
+         {
+            Field<ToolStripItem>(history, dateItem).PerformClick();
+            Field<ToolStripItem>(history, "btnList").PerformClick();
+            List<string> names = history.LvHistory.Items.Select(i => (string)i["Operation"]).ToList();
+            Assert.Equal(listed, names.Contains("ViewsHistoryFB"));
+            Assert.Equal(filter == "" && listed, names.Contains("ViewsHistoryFA"));
+         }
+         finally
+         {
+            history.TxtFilter.Text = "";
+            history.tsUseSQLLike.MyCheckBox.Checked = false;
+            Field<ToolStripItem>(history, "mnuSelectStartsWith").PerformClick();
+         }
+      }
+
+      [Fact]
+      public void HistoryDetailShowsTheRowsDescription()
+      {
+         FrmMain frmMain = TestMainWindow.Open();
+         Execute("ViewsHistoryDetail");
+         TestMainWindow.Select<StatusNode>();
+         ShowPage(frmMain.tbHistory);
+         Field<ToolStripItem>(frmMain.cntlHistory, "mnuListOperations").PerformClick();
+         ListViewDataItem row = SelectRow(frmMain.cntlHistory.LvHistory, "Operation", "ViewsHistoryDetail");
+
+         Answer("Close");
+         DoubleClick(frmMain.cntlHistory.LvHistory);
+
+         Assert.Contains("ViewsHistoryDetail|" + row["Description"], Shown.Last());
+      }
+
+      [Theory]
+      [InlineData("mnuListOperations", "Operation", "Operation")]
+      [InlineData("mnuListJobs", "Job", "Job")]
+      public void HistoryDeleteSelectedDeletesTheRow(string item, string type, string column)
+      {
+         FrmMain frmMain = TestMainWindow.Open();
+         string name = "ViewsHistoryDelete" + type;
+         Run(type, name);
+         TestMainWindow.Select<StatusNode>();
+         ShowPage(frmMain.tbHistory);
+         Field<ToolStripItem>(frmMain.cntlHistory, item).PerformClick();
+         int id = System.Convert.ToInt32(SelectRow(frmMain.cntlHistory.LvHistory, column, name)["ID"]);
+
+         Answer("OK");
+         Click(frmMain.cmSv, "Delete Selected");
+
+         Assert.DoesNotContain(AlneNo.SmartBatch.Facade.Store.History, e => e.Data.InstanceId == id);
+         Assert.Contains(AlneNo.SmartBatch.Facade.Store.History, e => e.Data.ObjectName == name);
+      }
+
+      [Fact]
+      public void HistoryDeleteRemovesWhatIsDatedBeforeTheChosenDay()
+      {
+         FrmMain frmMain = TestMainWindow.Open();
+         Execute("ViewsHistoryOld");
+         Execute("ViewsHistoryNew");
+         lock (AlneNo.SmartBatch.Facade.Store.Sync)
+         {
+            foreach (AlneNo.SmartBatch.Facade.Store.LogEntry e in AlneNo.SmartBatch.Facade.Store.History.Where(e => e.Data.ObjectName == "ViewsHistoryOld"))
+            {
+               e.Data.EntryDate = System.DateTime.Today.AddDays(-3);
+            }
+         }
+         TestMainWindow.Select<StatusNode>();
+         ShowPage(frmMain.tbHistory);
+
+         Answer("OK", "OK");
+         Click(frmMain.cmSv, "Delete");
+
+         Assert.DoesNotContain(AlneNo.SmartBatch.Facade.Store.History, e => e.Data.ObjectName == "ViewsHistoryOld" && e.ObjectType == "Operation");
+         Assert.Contains(AlneNo.SmartBatch.Facade.Store.History, e => e.Data.ObjectName == "ViewsHistoryNew" && e.ObjectType == "Operation");
+      }
+
+      [Fact]
+      public void HistoryViewsTheApplicationLogFileOfTheRow()
+      {
+         FrmMain frmMain = TestMainWindow.Open();
+         string log = System.IO.Path.GetTempFileName();
+         System.IO.File.WriteAllText(log, "views log text");
+         Execute("ViewsHistoryLog");
+         lock (AlneNo.SmartBatch.Facade.Store.Sync)
+         {
+            AlneNo.SmartBatch.Facade.Store.History.Last(e => e.Data.ObjectName == "ViewsHistoryLog").Data.OutputFile = log;
+         }
+         // The status bar names the server's computer once logged on.
+         frmMain.sbEsComputer.Text = (string)typeof(FrmMain).GetMethod("GetEsComputer", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frmMain, null);
+         TestMainWindow.Select<StatusNode>();
+         ShowPage(frmMain.tbHistory);
+         Field<ToolStripItem>(frmMain.cntlHistory, "mnuListOperations").PerformClick();
+         SelectRow(frmMain.cntlHistory.LvHistory, "Application Log File", log);
+
+         Answer("Close");
+         Click(frmMain.cmSv, "View Application Log File");
+
+         Assert.Contains("views log text", Shown.Last());
       }
    }
 }
