@@ -1080,9 +1080,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
             try
             {
-                // The report is given the history field itself, not the HistoryFacade property, so
-                // it receives whatever proxy the field holds at this moment.
-                AlneNo.SmartBatch.Reports.HistoryListReport rOperation = new AlneNo.SmartBatch.Reports.HistoryListReport(history, appName, reportName);
+                AlneNo.SmartBatch.Reports.HistoryListReport rOperation = new AlneNo.SmartBatch.Reports.HistoryListReport(HistoryFacade, appName, reportName);
                 Telerik.Reporting.InstanceReportSource iReport = new Telerik.Reporting.InstanceReportSource();
                 iReport.ReportDocument = rOperation;
                 reportViewer.ReportSource = iReport;

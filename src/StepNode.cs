@@ -757,7 +757,7 @@ namespace AlneNo.SmartBatch.SbAdmin
         {
             try
             {
-                var reportDoc = new StepListReport(stepFacade, this.appName);
+                var reportDoc = new StepListReport(StepFacade, this.appName);
                 var source = new InstanceReportSource
                 {
                     ReportDocument = reportDoc

@@ -16,6 +16,13 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
    /// </summary>
    public class ViewsTests
    {
+      /// <summary>The main window, with dialogs that a fault opens closed in time.</summary>
+      private static FrmMain Open()
+      {
+         Answer();
+         return TestMainWindow.Open();
+      }
+
       private static IStatus Status
       {
          get { return (IStatus)RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Status.ToString()); }
@@ -31,7 +38,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          IFacade operations = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Operations.ToString());
          if (operations.Item("Default", name) == null)
          {
-            operations.Add(new OperationData { AppName = "Default", Name = name, Description = "Views" });
+            operations.Add(new OperationData { AppName = "Default", Name = name, Description = "Views", ComputerGroup = "" });
          }
          Status.Execute(new StatusData { AppName = "Default", ObjectType = "Operation", ObjectName = name, ModUser = "views" });
       }
@@ -73,7 +80,9 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          waited = 0;
          answered.Add(dialog);
          string text = answers.Count == 0 ? null : answers.Dequeue();
-         Shown.Add((text == null ? "Unexpected: " : "") + dialog.Text + "|" + string.Join("|", Controls(dialog).Select(c => c.Text)));
+         // Mono's message box draws its text, which it keeps in a field.
+         FieldInfo message = dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+         Shown.Add((text == null ? "Unexpected: " : "") + dialog.Text + "|" + message?.GetValue(dialog) + string.Join("|", Controls(dialog).Select(c => c.Text)));
          Button button = Controls(dialog).OfType<Button>().FirstOrDefault(b => b.Text == text);
          // Pressed after the tick, which a dialog that the press opens would hold up.
          pending = true;
@@ -136,6 +145,12 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          }
       }
 
+      /// <summary>Presses a ribbon button.</summary>
+      private static void Press(Telerik.WinControls.RadItem button)
+      {
+         typeof(Telerik.WinControls.RadItem).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { System.EventArgs.Empty });
+      }
+
       private static void Click(ContextMenuStrip menu, string text)
       {
          menu.Items.Cast<ToolStripItem>().First(i => i.Text == text).PerformClick();
@@ -151,7 +166,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       [Fact]
       public void StatusPageListsWhatRunsAfterAnExecute()
       {
-         FrmMain frmMain = TestMainWindow.Open();
+         FrmMain frmMain = Open();
          Execute("ViewsStatusOp");
 
          TestMainWindow.Select<StatusNode>();
@@ -168,7 +183,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       [InlineData("Execute Ignore Dependencies", true, StatusCodeValue.Started)]
       public void StatusMenuActsOnTheSelectedRow(string item, bool depends, StatusCodeValue expected)
       {
-         FrmMain frmMain = TestMainWindow.Open();
+         FrmMain frmMain = Open();
          string name = "ViewsMenu" + item.Replace(" ", "");
          Execute(name);
          Status.Hold(new StatusData { AppName = "Default", ObjectType = "Operation", ObjectName = name, ModUser = "views" });
@@ -191,7 +206,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       [Fact]
       public void StatusRemoveTakesTheRowOffTheList()
       {
-         FrmMain frmMain = TestMainWindow.Open();
+         FrmMain frmMain = Open();
          Execute("ViewsRemoveOp");
          TestMainWindow.Select<StatusNode>();
          SelectRow(frmMain.cntlStatus.LvStatus, "Object Name", "ViewsRemoveOp");
@@ -209,7 +224,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       [InlineData("Status", "^hold$")]
       public void StatusFilterShowsOnlyMatchingRows(string filterOn, string filter)
       {
-         FrmMain frmMain = TestMainWindow.Open();
+         FrmMain frmMain = Open();
          Execute("ViewsFilterA");
          Execute("ViewsFilterB");
          Status.Hold(new StatusData { AppName = "Default", ObjectType = "Operation", ObjectName = "ViewsFilterA", ModUser = "views" });
@@ -233,7 +248,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       [Fact]
       public void HistoryPageListsTheRunsOfTheGroup()
       {
-         FrmMain frmMain = TestMainWindow.Open();
+         FrmMain frmMain = Open();
          Execute("ViewsHistoryOp");
          TestMainWindow.Select<StatusNode>();
 
@@ -250,7 +265,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       [InlineData("mnuListAuditInfo", "Audit", "Description")]
       public void HistoryListsEachKindOfObject(string item, string type, string column)
       {
-         FrmMain frmMain = TestMainWindow.Open();
+         FrmMain frmMain = Open();
          string name = "ViewsHistoryList" + type;
          Run(type, name);
          TestMainWindow.Select<StatusNode>();
@@ -268,7 +283,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       [InlineData("", false, "mnuSelectExact", false)]
       public void HistoryFiltersOnNameAndDate(string filter, bool sqlLike, string dateItem, bool listed)
       {
-         FrmMain frmMain = TestMainWindow.Open();
+         FrmMain frmMain = Open();
          Execute("ViewsHistoryFA");
          Execute("ViewsHistoryFB");
          TestMainWindow.Select<StatusNode>();
@@ -298,7 +313,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       [Fact]
       public void HistoryDetailShowsTheRowsDescription()
       {
-         FrmMain frmMain = TestMainWindow.Open();
+         FrmMain frmMain = Open();
          Execute("ViewsHistoryDetail");
          TestMainWindow.Select<StatusNode>();
          ShowPage(frmMain.tbHistory);
@@ -316,7 +331,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       [InlineData("mnuListJobs", "Job", "Job")]
       public void HistoryDeleteSelectedDeletesTheRow(string item, string type, string column)
       {
-         FrmMain frmMain = TestMainWindow.Open();
+         FrmMain frmMain = Open();
          string name = "ViewsHistoryDelete" + type;
          Run(type, name);
          TestMainWindow.Select<StatusNode>();
@@ -334,7 +349,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       [Fact]
       public void HistoryDeleteRemovesWhatIsDatedBeforeTheChosenDay()
       {
-         FrmMain frmMain = TestMainWindow.Open();
+         FrmMain frmMain = Open();
          Execute("ViewsHistoryOld");
          Execute("ViewsHistoryNew");
          lock (AlneNo.SmartBatch.Facade.Store.Sync)
@@ -357,7 +372,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       [Fact]
       public void HistoryViewsTheApplicationLogFileOfTheRow()
       {
-         FrmMain frmMain = TestMainWindow.Open();
+         FrmMain frmMain = Open();
          string log = System.IO.Path.GetTempFileName();
          System.IO.File.WriteAllText(log, "views log text");
          Execute("ViewsHistoryLog");
@@ -376,6 +391,47 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          Click(frmMain.cmSv, "View Application Log File");
 
          Assert.Contains("views log text", Shown.Last());
+      }
+   
+      [Theory]
+      [InlineData("StatusNode", "Status", null)]
+      [InlineData("HistoryNode", "History", null)]
+      [InlineData("OperationNode", "Operations", "OperationData")]
+      [InlineData("StepNode", "Steps", "StepData")]
+      [InlineData("JobNode", "Jobs", "JobData")]
+      [InlineData("ScheduleNode", "Schedules", "ScheduleData")]
+      [InlineData("ParameterNode", "Parameters", "ParamData")]
+      [InlineData("ParameterGroupNode", "ParameterGroups", "ParamGroupData")]
+      [InlineData("OperatorNode", "Operators", "OperatorData")]
+      [InlineData("AlertNode", "Alerts", "AlertData")]
+      [InlineData("ComputerGroupNode", "ComputerGroups", "ComputerGroupData")]
+      public void ReportViewShowsTheSelectedNodesReport(string node, string facade, string dataType)
+      {
+         FrmMain frmMain = Open();
+         string name = "ViewsReport" + facade;
+         if (dataType == null)
+         {
+            Execute(name);
+            // As Delete Selected leaves it: the next history call makes the proxy anew.
+            HistoryNode.history = null;
+         }
+         else
+         {
+            IData data = (IData)System.Activator.CreateInstance(typeof(JobData).Assembly.GetType("AlneNo.SmartBatch.Data." + dataType));
+            data.GetType().GetProperty("AppName").SetValue(data, "Default");
+            data.GetType().GetProperty("ComputerGroup")?.SetValue(data, "");
+            data.GetType().GetProperty(dataType == "ScheduleData" ? "SchedName" : "Name").SetValue(data, name);
+            RemoteRequest.Instance().GetFacadeObject(facade).Add(data);
+         }
+         TreeNode group = frmMain.tvMain.Nodes[0].Nodes[0];
+         group.Expand();
+         frmMain.tvMain.SelectedNode = group.Nodes.Cast<TreeNode>().First(n => n.Tag.GetType().Name == node);
+
+         Press(frmMain.rtbnReportView);
+
+         Assert.Equal(0, frmMain.splitPanelTv.Controls.GetChildIndex(frmMain.reportViewer1));
+         System.Data.DataTable table = frmMain.reportViewer1.ReportSource.ReportDocument.GetTable();
+         Assert.Contains(table.Rows.Cast<System.Data.DataRow>(), r => r.ItemArray.Contains(name));
       }
    }
 }
