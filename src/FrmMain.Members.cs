@@ -150,6 +150,8 @@ namespace AlneNo.SmartBatch.SbAdmin
 
         private void SetupNodes()
         {
+            // The logon dropped the proxies; the Processes page lists the server's computer.
+            ProcessNode.Mgr = (Facade.IProcessManager)Activator.GetObject(typeof(Facade.IProcessManager), Remote.Url(Facade.FacadeUrl.ProcessManager.ToString()));
             tvMain.Nodes.Clear();
             new Sb32Node().InitialNode(this);
         }

@@ -27,6 +27,8 @@ namespace AlneNo.SmartBatch.Facade
       FileData,
       Security,
       UserRoles,
-      UserObjectAccess
+      UserObjectAccess,
+      /// <summary>The processes of the computer (IProcessManager).</summary>
+      ProcessManager
    }
 }

@@ -60,6 +60,7 @@ namespace AlneNo.SmartBatch.Facade
          Serve(new SecurityAccess(), FacadeUrl.Security);
          Serve(new UserRoles(), FacadeUrl.UserRoles);
          Serve(new UserObjectAccess(), FacadeUrl.UserObjectAccess);
+         Serve(new ProcessManager(), FacadeUrl.ProcessManager);
       }
 
       private static void Serve(MarshalByRefObject facade, FacadeUrl url)

@@ -433,5 +433,22 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          System.Data.DataTable table = frmMain.reportViewer1.ReportSource.ReportDocument.GetTable();
          Assert.Contains(table.Rows.Cast<System.Data.DataRow>(), r => r.ItemArray.Contains(name));
       }
+   
+      [Fact]
+      public void ProcessesPageListsThisMachinesProcessesAndEndsTheSelectedOne()
+      {
+         FrmMain frmMain = Open();
+         using (System.Diagnostics.Process sleep = System.Diagnostics.Process.Start("sleep", "60"))
+         {
+            TestMainWindow.Select<StatusNode>();
+            ShowPage(frmMain.tbProcesses);
+            SelectRow(frmMain.lvProcess, "PID", sleep.Id.ToString());
+
+            Click(frmMain.cmSv, "End Process");
+
+            Assert.True(sleep.WaitForExit(5000));
+            Assert.DoesNotContain(frmMain.lvProcess.Items, i => (string)i["PID"] == sleep.Id.ToString());
+         }
+      }
    }
 }
