@@ -450,5 +450,35 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
             Assert.DoesNotContain(frmMain.lvProcess.Items, i => (string)i["PID"] == sleep.Id.ToString());
          }
       }
+   
+      [Theory]
+      [InlineData(true, "Success")]
+      [InlineData(false, null)]
+      public void RemoteAgentPagePingsTheComputersOfTheGroups(bool checkPing, string pingStatus)
+      {
+         FrmMain frmMain = Open();
+         IFacade groups = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.ComputerGroups.ToString());
+         if (groups.Item("Default", "ViewsAgents") == null)
+         {
+            groups.Add(new ComputerGroupData
+            {
+               AppName = "Default", Name = "ViewsAgents",
+               Computers = new ArrayList { new ComputerGroupComputerData { AppName = "Default", GroupName = "ViewsAgents", ComputerName = "localhost", Enabled = true } }
+            });
+         }
+         TestMainWindow.Select<StatusNode>();
+         frmMain.statusServer.mnuCheckPing.Checked = checkPing;
+         try
+         {
+            ShowPage(frmMain.tbRemoteAgent);
+
+            ListViewDataItem row = frmMain.statusServer.lv.Items.First(i => (string)i["Computer"] == "localhost");
+            Assert.Equal(pingStatus, row["Ping Status"]);
+         }
+         finally
+         {
+            frmMain.statusServer.mnuCheckPing.Checked = true;
+         }
+      }
    }
 }
