@@ -776,9 +776,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             ListViewSetup(lvHistory);
             lvHistory.ViewType = ListViewType.DetailsView;
             AddColumnHeader(lvHistory, "Date/Time", ColHdrDateTimeSize);
-            // In the Job list this hidden column has the header "Sequence Number", but rows still
-            // write their value to the "ID" field.
-            AddColumnHeader(lvHistory, "Sequence Number", 0);
+            AddColumnHeader(lvHistory, "ID", 0);
             AddColumnHeader(lvHistory, "Computer", ColHdrComputerSize);
             AddColumnHeader(lvHistory, ObjectTypes.Job.ToString(), ColHdrJobSize);
             AddColumnHeader(lvHistory, ObjectTypes.Step.ToString(), ColHdrStepSize);
@@ -1082,9 +1080,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
             try
             {
-                // The report is given the history field itself, not the HistoryFacade property, so
-                // it receives whatever proxy the field holds at this moment.
-                AlneNo.SmartBatch.Reports.HistoryListReport rOperation = new AlneNo.SmartBatch.Reports.HistoryListReport(history, appName, reportName);
+                AlneNo.SmartBatch.Reports.HistoryListReport rOperation = new AlneNo.SmartBatch.Reports.HistoryListReport(HistoryFacade, appName, reportName);
                 Telerik.Reporting.InstanceReportSource iReport = new Telerik.Reporting.InstanceReportSource();
                 iReport.ReportDocument = rOperation;
                 reportViewer.ReportSource = iReport;
