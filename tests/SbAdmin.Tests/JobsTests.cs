@@ -625,6 +625,8 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          Assert.True(rows.ContainsKey("DefaultOperationJobsOpRun"));
          Assert.Equal("JobsOpRun", ((StatusData)rows["DefaultStepJobsStepRun"]).OperationName);
          Assert.Equal("JobsStepRun", ((StatusData)rows["DefaultJobJobsJobRun"]).StepName);
+         SortedList started = ((IHistory)Facade(FacadeUrl.History)).Items("Default", "Job", "JobsJobRun", HistoryDateSpecifier.None, DateTime.Now, "12");
+         Assert.Single(started.Values.Cast<HistoryData>(), h => h.StepName == "JobsStepRun");
 
          Run(Main.cmLv, "Delete Job", f => Press(f, "Yes"));
          Assert.DoesNotContain(Main.lvMain.Items, i => i.Text == "JobsJobRun");
