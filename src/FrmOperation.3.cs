@@ -40,15 +40,16 @@ namespace AlneNo.SmartBatch.SbAdmin
             // "ComputerGroup".
             FrmComputerGroups ComputerGroup = new FrmComputerGroups((ComputerGroupNode)ApplicationNode.AllTopNodes[appName + "ComputerGroup"]);
             ComputerGroup.ShowDialog(this);
-            // Reload after the dialog so new or edited groups are listed.
-            GetComputerGroupCb(cbComputerGroup, od.ComputerGroup, appName);
+            // Reload after the dialog so new or edited groups are listed; a new operation has no
+            // group yet.
+            GetComputerGroupCb(cbComputerGroup, od != null ? od.ComputerGroup : string.Empty, appName);
         }
 
         private void btnComputerGroupProperties_Click(object sender, EventArgs e)
         {
             FrmComputerGroups ComputerGroup = new FrmComputerGroups(cbComputerGroup.Text, (ComputerGroupNode)ApplicationNode.AllTopNodes[appName + "ComputerGroup"]);
             ComputerGroup.ShowDialog(this);
-            GetComputerGroupCb(cbComputerGroup, od.ComputerGroup, appName);
+            GetComputerGroupCb(cbComputerGroup, od != null ? od.ComputerGroup : string.Empty, appName);
         }
 
         private void lblLastMod_Click(object sender, EventArgs e)

@@ -373,6 +373,31 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       }
 
       [Fact]
+      public void NewOperationTakesAComputerGroupMadeFromItsForm()
+      {
+         Pick<OperationNode>();
+         Run(Main.cmLv, "New Operation", f =>
+         {
+            FrmOperation fo = (FrmOperation)f;
+            fo.txtName.Text = "JobsOpGroup";
+            fo.txtOperation.Text = "echo group";
+            fo.txtDescription.Text = "runs on a group";
+            Get<RadRadioButton>(fo, "rbUseComputerGroup").PerformClick();
+            Press(fo, "btnNewComputerGroup", g =>
+            {
+               Add(FacadeUrl.ComputerGroups, new ComputerGroupData { AppName = "Default", Name = "JobsGroup", Description = "made here" });
+               Press(g, "btnCancel");
+            });
+            RadDropDownList groups = Get<RadDropDownList>(fo, "cbComputerGroup");
+            groups.SelectedIndex = groups.FindStringExact("JobsGroup");
+            Press(fo, "btnOk");
+         });
+         OperationData od = (OperationData)Facade(FacadeUrl.Operations).Item("Default", "JobsOpGroup");
+         Assert.Equal("JobsGroup", od.ComputerGroup);
+         Assert.False(od.SpecificComputer);
+      }
+
+      [Fact]
       public void OperationFormInsertsAParameterAndPreviewsTheCommandWithItsValue()
       {
          Add(FacadeUrl.Parameters, new ParamData { AppName = "Default", Name = "JobsParamDir", Description = "input", ParamValue = "/data/in" });
