@@ -46,6 +46,8 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       {
          TreeNode group = Open().tvMain.Nodes[0].Nodes[0];
          TreeNode node = group.Nodes.Cast<TreeNode>().First(n => n.Tag is T);
+         // As a user opens the group before clicking one of its nodes (opening selects the group).
+         group.Expand();
          frmMain.tvMain.SelectedNode = null;
          frmMain.tvMain.SelectedNode = node;
          return (T)node.Tag;
