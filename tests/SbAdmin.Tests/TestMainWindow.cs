@@ -1,7 +1,5 @@
 namespace AlneNo.SmartBatch.SbAdmin.Tests
 {
-   using System.Collections.Specialized;
-   using System.Configuration;
    using System.Linq;
    using System.Reflection;
    using System.Windows.Forms;
@@ -19,15 +17,6 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       {
          if (frmMain == null)
          {
-            // The program's settings (SbAdmin.exe.config), which the test runner's configuration
-            // lacks, are added to it: Mono makes the app settings from it at each read.
-            NameValueCollection runnerSettings = ConfigurationManager.AppSettings;
-            object system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-            Configuration runner = (Configuration)system.GetType().GetField("cfg", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(system);
-            foreach (KeyValueConfigurationElement e in ConfigurationManager.OpenExeConfiguration(typeof(FrmMain).Assembly.Location).AppSettings.Settings)
-            {
-               runner.AppSettings.Settings.Add(e.Key, e.Value);
-            }
             TestServer.Start();
             // The Enterprise edition's parts (computer groups) are in the tree too.
             FrmMain.Enterprise = true;
@@ -37,7 +26,9 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
             Run("StartupProcessing");
             Run("SetupNodes");
             Run("LoadSettings");
+            Run("RestoreState");
             frmMain.formLoaded = true;
+            frmMain.sbEsComputer.Text = (string)typeof(FrmMain).GetMethod("GetEsComputer", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frmMain, null);
             // The tree raises its selection events once it has a window, as it has when shown.
             System.IntPtr handle = frmMain.tvMain.Handle;
          }
@@ -57,7 +48,8 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       {
          TreeNode group = Open().tvMain.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "Default");
          TreeNode node = group.Nodes.Cast<TreeNode>().First(n => n.Tag is T);
-         // A node that can be clicked is shown: its group is expanded (which selects the group).
+         // As a user does: the group is clicked (it becomes the current one) and expanded.
+         frmMain.tvMain.SelectedNode = group;
          group.Expand();
          frmMain.tvMain.SelectedNode = null;
          frmMain.tvMain.SelectedNode = node;
