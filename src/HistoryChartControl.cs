@@ -369,18 +369,21 @@ namespace AlneNo.SmartBatch.SbAdmin
             this.mnuNoneA.Name = "mnuNoneA";
             this.mnuNoneA.Size = new System.Drawing.Size(124, 22);
             this.mnuNoneA.Text = "None";
+            this.mnuNoneA.Click += new System.EventHandler(this.mnuNone_Click);
             // 
             // mnuStartWithA
             // 
             this.mnuStartWithA.Name = "mnuStartWithA";
             this.mnuStartWithA.Size = new System.Drawing.Size(124, 22);
             this.mnuStartWithA.Text = "Start with";
+            this.mnuStartWithA.Click += new System.EventHandler(this.mnuStartWith_Click);
             // 
             // mnuExactA
             // 
             this.mnuExactA.Name = "mnuExactA";
             this.mnuExactA.Size = new System.Drawing.Size(124, 22);
             this.mnuExactA.Text = "Exact";
+            this.mnuExactA.Click += new System.EventHandler(this.mnuExact_Click);
             // 
             // ToolStripButton1
             // 
@@ -1186,10 +1189,10 @@ namespace AlneNo.SmartBatch.SbAdmin
             lvi["Name"]                 = ri.Name;
             lvi.CheckState              = Telerik.WinControls.Enumerations.ToggleState.On;
 
-            // These codes mark start, completion and error. Only these three get an image and an
-            // Event text, and only they are counted. Any other code yields a row with only date
-            // and name.
-            if (ri.LogEventCd == 10)
+            // These codes mark start (of an operation, step or job), completion and error. Only
+            // they get an image and an Event text, and only they are counted. Any other code
+            // yields a row with only date and name.
+            if (ri.LogEventCd == 10 || ri.LogEventCd == 11 || ri.LogEventCd == 12)
             {
                 // LogEvent.EV_START
                 lvi.ImageIndex     = StartedIndex;
@@ -1197,7 +1200,7 @@ namespace AlneNo.SmartBatch.SbAdmin
                 count++;
             }
 
-            else if (ri.LogEventCd == 20)
+            else if (ri.LogEventCd == 20 || ri.LogEventCd == 21 || ri.LogEventCd == 22)
             {
                 // LogEvent.EV_COMPLETED
                 lvi.ImageIndex   = CompletedIndex;
@@ -1733,7 +1736,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
         private void ClearMenu()
         {
-            foreach (ToolStripMenuItem item in this.mnuDates.Items)
+            foreach (ToolStripMenuItem item in this.tbDate.DropDownItems)
             {
                 item.Checked = false;
             }

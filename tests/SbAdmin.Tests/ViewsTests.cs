@@ -133,11 +133,21 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          RemoteRequest rr = RemoteRequest.Instance();
          if (type == "Step")
          {
-            ((ISteps)rr.GetFacadeObject(FacadeUrl.Steps.ToString())).Execute(new StepData { AppName = "Default", Name = name }, false);
+            ISteps steps = (ISteps)rr.GetFacadeObject(FacadeUrl.Steps.ToString());
+            if (steps.Item("Default", name) == null)
+            {
+               steps.Add(new StepData { AppName = "Default", Name = name });
+            }
+            steps.Execute(new StepData { AppName = "Default", Name = name }, false);
          }
          else if (type == "Job")
          {
-            ((IJobs)rr.GetFacadeObject(FacadeUrl.Jobs.ToString())).Execute(new JobData { AppName = "Default", Name = name }, false);
+            IJobs jobs = (IJobs)rr.GetFacadeObject(FacadeUrl.Jobs.ToString());
+            if (jobs.Item("Default", name) == null)
+            {
+               jobs.Add(new JobData { AppName = "Default", Name = name });
+            }
+            jobs.Execute(new JobData { AppName = "Default", Name = name }, false);
          }
          else
          {
@@ -479,6 +489,56 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          {
             frmMain.statusServer.mnuCheckPing.Checked = true;
          }
+      }
+   
+      [Theory]
+      [InlineData("rbOperations", "Operation", 20, "mnuNoneA", 1)]
+      [InlineData("rbSteps", "Step", 21, "tbOne", 1)]
+      [InlineData("rbJobs", "Job", 22, "mnuExactA", 0)]
+      public void HistoryChartChartsTheRunTimesOfTheObject(string objects, string type, int completed, string dateItem, int pickedDay)
+      {
+         FrmMain frmMain = Open();
+         string name = "ViewsChart" + type;
+         Run(type, name);
+         lock (AlneNo.SmartBatch.Facade.Store.Sync)
+         {
+            System.DateTime started = AlneNo.SmartBatch.Facade.Store.History.Last(e => e.Data.ObjectName == name).Data.EntryDate;
+            AlneNo.SmartBatch.Facade.Store.Log("Default", type, name, null, null, completed, "Completed", "views");
+            AlneNo.SmartBatch.Facade.Store.History.Last().Data.EntryDate = started.AddSeconds(90);
+         }
+         TestMainWindow.Select<StatusNode>();
+         ShowPage(frmMain.tbHistoryChart);
+         HistoryChartControl chart = frmMain.cntlHistoryChart;
+         HistoryChartControl.frmChartOptions.cbSymbols.SelectedIndex = HistoryChartControl.frmChartOptions.cbSymbols.FindStringExact("Diamond");
+
+         Field<RadRadioButton>(chart, "rbSeconds").IsChecked = true;
+         chart.dtpStartDate.Value = System.DateTime.Today.AddDays(pickedDay);
+         Field<ToolStripItem>(chart, dateItem).PerformClick();
+         Field<RadRadioButton>(chart, objects).IsChecked = false;
+         Field<RadRadioButton>(chart, objects).IsChecked = true;
+         RadListControl names = Field<RadListControl>(chart, "lbObjects");
+         names.SelectedIndex = names.FindStringExact(name);
+         Field<ToolStripItem>(chart, "tbChart").PerformClick();
+
+         ZedGraph.CurveItem curve = Field<ZedGraph.ZedGraphControl>(chart, "zgChart").GraphPane.CurveList.Last();
+         Assert.Equal(1, curve.NPts);
+         Assert.Equal(90, curve[0].Y, 3);
+         Assert.Equal(ZedGraph.SymbolType.Diamond, ((ZedGraph.LineItem)curve).Symbol.Type);
+      }
+
+      [Fact]
+      public void ChartOptionsResetGoesBackToTheDefaults()
+      {
+         FrmMain frmMain = Open();
+         FrmChartOptions options = HistoryChartControl.frmChartOptions;
+         options.btnColorX.BackColor = System.Drawing.Color.Red;
+         options.cbSymbols.SelectedIndex = options.cbSymbols.FindStringExact("Diamond");
+
+         Answer("Reset", "OK");
+         Field<ToolStripItem>(frmMain.cntlHistoryChart, "tbOptions").PerformClick();
+
+         Assert.Equal(System.Drawing.Color.Blue, options.btnColorX.BackColor);
+         Assert.Equal(HistoryChartControl.DefaultSymbolIndex, options.cbSymbols.SelectedIndex);
       }
    }
 }
