@@ -108,7 +108,8 @@ namespace Telerik.WinControls.UI
    /// <summary>
    /// A list box of RadListDataItems. Bound to a DataSource it makes one item per record (ItemDataBinding
    /// may supply the item, ItemDataBound follows), its text from DisplayMember and its value from
-   /// ValueMember. When CreatingVisualListItem supplies visual items, they draw the items.
+   /// ValueMember, and selects the first. When CreatingVisualListItem supplies visual items, they draw
+   /// the items.
    /// </summary>
    public class RadListControl : ListBox, ISupportInitialize
    {
@@ -154,11 +155,14 @@ namespace Telerik.WinControls.UI
                item.DataBoundItem = record;
                item.Text = System.Convert.ToString(Member(record, DisplayMember));
                item.Value = Member(record, ValueMember);
-               Items.Add(item);
+               // Bound before it is shown: the list box may draw an item as it is added.
                ItemDataBound?.Invoke(this, new ListItemDataBoundEventArgs(item));
+               Items.Add(item);
             }
             EndUpdate();
             if (CreatingVisualListItem != null) DrawMode = DrawMode.OwnerDrawFixed;
+            // As a bound list does, it stands on the first record.
+            if (Items.Count > 0) SelectedIndex = 0;
          }
       }
 

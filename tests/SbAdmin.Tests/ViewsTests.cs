@@ -7,6 +7,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
    using System.Windows.Forms;
    using AlneNo.SmartBatch.Data;
    using AlneNo.SmartBatch.Facade;
+   using Telerik.Charting;
    using Telerik.WinControls.UI;
    using Xunit;
 
@@ -152,6 +153,25 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          else
          {
             Execute(name);
+         }
+      }
+
+      /// <summary>
+      /// Runs the action with the main window shown, as the dashboard needs (its Load, which
+      /// opens the logon, left out).
+      /// </summary>
+      private static void WhileShown(FrmMain frmMain, System.Action action)
+      {
+         frmMain.Load -= (System.EventHandler)System.Delegate.CreateDelegate(typeof(System.EventHandler), frmMain, "FrmMain_Load");
+         frmMain.Show();
+         Application.DoEvents();
+         try
+         {
+            action();
+         }
+         finally
+         {
+            frmMain.Hide();
          }
       }
 
@@ -539,6 +559,28 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
 
          Assert.Equal(System.Drawing.Color.Blue, options.btnColorX.BackColor);
          Assert.Equal(HistoryChartControl.DefaultSymbolIndex, options.cbSymbols.SelectedIndex);
+      }
+   
+      [Fact]
+      public void DashboardChartsTheServersCountsInTheChosenPalette()
+      {
+         FrmMain frmMain = Open();
+         Execute("ViewsDashboardOp");
+         WhileShown(frmMain, delegate
+         {
+            Press(frmMain.rbDashBoard);
+            RadListControl palettes = Field<RadListControl>(frmMain.dashBoardControl, "radListPalettes");
+            palettes.SelectedIndex = palettes.FindStringExact("Forest");
+
+            RadChartView objects = Field<RadChartView>(frmMain.dashBoardControl, "radCVObjectCount");
+            CategoricalDataPoint operations = (CategoricalDataPoint)objects.Series[0].DataPoints[0];
+            Assert.Equal("Operations", operations.Category);
+            Assert.Equal(AlneNo.SmartBatch.Facade.Store.Table(typeof(OperationData)).Count, operations.Value);
+            Assert.Equal(KnownPalette.Forest.GlobalEntries[0].Fill, objects.Series[0].Children[0].BackColor);
+            RadChartView status = Field<RadChartView>(frmMain.dashBoardControl, "radCVStatus");
+            Assert.Equal(Status.Items("Default").Count, ((CategoricalDataPoint)status.Series[0].DataPoints[0]).Value
+               + ((CategoricalDataPoint)status.Series[0].DataPoints[1]).Value + ((CategoricalDataPoint)status.Series[0].DataPoints[2]).Value);
+         });
       }
    }
 }
