@@ -529,9 +529,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             }
             else
             {
-                // The new-item path uses the parameterless dialog, which gets no tree, list or
-                // owner node.
-                frm = new FrmAlertList();
+                frm = new FrmAlertList(tv, lv, this);
 
             }
             frm.ShowDialog();

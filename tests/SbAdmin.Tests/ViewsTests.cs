@@ -582,5 +582,29 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
                + ((CategoricalDataPoint)status.Series[0].DataPoints[1]).Value + ((CategoricalDataPoint)status.Series[0].DataPoints[2]).Value);
          });
       }
+   
+      [Fact]
+      public void RibbonNewPropertiesRefreshAndDeleteActOnTheSelectedNode()
+      {
+         FrmMain frmMain = Open();
+         IFacade alerts = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Alerts.ToString());
+         TestMainWindow.Select<AlertNode>();
+         alerts.Add(new AlertData { AppName = "Default", Name = "ViewsRibbonAlerts", Description = "Views", AlertOperators = new SortedList() });
+
+         Press(frmMain.rtbnRefresh);
+         frmMain.lvMain.SelectedItem = frmMain.lvMain.Items.First(i => i.Text == "ViewsRibbonAlerts");
+         Answer("Done");
+         Press(frmMain.rtbnProperties);
+         Assert.StartsWith("Alert List Properties", Shown.Last());
+         Assert.Contains("|ViewsRibbonAlerts", Shown.Last());
+         Answer("Done");
+         Press(frmMain.rtbnAdd);
+         Assert.StartsWith("New Alert List", Shown.Last());
+         Answer("Yes");
+         Press(frmMain.rtbnDelete);
+
+         Assert.Null(alerts.Item("Default", "ViewsRibbonAlerts"));
+         Assert.DoesNotContain(frmMain.lvMain.Items, i => i.Text == "ViewsRibbonAlerts");
+      }
    }
 }
