@@ -120,7 +120,8 @@ namespace AlneNo.SmartBatch.SbAdmin {
             if (dv == null) { dv = "none"; }
 
             if (dv.ToLower() == "none") { historyNode.cntlHistory.mnuNone.Checked = true; }
-            if (dv.ToLower() == "exact") { historyNode.cntlHistory.mnuExact.Checked = true; }
+            // Start with is checked from the start and would win over Exact.
+            if (dv.ToLower() == "exact") { historyNode.cntlHistory.mnuExact.Checked = true; historyNode.cntlHistory.mnuStartWith.Checked = false; }
             if (dv.ToLower() == "starts with") { historyNode.cntlHistory.mnuStartWith.Checked = true; }
             historyNode.cntlHistory.TxtFilter.Text = cfg.GetConfigValue("AdminConfiguration", "HistoryNameFilter");
             historyNode.cntlHistory.AutoList = Convert.ToBoolean(cfg.GetConfigValue("AdminConfiguration", "HistoryAutoList", "true"));
@@ -337,7 +338,7 @@ namespace AlneNo.SmartBatch.SbAdmin {
                 FrmOperation.editorSize.Height = lvMainDefaultHeight;
             }
 
-            FrmOperation.editorWindowState = SbAdmin.Properties.Settings.Default.WindowState;
+            FrmOperation.editorWindowState = SbAdmin.Properties.Settings.Default.EditorFormState;
             FrmOperation.buildTabVisible = SbAdmin.Properties.Settings.Default.BuildTabVisible;
             FrmOperation.buildTabSize = SbAdmin.Properties.Settings.Default.BuildTabSize;
             // Build tab sizes below 10 count as unset. For example, a stored 0 by 0 becomes 750

@@ -606,5 +606,43 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          Assert.Null(alerts.Item("Default", "ViewsRibbonAlerts"));
          Assert.DoesNotContain(frmMain.lvMain.Items, i => i.Text == "ViewsRibbonAlerts");
       }
+   
+      private static void Run(FrmMain frmMain, string method)
+      {
+         typeof(FrmMain).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frmMain,
+            method == "FrmMain_FormClosing" ? new object[] { frmMain, new FormClosingEventArgs(CloseReason.UserClosing, false) } : null);
+      }
+
+      /// <summary>The session's status filter, history date choice and editor window state.</summary>
+      private static void SetSession(FrmMain frmMain, string filter, string dateItem, FormWindowState editor)
+      {
+         frmMain.cntlStatus.TxtFilter.Text = filter;
+         Field<ToolStripItem>(frmMain.cntlHistory, dateItem).PerformClick();
+         FrmOperation.editorWindowState = editor;
+      }
+
+      [Fact]
+      public void ExitSavesTheSessionAndTheNextStartRestoresIt()
+      {
+         FrmMain frmMain = Open();
+         try
+         {
+            SetSession(frmMain, "ViewsExitFilter", "mnuSelectExact", FormWindowState.Maximized);
+            Run(frmMain, "FrmMain_FormClosing");
+            SetSession(frmMain, "", "mnuSelectStartsWith", FormWindowState.Normal);
+
+            Run(frmMain, "LoadSettings");
+            Run(frmMain, "RestoreState");
+
+            Assert.Equal("ViewsExitFilter", frmMain.cntlStatus.TxtFilter.Text);
+            Assert.True(frmMain.cntlHistory.mnuExact.Checked && !frmMain.cntlHistory.mnuStartWith.Checked);
+            Assert.Equal(FormWindowState.Maximized, FrmOperation.editorWindowState);
+         }
+         finally
+         {
+            SetSession(frmMain, "", "mnuSelectStartsWith", FormWindowState.Normal);
+            Run(frmMain, "FrmMain_FormClosing");
+         }
+      }
    }
 }
