@@ -227,32 +227,33 @@ namespace AlneNo.SmartBatch.SbAdmin
 		private void btnYes_Click(object sender, System.EventArgs e) {
             result = MsgBoxButtons.Yes;
             buttonClicked = true;
-            // Hiding a modal form ends ShowDialog, so control returns to Show with the result set.
-            Hide();
+            // Closing a modal form hides it and ends ShowDialog, so control returns to Show with the
+            // result set; the form stays for the next Show.
+            Close();
         } //method btnYes_Click
 
 		private void btnCancel_Click(object sender, System.EventArgs e) {
             result = MsgBoxButtons.Cancel;
             buttonClicked = true;
-            Hide();
+            Close();
         } //method btnCancel_Click
 
 		private void btnNo_Click(object sender, System.EventArgs e) {
             result = MsgBoxButtons.No;
             buttonClicked = true;
-            Hide();
+            Close();
         } //method btnNo_Click
 
 		private void btnYesAll_Click(object sender, System.EventArgs e) {
             result = MsgBoxButtons.YesAll;
             buttonClicked = true;
-            Hide();
+            Close();
         } //method btnYesAll_Click
 
 		private void btnNoAll_Click(object sender, System.EventArgs e) {
             result = MsgBoxButtons.NoAll;
             buttonClicked = true;
-            Hide();
+            Close();
         } //method btnNoAll_Click
 
 		private void FrmMsgBox_Closing(object sender, System.ComponentModel.CancelEventArgs e) {

@@ -83,7 +83,8 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          string text = answers.Count == 0 ? null : answers.Dequeue();
          // Mono's message box draws its text, which it keeps in a field.
          FieldInfo message = dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-         Shown.Add((text == null ? "Unexpected: " : "") + dialog.Text + "|" + message?.GetValue(dialog) + string.Join("|", Controls(dialog).Select(c => c.Text)));
+         Shown.Add((text == null ? "Unexpected: " : "") + dialog.Text + "|" + message?.GetValue(dialog)
+            + string.Join("|", Controls(dialog).Select(c => c.Text + (c is Button && !c.Enabled ? " (off)" : ""))));
          Button button = Controls(dialog).OfType<Button>().FirstOrDefault(b => b.Text == text);
          // Pressed after the tick, which a dialog that the press opens would hold up.
          pending = true;
@@ -613,9 +614,10 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
             method == "FrmMain_FormClosing" ? new object[] { frmMain, new FormClosingEventArgs(CloseReason.UserClosing, false) } : null);
       }
 
-      /// <summary>The session's status filter, history date choice and editor window state.</summary>
-      private static void SetSession(FrmMain frmMain, string filter, string dateItem, FormWindowState editor)
+      /// <summary>The session's theme, status filter, history date choice and editor window state.</summary>
+      private static void SetSession(FrmMain frmMain, string theme, string filter, string dateItem, FormWindowState editor)
       {
+         frmMain.cbThemes.SelectedIndex = frmMain.cbThemes.FindStringExact(theme);
          frmMain.cntlStatus.TxtFilter.Text = filter;
          Field<ToolStripItem>(frmMain.cntlHistory, dateItem).PerformClick();
          FrmOperation.editorWindowState = editor;
@@ -627,22 +629,102 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          FrmMain frmMain = Open();
          try
          {
-            SetSession(frmMain, "ViewsExitFilter", "mnuSelectExact", FormWindowState.Maximized);
+            SetSession(frmMain, "Office Dark", "ViewsExitFilter", "mnuSelectExact", FormWindowState.Maximized);
             Run(frmMain, "FrmMain_FormClosing");
-            SetSession(frmMain, "", "mnuSelectStartsWith", FormWindowState.Normal);
+            SetSession(frmMain, "Default", "", "mnuSelectStartsWith", FormWindowState.Normal);
 
             Run(frmMain, "LoadSettings");
             Run(frmMain, "RestoreState");
 
+            Assert.Equal("Office2013Dark", Telerik.WinControls.ThemeResolutionService.ApplicationThemeName);
             Assert.Equal("ViewsExitFilter", frmMain.cntlStatus.TxtFilter.Text);
             Assert.True(frmMain.cntlHistory.mnuExact.Checked && !frmMain.cntlHistory.mnuStartWith.Checked);
             Assert.Equal(FormWindowState.Maximized, FrmOperation.editorWindowState);
          }
          finally
          {
-            SetSession(frmMain, "", "mnuSelectStartsWith", FormWindowState.Normal);
+            SetSession(frmMain, "Default", "", "mnuSelectStartsWith", FormWindowState.Normal);
             Run(frmMain, "FrmMain_FormClosing");
          }
+      }
+   
+      [Fact]
+      public void AboutShowsTheProductAndItsVersion()
+      {
+         FrmMain frmMain = Open();
+
+         Answer("OK");
+         Press(frmMain.mnuAbout);
+
+         Assert.Contains("|Version " + Application.ProductVersion + "|", Shown.Last());
+         Assert.StartsWith("About " + Application.ProductName, Shown.Last());
+      }
+
+      [Fact]
+      public void TreeButtonHidesAndShowsTheTree()
+      {
+         FrmMain frmMain = Open();
+         WhileShown(frmMain, delegate
+         {
+            Press(frmMain.rtbnTreeViewHide);
+            Assert.False(frmMain.tvMain.Visible);
+            Press(frmMain.rtbnTreeViewHide);
+            Assert.True(frmMain.tvMain.Visible);
+         });
+      }
+
+      [Fact]
+      public void ReconnectAfterAPromptOpensTheLogonWhoseLicenceCheckHoldsAndClosingItClosesTheWindow()
+      {
+         FrmMain frmMain = Open();
+         Execute("ViewsReconnectOp");
+         TestMainWindow.Select<StatusNode>();
+         SelectRow(frmMain.cntlStatus.LvStatus, "Object Name", "ViewsReconnectOp");
+         bool closing = false;
+         // The shared window stays open for the other tests.
+         FormClosingEventHandler keepOpen = delegate(object sender, FormClosingEventArgs e) { closing = true; e.Cancel = true; };
+         frmMain.FormClosing += keepOpen;
+         try
+         {
+            // The logon is closed by its close box: its Cancel button ends the process when confirmed.
+            Answer("Yes", "Close");
+            WhileShown(frmMain, delegate
+            {
+               Click(frmMain.cmSv, "Hold");
+               Press(frmMain.mnuConnect);
+            });
+
+            Assert.Equal(StatusCodeValue.Hold, StatusRow("ViewsReconnectOp").StatusCode);
+            Assert.Contains("|Connect (off)|", Shown.Last());
+            Assert.True(closing);
+         }
+         finally
+         {
+            frmMain.FormClosing -= keepOpen;
+         }
+      }
+
+      [Fact]
+      public void PageTabsFillTheirListsOnlyOnceTheWindowIsLoaded()
+      {
+         FrmMain frmMain = Open();
+         Execute("ViewsPageOp");
+         TestMainWindow.Select<AlertNode>();
+         frmMain.cntlStatus.LvStatus.Items.Clear();
+         frmMain.formLoaded = false;
+         try
+         {
+            ShowPage(frmMain.tbStatus);
+            Assert.Empty(frmMain.cntlStatus.LvStatus.Items);
+         }
+         finally
+         {
+            frmMain.formLoaded = true;
+         }
+
+         ShowPage(frmMain.tbStatus);
+
+         Assert.Contains(frmMain.cntlStatus.LvStatus.Items, i => (string)i["Object Name"] == "ViewsPageOp");
       }
    }
 }
