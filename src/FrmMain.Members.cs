@@ -243,6 +243,9 @@ namespace AlneNo.SmartBatch.SbAdmin
                 return;
             }
             INode node = (INode)e.Node.Tag;
+            // The list and the status pages take the place of the overview (the root node's click
+            // shows it again).
+            SetBrowserView(false);
             TurnOffToolBarButtons();
             node.FillList(node.AppName);
             node.UpdateToolBar();

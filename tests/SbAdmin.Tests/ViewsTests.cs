@@ -726,5 +726,21 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
 
          Assert.Contains(frmMain.cntlStatus.LvStatus.Items, i => (string)i["Object Name"] == "ViewsPageOp");
       }
+   
+      [Fact]
+      public void ChoosingANodeLeavesTheOverviewForTheListAndTheStatusPages()
+      {
+         FrmMain frmMain = Open();
+         WhileShown(frmMain, delegate
+         {
+            Press(frmMain.rbOverview);
+            Assert.False(frmMain.knMain.Visible);
+
+            TestMainWindow.Select<StatusNode>();
+            typeof(FrmMain).GetMethod("tvMain_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frmMain, new object[] { frmMain.tvMain, System.EventArgs.Empty });
+
+            Assert.True(frmMain.knMain.Visible && frmMain.lvMain.Visible);
+         });
+      }
    }
 }
