@@ -235,6 +235,43 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       }
 
       [Fact]
+      public void StatusDetailShowsTheRowsDetail()
+      {
+         FrmMain frmMain = Open();
+         Execute("ViewsStatusDetail");
+         TestMainWindow.Select<StatusNode>();
+         SelectRow(frmMain.cntlStatus.LvStatus, "Object Name", "ViewsStatusDetail");
+
+         Answer("Close");
+         DoubleClick(frmMain.cntlStatus.LvStatus);
+
+         Assert.StartsWith("Status Detail|", Shown.Last());
+         Assert.Contains("|ViewsStatusDetail|", Shown.Last());
+         Assert.Contains("|" + StatusRow("ViewsStatusDetail").StatusDetail, Shown.Last());
+      }
+
+      [Fact]
+      public void StatusListRefreshesItselfWhileShown()
+      {
+         FrmMain frmMain = Open();
+         WhileShown(frmMain, delegate
+         {
+            TestMainWindow.Select<StatusNode>();
+            typeof(FrmMain).GetMethod("tvMain_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frmMain, new object[] { frmMain.tvMain, System.EventArgs.Empty });
+            ShowPage(frmMain.tbStatus);
+            Execute("ViewsStatusRefresh");
+
+            for (int i = 0; i < 100 && !frmMain.cntlStatus.LvStatus.Items.Any(r => (string)r["Object Name"] == "ViewsStatusRefresh"); i++)
+            {
+               Application.DoEvents();
+               System.Threading.Thread.Sleep(100);
+            }
+
+            Assert.Contains(frmMain.cntlStatus.LvStatus.Items, r => (string)r["Object Name"] == "ViewsStatusRefresh");
+         });
+      }
+
+      [Fact]
       public void StatusRemoveTakesTheRowOffTheList()
       {
          FrmMain frmMain = Open();
