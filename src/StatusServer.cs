@@ -285,7 +285,7 @@ namespace AlneNo.SmartBatch.SbAdmin
       FrmMain.MyFrmMain.statusServerNode.GetHdrComputerNameSize = 
         Convert.ToInt32(this.lv.Columns[0].Width);
       FrmMain.MyFrmMain.statusServerNode.GetHdrPingSize = 
-        Convert.ToInt32(this.lv.Columns[2].Width);
+        Convert.ToInt32(this.lv.Columns[1].Width);
       FrmMain.MyFrmMain.statusServerNode.GetHdrStatusPingSize = 
         Convert.ToInt32(this.lv.Columns[2].Width);
     }

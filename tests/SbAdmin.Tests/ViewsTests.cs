@@ -664,10 +664,17 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       public void ExitSavesTheSessionAndTheNextStartRestoresIt()
       {
          FrmMain frmMain = Open();
+         TestMainWindow.Select<StatusNode>();
+         ShowPage(frmMain.tbRemoteAgent);
+         // Exit keeps the widths of the shown page's columns.
+         frmMain.statusServer.lv.Columns[1].Width = 123;
+         // The shared window stays open for the other tests.
+         FormClosingEventHandler keepOpen = delegate(object sender, FormClosingEventArgs e) { e.Cancel = true; };
+         frmMain.FormClosing += keepOpen;
          try
          {
             SetSession(frmMain, "Office Dark", "ViewsExitFilter", "mnuSelectExact", FormWindowState.Maximized);
-            Run(frmMain, "FrmMain_FormClosing");
+            WhileShown(frmMain, () => Press(frmMain.rtbnExit));
             SetSession(frmMain, "Default", "", "mnuSelectStartsWith", FormWindowState.Normal);
 
             Run(frmMain, "LoadSettings");
@@ -677,14 +684,16 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
             Assert.Equal("ViewsExitFilter", frmMain.cntlStatus.TxtFilter.Text);
             Assert.True(frmMain.cntlHistory.mnuExact.Checked && !frmMain.cntlHistory.mnuStartWith.Checked);
             Assert.Equal(FormWindowState.Maximized, FrmOperation.editorWindowState);
+            Assert.Equal(123, frmMain.statusServerNode.GetHdrPingSize);
          }
          finally
          {
             SetSession(frmMain, "Default", "", "mnuSelectStartsWith", FormWindowState.Normal);
             Run(frmMain, "FrmMain_FormClosing");
+            frmMain.FormClosing -= keepOpen;
          }
       }
-   
+
       [Fact]
       public void AboutShowsTheProductAndItsVersion()
       {
