@@ -667,6 +667,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          TestMainWindow.Select<StatusNode>();
          ShowPage(frmMain.tbRemoteAgent);
          // Exit keeps the widths of the shown page's columns.
+         int pingWidth = frmMain.statusServerNode.GetHdrPingSize;
          frmMain.statusServer.lv.Columns[1].Width = 123;
          // The shared window stays open for the other tests.
          FormClosingEventHandler keepOpen = delegate(object sender, FormClosingEventArgs e) { e.Cancel = true; };
@@ -689,6 +690,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          finally
          {
             SetSession(frmMain, "Default", "", "mnuSelectStartsWith", FormWindowState.Normal);
+            frmMain.statusServerNode.GetHdrPingSize = pingWidth;
             Run(frmMain, "FrmMain_FormClosing");
             frmMain.FormClosing -= keepOpen;
          }
