@@ -15,8 +15,21 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
    /// The main window's views (status, history, chart, processes, remote agents, dashboard,
    /// reports) and its commands, driven from the window as a user does.
    /// </summary>
-   public class ViewsTests
+   public class ViewsTests : System.IDisposable
    {
+      private readonly int unexpected = Unexpected().Count();
+
+      private static IEnumerable<string> Unexpected()
+      {
+         return Shown.Where(s => s.StartsWith("Unexpected: "));
+      }
+
+      /// <summary>A dialog that no step of the test waited for (an error shown) fails the test.</summary>
+      public void Dispose()
+      {
+         Assert.Empty(Unexpected().Skip(unexpected));
+      }
+
       /// <summary>The main window, with dialogs that a fault opens closed in time.</summary>
       private static FrmMain Open()
       {
@@ -480,6 +493,10 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          if (dataType == null)
          {
             Execute(name);
+            // The report is of the history list last shown.
+            TestMainWindow.Select<StatusNode>();
+            ShowPage(frmMain.tbHistory);
+            Field<ToolStripItem>(frmMain.cntlHistory, "mnuListOperations").PerformClick();
             // As Delete Selected leaves it: the next history call makes the proxy anew.
             HistoryNode.history = null;
          }
