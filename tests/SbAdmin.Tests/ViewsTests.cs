@@ -332,8 +332,9 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          FrmMain frmMain = Open();
          Execute("ViewsHistoryOp");
          TestMainWindow.Select<StatusNode>();
+         frmMain.knMain.SelectedPage = frmMain.tbStatus;
 
-         ShowPage(frmMain.tbHistory);
+         Press(frmMain.rtbnHistory);
 
          Assert.Contains(frmMain.cntlHistory.LvHistory.Items,
             i => (string)i["Operation"] == "ViewsHistoryOp" && (string)i["Event"] == "Started");
