@@ -7,6 +7,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
    using System.Windows.Forms;
    using AlneNo.SmartBatch.Data;
    using AlneNo.SmartBatch.Facade;
+   using Telerik.Charting;
    using Telerik.WinControls.UI;
    using Xunit;
 
@@ -14,8 +15,21 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
    /// The main window's views (status, history, chart, processes, remote agents, dashboard,
    /// reports) and its commands, driven from the window as a user does.
    /// </summary>
-   public class ViewsTests
+   public class ViewsTests : System.IDisposable
    {
+      private readonly int unexpected = Unexpected().Count();
+
+      private static IEnumerable<string> Unexpected()
+      {
+         return Shown.Where(s => s.StartsWith("Unexpected: "));
+      }
+
+      /// <summary>A dialog that no step of the test waited for (an error shown) fails the test.</summary>
+      public void Dispose()
+      {
+         Assert.Empty(Unexpected().Skip(unexpected));
+      }
+
       /// <summary>The main window, with dialogs that a fault opens closed in time.</summary>
       private static FrmMain Open()
       {
@@ -82,7 +96,8 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          string text = answers.Count == 0 ? null : answers.Dequeue();
          // Mono's message box draws its text, which it keeps in a field.
          FieldInfo message = dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-         Shown.Add((text == null ? "Unexpected: " : "") + dialog.Text + "|" + message?.GetValue(dialog) + string.Join("|", Controls(dialog).Select(c => c.Text)));
+         Shown.Add((text == null ? "Unexpected: " : "") + dialog.Text + "|" + message?.GetValue(dialog)
+            + string.Join("|", Controls(dialog).Select(c => c.Text + (c is Button && !c.Enabled ? " (off)" : ""))));
          Button button = Controls(dialog).OfType<Button>().FirstOrDefault(b => b.Text == text);
          // Pressed after the tick, which a dialog that the press opens would hold up.
          pending = true;
@@ -133,15 +148,44 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          RemoteRequest rr = RemoteRequest.Instance();
          if (type == "Step")
          {
-            ((ISteps)rr.GetFacadeObject(FacadeUrl.Steps.ToString())).Execute(new StepData { AppName = "Default", Name = name }, false);
+            ISteps steps = (ISteps)rr.GetFacadeObject(FacadeUrl.Steps.ToString());
+            if (steps.Item("Default", name) == null)
+            {
+               steps.Add(new StepData { AppName = "Default", Name = name });
+            }
+            steps.Execute(new StepData { AppName = "Default", Name = name }, false);
          }
          else if (type == "Job")
          {
-            ((IJobs)rr.GetFacadeObject(FacadeUrl.Jobs.ToString())).Execute(new JobData { AppName = "Default", Name = name }, false);
+            IJobs jobs = (IJobs)rr.GetFacadeObject(FacadeUrl.Jobs.ToString());
+            if (jobs.Item("Default", name) == null)
+            {
+               jobs.Add(new JobData { AppName = "Default", Name = name });
+            }
+            jobs.Execute(new JobData { AppName = "Default", Name = name }, false);
          }
          else
          {
             Execute(name);
+         }
+      }
+
+      /// <summary>
+      /// Runs the action with the main window shown, as the dashboard needs (its Load, which
+      /// opens the logon, left out).
+      /// </summary>
+      private static void WhileShown(FrmMain frmMain, System.Action action)
+      {
+         frmMain.Load -= (System.EventHandler)System.Delegate.CreateDelegate(typeof(System.EventHandler), frmMain, "FrmMain_Load");
+         frmMain.Show();
+         Application.DoEvents();
+         try
+         {
+            action();
+         }
+         finally
+         {
+            frmMain.Hide();
          }
       }
 
@@ -204,6 +248,43 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       }
 
       [Fact]
+      public void StatusDetailShowsTheRowsDetail()
+      {
+         FrmMain frmMain = Open();
+         Execute("ViewsStatusDetail");
+         TestMainWindow.Select<StatusNode>();
+         SelectRow(frmMain.cntlStatus.LvStatus, "Object Name", "ViewsStatusDetail");
+
+         Answer("Close");
+         DoubleClick(frmMain.cntlStatus.LvStatus);
+
+         Assert.StartsWith("Status Detail|", Shown.Last());
+         Assert.Contains("|ViewsStatusDetail|", Shown.Last());
+         Assert.Contains("|" + StatusRow("ViewsStatusDetail").StatusDetail, Shown.Last());
+      }
+
+      [Fact]
+      public void StatusListRefreshesItselfWhileShown()
+      {
+         FrmMain frmMain = Open();
+         WhileShown(frmMain, delegate
+         {
+            TestMainWindow.Select<StatusNode>();
+            typeof(FrmMain).GetMethod("tvMain_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frmMain, new object[] { frmMain.tvMain, System.EventArgs.Empty });
+            ShowPage(frmMain.tbStatus);
+            Execute("ViewsStatusRefresh");
+
+            for (int i = 0; i < 100 && !frmMain.cntlStatus.LvStatus.Items.Any(r => (string)r["Object Name"] == "ViewsStatusRefresh"); i++)
+            {
+               Application.DoEvents();
+               System.Threading.Thread.Sleep(100);
+            }
+
+            Assert.Contains(frmMain.cntlStatus.LvStatus.Items, r => (string)r["Object Name"] == "ViewsStatusRefresh");
+         });
+      }
+
+      [Fact]
       public void StatusRemoveTakesTheRowOffTheList()
       {
          FrmMain frmMain = Open();
@@ -251,8 +332,9 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          FrmMain frmMain = Open();
          Execute("ViewsHistoryOp");
          TestMainWindow.Select<StatusNode>();
+         frmMain.knMain.SelectedPage = frmMain.tbStatus;
 
-         ShowPage(frmMain.tbHistory);
+         Press(frmMain.rtbnHistory);
 
          Assert.Contains(frmMain.cntlHistory.LvHistory.Items,
             i => (string)i["Operation"] == "ViewsHistoryOp" && (string)i["Event"] == "Started");
@@ -412,6 +494,10 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          if (dataType == null)
          {
             Execute(name);
+            // The report is of the history list last shown.
+            TestMainWindow.Select<StatusNode>();
+            ShowPage(frmMain.tbHistory);
+            Field<ToolStripItem>(frmMain.cntlHistory, "mnuListOperations").PerformClick();
             // As Delete Selected leaves it: the next history call makes the proxy anew.
             HistoryNode.history = null;
          }
@@ -479,6 +565,248 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          {
             frmMain.statusServer.mnuCheckPing.Checked = true;
          }
+      }
+   
+      [Theory]
+      [InlineData("rbOperations", "Operation", 20, "mnuNoneA", 1)]
+      [InlineData("rbSteps", "Step", 21, "tbOne", 1)]
+      [InlineData("rbJobs", "Job", 22, "mnuExactA", 0)]
+      public void HistoryChartChartsTheRunTimesOfTheObject(string objects, string type, int completed, string dateItem, int pickedDay)
+      {
+         FrmMain frmMain = Open();
+         string name = "ViewsChart" + type;
+         Run(type, name);
+         lock (AlneNo.SmartBatch.Facade.Store.Sync)
+         {
+            System.DateTime started = AlneNo.SmartBatch.Facade.Store.History.Last(e => e.Data.ObjectName == name).Data.EntryDate;
+            AlneNo.SmartBatch.Facade.Store.Log("Default", type, name, null, null, completed, "Completed", "views");
+            AlneNo.SmartBatch.Facade.Store.History.Last().Data.EntryDate = started.AddSeconds(90);
+         }
+         TestMainWindow.Select<StatusNode>();
+         ShowPage(frmMain.tbHistoryChart);
+         HistoryChartControl chart = frmMain.cntlHistoryChart;
+         HistoryChartControl.frmChartOptions.cbSymbols.SelectedIndex = HistoryChartControl.frmChartOptions.cbSymbols.FindStringExact("Diamond");
+
+         Field<RadRadioButton>(chart, "rbSeconds").IsChecked = true;
+         chart.dtpStartDate.Value = System.DateTime.Today.AddDays(pickedDay);
+         Field<ToolStripItem>(chart, dateItem).PerformClick();
+         Field<RadRadioButton>(chart, objects).IsChecked = false;
+         Field<RadRadioButton>(chart, objects).IsChecked = true;
+         RadListControl names = Field<RadListControl>(chart, "lbObjects");
+         names.SelectedIndex = names.FindStringExact(name);
+         Field<ToolStripItem>(chart, "tbChart").PerformClick();
+
+         ZedGraph.CurveItem curve = Field<ZedGraph.ZedGraphControl>(chart, "zgChart").GraphPane.CurveList.Last();
+         Assert.Equal(1, curve.NPts);
+         Assert.Equal(90, curve[0].Y, 3);
+         Assert.Equal(ZedGraph.SymbolType.Diamond, ((ZedGraph.LineItem)curve).Symbol.Type);
+      }
+
+      [Fact]
+      public void ChartOptionsResetGoesBackToTheDefaults()
+      {
+         FrmMain frmMain = Open();
+         FrmChartOptions options = HistoryChartControl.frmChartOptions;
+         options.btnColorX.BackColor = System.Drawing.Color.Red;
+         options.cbSymbols.SelectedIndex = options.cbSymbols.FindStringExact("Diamond");
+
+         Answer("Reset", "OK");
+         Field<ToolStripItem>(frmMain.cntlHistoryChart, "tbOptions").PerformClick();
+
+         Assert.Equal(System.Drawing.Color.Blue, options.btnColorX.BackColor);
+         Assert.Equal(HistoryChartControl.DefaultSymbolIndex, options.cbSymbols.SelectedIndex);
+      }
+   
+      [Fact]
+      public void DashboardChartsTheServersCountsInTheChosenPalette()
+      {
+         FrmMain frmMain = Open();
+         Execute("ViewsDashboardOp");
+         WhileShown(frmMain, delegate
+         {
+            Press(frmMain.rbDashBoard);
+            RadListControl palettes = Field<RadListControl>(frmMain.dashBoardControl, "radListPalettes");
+            palettes.SelectedIndex = palettes.FindStringExact("Forest");
+
+            RadChartView objects = Field<RadChartView>(frmMain.dashBoardControl, "radCVObjectCount");
+            CategoricalDataPoint operations = (CategoricalDataPoint)objects.Series[0].DataPoints[0];
+            Assert.Equal("Operations", operations.Category);
+            Assert.Equal(AlneNo.SmartBatch.Facade.Store.Table(typeof(OperationData)).Count, operations.Value);
+            Assert.Equal(KnownPalette.Forest.GlobalEntries[0].Fill, objects.Series[0].Children[0].BackColor);
+            RadChartView status = Field<RadChartView>(frmMain.dashBoardControl, "radCVStatus");
+            Assert.Equal(Status.Items("Default").Count, ((CategoricalDataPoint)status.Series[0].DataPoints[0]).Value
+               + ((CategoricalDataPoint)status.Series[0].DataPoints[1]).Value + ((CategoricalDataPoint)status.Series[0].DataPoints[2]).Value);
+         });
+      }
+   
+      [Fact]
+      public void RibbonNewPropertiesRefreshAndDeleteActOnTheSelectedNode()
+      {
+         FrmMain frmMain = Open();
+         IFacade alerts = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Alerts.ToString());
+         TestMainWindow.Select<AlertNode>();
+         alerts.Add(new AlertData { AppName = "Default", Name = "ViewsRibbonAlerts", Description = "Views", AlertOperators = new SortedList() });
+
+         Press(frmMain.rtbnRefresh);
+         frmMain.lvMain.SelectedItem = frmMain.lvMain.Items.First(i => i.Text == "ViewsRibbonAlerts");
+         Answer("Done");
+         Press(frmMain.rtbnProperties);
+         Assert.StartsWith("Alert List Properties", Shown.Last());
+         Assert.Contains("|ViewsRibbonAlerts", Shown.Last());
+         Answer("Done");
+         Press(frmMain.rtbnAdd);
+         Assert.StartsWith("New Alert List", Shown.Last());
+         Answer("Yes");
+         Press(frmMain.rtbnDelete);
+
+         Assert.Null(alerts.Item("Default", "ViewsRibbonAlerts"));
+         Assert.DoesNotContain(frmMain.lvMain.Items, i => i.Text == "ViewsRibbonAlerts");
+      }
+   
+      private static void Run(FrmMain frmMain, string method)
+      {
+         typeof(FrmMain).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frmMain,
+            method == "FrmMain_FormClosing" ? new object[] { frmMain, new FormClosingEventArgs(CloseReason.UserClosing, false) } : null);
+      }
+
+      /// <summary>The session's theme, status filter, history date choice and editor window state.</summary>
+      private static void SetSession(FrmMain frmMain, string theme, string filter, string dateItem, FormWindowState editor)
+      {
+         frmMain.cbThemes.SelectedIndex = frmMain.cbThemes.FindStringExact(theme);
+         frmMain.cntlStatus.TxtFilter.Text = filter;
+         Field<ToolStripItem>(frmMain.cntlHistory, dateItem).PerformClick();
+         FrmOperation.editorWindowState = editor;
+      }
+
+      [Fact]
+      public void ExitSavesTheSessionAndTheNextStartRestoresIt()
+      {
+         FrmMain frmMain = Open();
+         TestMainWindow.Select<StatusNode>();
+         ShowPage(frmMain.tbRemoteAgent);
+         // Exit keeps the widths of the shown page's columns.
+         int pingWidth = frmMain.statusServerNode.GetHdrPingSize;
+         frmMain.statusServer.lv.Columns[1].Width = 123;
+         // The shared window stays open for the other tests.
+         FormClosingEventHandler keepOpen = delegate(object sender, FormClosingEventArgs e) { e.Cancel = true; };
+         frmMain.FormClosing += keepOpen;
+         try
+         {
+            SetSession(frmMain, "Office Dark", "ViewsExitFilter", "mnuSelectExact", FormWindowState.Maximized);
+            WhileShown(frmMain, () => Press(frmMain.rtbnExit));
+            SetSession(frmMain, "Default", "", "mnuSelectStartsWith", FormWindowState.Normal);
+
+            Run(frmMain, "LoadSettings");
+            Run(frmMain, "RestoreState");
+
+            Assert.Equal("Office2013Dark", Telerik.WinControls.ThemeResolutionService.ApplicationThemeName);
+            Assert.Equal("ViewsExitFilter", frmMain.cntlStatus.TxtFilter.Text);
+            Assert.True(frmMain.cntlHistory.mnuExact.Checked && !frmMain.cntlHistory.mnuStartWith.Checked);
+            Assert.Equal(FormWindowState.Maximized, FrmOperation.editorWindowState);
+            Assert.Equal(123, frmMain.statusServerNode.GetHdrPingSize);
+         }
+         finally
+         {
+            SetSession(frmMain, "Default", "", "mnuSelectStartsWith", FormWindowState.Normal);
+            frmMain.statusServerNode.GetHdrPingSize = pingWidth;
+            Run(frmMain, "FrmMain_FormClosing");
+            frmMain.FormClosing -= keepOpen;
+         }
+      }
+
+      [Fact]
+      public void AboutShowsTheProductAndItsVersion()
+      {
+         FrmMain frmMain = Open();
+
+         Answer("OK");
+         Press(frmMain.mnuAbout);
+
+         Assert.Contains("|Version " + Application.ProductVersion + "|", Shown.Last());
+         Assert.StartsWith("About " + Application.ProductName, Shown.Last());
+      }
+
+      [Fact]
+      public void TreeButtonHidesAndShowsTheTree()
+      {
+         FrmMain frmMain = Open();
+         WhileShown(frmMain, delegate
+         {
+            Press(frmMain.rtbnTreeViewHide);
+            Assert.False(frmMain.tvMain.Visible);
+            Press(frmMain.rtbnTreeViewHide);
+            Assert.True(frmMain.tvMain.Visible);
+         });
+      }
+
+      [Fact]
+      public void ReconnectAfterAPromptOpensTheLogonWhoseLicenceCheckHoldsAndClosingItClosesTheWindow()
+      {
+         FrmMain frmMain = Open();
+         Execute("ViewsReconnectOp");
+         TestMainWindow.Select<StatusNode>();
+         SelectRow(frmMain.cntlStatus.LvStatus, "Object Name", "ViewsReconnectOp");
+         bool closing = false;
+         // The shared window stays open for the other tests.
+         FormClosingEventHandler keepOpen = delegate(object sender, FormClosingEventArgs e) { closing = true; e.Cancel = true; };
+         frmMain.FormClosing += keepOpen;
+         try
+         {
+            // The logon is closed by its close box: its Cancel button ends the process when confirmed.
+            Answer("Yes", "Close");
+            WhileShown(frmMain, delegate
+            {
+               Click(frmMain.cmSv, "Hold");
+               Press(frmMain.mnuConnect);
+            });
+
+            Assert.Equal(StatusCodeValue.Hold, StatusRow("ViewsReconnectOp").StatusCode);
+            Assert.Contains("|Connect (off)|", Shown.Last());
+            Assert.True(closing);
+         }
+         finally
+         {
+            frmMain.FormClosing -= keepOpen;
+         }
+      }
+
+      [Fact]
+      public void PageTabsFillTheirListsOnlyOnceTheWindowIsLoaded()
+      {
+         FrmMain frmMain = Open();
+         Execute("ViewsPageOp");
+         TestMainWindow.Select<AlertNode>();
+         frmMain.cntlStatus.LvStatus.Items.Clear();
+         frmMain.formLoaded = false;
+         try
+         {
+            ShowPage(frmMain.tbStatus);
+            Assert.Empty(frmMain.cntlStatus.LvStatus.Items);
+         }
+         finally
+         {
+            frmMain.formLoaded = true;
+         }
+
+         ShowPage(frmMain.tbStatus);
+
+         Assert.Contains(frmMain.cntlStatus.LvStatus.Items, i => (string)i["Object Name"] == "ViewsPageOp");
+      }
+   
+      [Fact]
+      public void ChoosingANodeLeavesTheOverviewForTheListAndTheStatusPages()
+      {
+         FrmMain frmMain = Open();
+         WhileShown(frmMain, delegate
+         {
+            Press(frmMain.rbOverview);
+            Assert.False(frmMain.knMain.Visible);
+
+            TestMainWindow.Select<StatusNode>();
+            typeof(FrmMain).GetMethod("tvMain_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frmMain, new object[] { frmMain.tvMain, System.EventArgs.Empty });
+
+            Assert.True(frmMain.knMain.Visible && frmMain.lvMain.Visible);
+         });
       }
    }
 }
