@@ -162,7 +162,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          Assert.Equal("FrmParameters", Answer("Cancel", () => Press(Get<Control>(frm, "btnNewParam"))).Single());
 
          // An operation of the group shows its command with the group's values put in.
-         OperationData od = new OperationData { AppName = "Default", Name = "OpsPgOper", OperationText = "run OpsPgParm", ParamList = "OpsPg", AttachFileStart = "", AttachFileSuccess = "", AttachFileFailure = "" };
+         OperationData od = new OperationData { AppName = "Default", Name = "OpsPgOper", ComputerGroup = "", OperationText = "run OpsPgParm", ParamList = "OpsPg", AttachFileStart = "", AttachFileSuccess = "", AttachFileFailure = "" };
          FrmPreviewOperation preview = new FrmPreviewOperation(new FrmOperation(od, Main.ilToolBar), od);
          Assert.Equal("run VALUE", Get<Control>(preview, "txtCommand").Text);
 
@@ -201,7 +201,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       public void RolesShowTheirUsersAndEndUsersGetObjectAndFileAccess()
       {
          Store.Table(typeof(UserRoleData))["OpsUser"] = new UserRoleData { RoleName = "End User", DomainName = "OPS", UserName = "opsuser" };
-         Facade(FacadeUrl.Operations).Add(new OperationData { AppName = "Default", Name = "OpsOaOper" });
+         Facade(FacadeUrl.Operations).Add(new OperationData { AppName = "Default", Name = "OpsOaOper", ComputerGroup = "" });
          TestMainWindow.Select<ParameterNode>();
          TreeNode security = Main.securityNode.node;
          Main.tvMain.SelectedNode = security;
