@@ -239,12 +239,12 @@ namespace AlneNo.SmartBatch.SbAdmin
         }
 
         /// <summary>
-        /// Hide rather than Close keeps the form and its button colours alive so they can still be
-        /// read.
+        /// Closing a form shown with ShowDialog only hides it, so the form and its button colours
+        /// stay alive to be read (Hide would leave the owner disabled under Mono).
         /// </summary>
         private void btnOk_Click(System.Object sender, System.EventArgs e)
         {
-            Hide();
+            Close();
         }
 
 
@@ -253,7 +253,7 @@ namespace AlneNo.SmartBatch.SbAdmin
         /// </summary>
         private void btnCancel_Click(System.Object sender, System.EventArgs e)
         {
-            Hide();
+            Close();
         }
         /// <summary>
         /// Restores the default colours held in the fields above. The designer gives every button

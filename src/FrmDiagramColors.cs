@@ -245,12 +245,12 @@ namespace AlneNo.SmartBatch.SbAdmin
         }
 
         /// <summary>
-        /// Hide rather than Close keeps the form and its button colours alive so they can still be
-        /// read.
+        /// Closing a form shown with ShowDialog only hides it, so the form and its button colours
+        /// stay alive to be read (Hide would leave the owner disabled under Mono).
         /// </summary>
         private void btnOk_Click(System.Object sender, System.EventArgs e)
         {
-            Hide();
+            Close();
         }
 
         private void btnCancel_Click(System.Object sender, System.EventArgs e)
@@ -259,7 +259,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             {
                 ColorButtons[i].BackColor = shownColors[i];
             }
-            Hide();
+            Close();
         }
 
         /// <summary>
