@@ -21,11 +21,11 @@ namespace  AlneNo.SmartBatch.SbAdmin
     /// <summary>
     /// Format arguments: {0} source, {1} catalog, {2} timeout.
     /// </summary>
-    private const string oledbConnectTrusted = "Provider=SQLOLEDB;source{0};initial catalog={1};Connect Timout={2};Integrated Security=SSPI;";
+    internal const string oledbConnectTrusted = "Provider=SQLOLEDB;data source={0};initial catalog={1};Connect Timeout={2};Integrated Security=SSPI;";
     /// <summary>
     /// Format arguments: {0} user, {1} password, {2} catalog, {3} data source, {4} timeout.
     /// </summary>
-    private const string oledbConnectStandard = "Provider=SQLOLEDB;user id={0};password={1};initial catalog={2};data source={3};Connect Timeout={4};";
+    internal const string oledbConnectStandard = "Provider=SQLOLEDB;user id={0};password={1};initial catalog={2};data source={3};Connect Timeout={4};";
     protected static string applicationName = string.Empty;
     protected static string sql = string.Empty;
     protected static bool trusted = false;

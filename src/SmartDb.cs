@@ -170,6 +170,14 @@ namespace AlneNo.SmartBatch.SbAdmin
          // Convert.ToBoolean accepts only "true" or "false", in any case. Any other text throws
          // FormatException, which DoProcess logs before returning FailureExit.
          Database.Trusted               = Convert.ToBoolean(this.GetParam("trusted=",args,"false"));      
+
+         // The connect string comes from the template that Trusted picks; a database error
+         // reaches DoProcess's catch.
+         String connect = Database.Trusted
+            ? String.Format(Database.oledbConnectTrusted, Database.Source, Database.SqlDatabase, Database.ConnectionTimeout)
+            : String.Format(Database.oledbConnectStandard, Database.User, Database.Password, Database.SqlDatabase, Database.Source, Database.ConnectionTimeout);
+         Int32 rows = Database.ExecuteNonQuery(Database.Sql, connect);
+         MyTrace.WriteLineInfo("Completed successfully. Rows affected: " + rows.ToString());
          return SuccessExit;
       }
       #region Run

@@ -23,12 +23,16 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       }
 
       [Fact]
-      public void RunWithServerDatabaseAndSqlSucceedsAndLogs()
+      public void RunWithServerDatabaseAndSqlReachesTheDatabaseAndLogsItsError()
       {
+         // Mono has no OLE DB provider and there is no SQL Server here: the database call fails.
          File.Delete(log);
          string output;
-         Assert.Equal(0, Run("Server=dbhost Database=batch \"sql=select 1\"", out output));
-         Assert.Contains("started.", File.ReadAllText(log));
+         Assert.Equal(1, Run("Server=localhost Database=SbDb \"Sql=update T set x=1\"", out output));
+         string text = File.ReadAllText(log);
+         Assert.Contains("started.", text);
+         Assert.Contains("Completed in error.", text);
+         Assert.Contains("Database.ExecuteNonQuery", text);
       }
 
       [Fact]
