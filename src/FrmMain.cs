@@ -148,18 +148,16 @@ namespace AlneNo.SmartBatch.SbAdmin {
             // Each settings group has its own try block, so a bad value only stops the group it is
             // in. Within a block, the first failing line skips every assignment after it.
             try {
-                HistoryChartControl.frmChartOptions.btnColorX.BackColor = Color.FromName(cfg.GetConfigValue("AdminConfiguration", "HistoryChartLineColor", Color.Blue.ToString()));
+                HistoryChartControl.frmChartOptions.btnColorX.BackColor = ColorTranslator.FromHtml(cfg.GetConfigValue("AdminConfiguration", "HistoryChartLineColor", Color.Blue.Name));
                 Color clr = HistoryChartControl.frmChartOptions.btnColorX.BackColor;
-                // Color.FromName gives a colour with all channels zero for a name it does not
-                // know. For example, the default text "Color [Blue]" from Color.ToString() is not
-                // a known name. A black result therefore sends the chart options back to their
-                // defaults instead of applying the remaining stored values.
+                // A black line sends the chart options back to their defaults instead of applying
+                // the remaining stored values.
                 if (clr.R == 0 && clr.G == 0 && clr.B == 0) {
                     HistoryChartControl.frmChartOptions.ResetOptions();
                 }
                 else {
-                    HistoryChartControl.frmChartOptions.btnSelectBackColorX.BackColor = System.Drawing.ColorTranslator.FromHtml(cfg.GetConfigValue("AdminConfiguration", "HistoryChartBackColor", Color.GhostWhite.ToString()));
-                    HistoryChartControl.frmChartOptions.btnSelectFillColorX.BackColor = System.Drawing.ColorTranslator.FromHtml(cfg.GetConfigValue("AdminConfiguration", "HistoryChartFillColor", Color.CornflowerBlue.ToString()));
+                    HistoryChartControl.frmChartOptions.btnSelectBackColorX.BackColor = System.Drawing.ColorTranslator.FromHtml(cfg.GetConfigValue("AdminConfiguration", "HistoryChartBackColor", Color.GhostWhite.Name));
+                    HistoryChartControl.frmChartOptions.btnSelectFillColorX.BackColor = System.Drawing.ColorTranslator.FromHtml(cfg.GetConfigValue("AdminConfiguration", "HistoryChartFillColor", Color.CornflowerBlue.Name));
                     HistoryChartControl.ChartControl.gbChart.Height = Convert.ToInt32(cfg.GetConfigValue("AdminConfiguration", "HistoryChartUpperWidth", HistoryChartControl.DefaultTopSize.ToString()));
                     HistoryChartControl.frmChartOptions.cbSymbols.SelectedIndex = Convert.ToInt32(cfg.GetConfigValue("AdminConfiguration", "HistoryChartSymbolIndex", HistoryChartControl.DefaultSymbolIndex.ToString()));
                 }
@@ -169,12 +167,12 @@ namespace AlneNo.SmartBatch.SbAdmin {
             }
 
             try {
-                ScheduleView.frmColors.btnOperationColorX.BackColor = Color.FromName(cfg.GetConfigValue("AdminConfiguration", "SchedResourceAppOperationColor", Color.Aqua.Name));
-                ScheduleView.frmColors.btnStepColorX.BackColor = Color.FromName(cfg.GetConfigValue("AdminConfiguration", "SchedResourceAppStepColor", Color.Blue.Name));
-                ScheduleView.frmColors.btnJobColorX.BackColor = Color.FromName(cfg.GetConfigValue("AdminConfiguration", "SchedResourceAppJobColor", Color.LimeGreen.Name));
-                ScheduleView.frmColors.btnBgOperationColorX.BackColor = Color.FromName(cfg.GetConfigValue("AdminConfiguration", "SchedResourceOperationColor", Color.LightGreen.Name));
-                ScheduleView.frmColors.btnBgStepColorX.BackColor = Color.FromName(cfg.GetConfigValue("AdminConfiguration", "SchedResourceStepColor", Color.LightBlue.Name));
-                ScheduleView.frmColors.btnBgJobColorX.BackColor = Color.FromName(cfg.GetConfigValue("AdminConfiguration", "SchedResourceJobColor", Color.Salmon.Name));
+                ScheduleView.frmColors.btnOperationColorX.BackColor = ColorTranslator.FromHtml(cfg.GetConfigValue("AdminConfiguration", "SchedResourceAppOperationColor", Color.Aqua.Name));
+                ScheduleView.frmColors.btnStepColorX.BackColor = ColorTranslator.FromHtml(cfg.GetConfigValue("AdminConfiguration", "SchedResourceAppStepColor", Color.Blue.Name));
+                ScheduleView.frmColors.btnJobColorX.BackColor = ColorTranslator.FromHtml(cfg.GetConfigValue("AdminConfiguration", "SchedResourceAppJobColor", Color.LimeGreen.Name));
+                ScheduleView.frmColors.btnBgOperationColorX.BackColor = ColorTranslator.FromHtml(cfg.GetConfigValue("AdminConfiguration", "SchedResourceOperationColor", Color.LightGreen.Name));
+                ScheduleView.frmColors.btnBgStepColorX.BackColor = ColorTranslator.FromHtml(cfg.GetConfigValue("AdminConfiguration", "SchedResourceStepColor", Color.LightBlue.Name));
+                ScheduleView.frmColors.btnBgJobColorX.BackColor = ColorTranslator.FromHtml(cfg.GetConfigValue("AdminConfiguration", "SchedResourceJobColor", Color.Salmon.Name));
                 ScheduleView.SchedView.rs.Height = Convert.ToInt32(cfg.GetConfigValue("AdminConfiguration", "SchedResourceHeight", ScheduleView.DefaultTopSize.ToString()));
                 ScheduleView.SchedView.chkOperations.MyCheckBox.Checked = Convert.ToBoolean(cfg.GetConfigValue("AdminConfiguration", "SchedResourceOperationCheck", "true"));
                 ScheduleView.SchedView.chkSteps.MyCheckBox.Checked = Convert.ToBoolean(cfg.GetConfigValue("AdminConfiguration", "SchedResourceStepCheck", "true"));
@@ -193,15 +191,15 @@ namespace AlneNo.SmartBatch.SbAdmin {
             }
 
             try {
-                DiagramViewControl.frmColors.btnBackgroundX.BackColor = Color.FromName(cfg.GetConfigValue("AdminConfiguration", "DVBackgroundColor", Color.RoyalBlue.ToString()));
-                DiagramViewControl.frmColors.btnlHilightIconX.BackColor = Color.FromName(cfg.GetConfigValue("AdminConfiguration", "DVHilightIconColor", Color.LimeGreen.ToString()));
-                DiagramViewControl.frmColors.btnLinkHilightX.BackColor = Color.FromName(cfg.GetConfigValue("AdminConfiguration", "DVLinkHilightColor", Color.Green.ToString()));
-                DiagramViewControl.frmColors.btnErrorLinkX.BackColor = Color.FromName(cfg.GetConfigValue("AdminConfiguration", "DVErrorLinkColor", Color.Red.ToString()));
-                DiagramViewControl.frmColors.btnNormalLinkX.BackColor = Color.FromName(cfg.GetConfigValue("AdminConfiguration", "DVNormalLinkColor", Color.LightGoldenrodYellow.ToString()));
-                DiagramViewControl.frmColors.btnDependsLinkX.BackColor = Color.FromName(cfg.GetConfigValue("AdminConfiguration", "DVDependsLinkColor", Color.Navy.ToString()));
+                DiagramViewControl.frmColors.btnBackgroundX.BackColor = ColorTranslator.FromHtml(cfg.GetConfigValue("AdminConfiguration", "DVBackgroundColor", Color.RoyalBlue.Name));
+                DiagramViewControl.frmColors.btnlHilightIconX.BackColor = ColorTranslator.FromHtml(cfg.GetConfigValue("AdminConfiguration", "DVHilightIconColor", Color.LimeGreen.Name));
+                DiagramViewControl.frmColors.btnLinkHilightX.BackColor = ColorTranslator.FromHtml(cfg.GetConfigValue("AdminConfiguration", "DVLinkHilightColor", Color.Green.Name));
+                DiagramViewControl.frmColors.btnErrorLinkX.BackColor = ColorTranslator.FromHtml(cfg.GetConfigValue("AdminConfiguration", "DVErrorLinkColor", Color.Red.Name));
+                DiagramViewControl.frmColors.btnNormalLinkX.BackColor = ColorTranslator.FromHtml(cfg.GetConfigValue("AdminConfiguration", "DVNormalLinkColor", Color.LightGoldenrodYellow.Name));
+                DiagramViewControl.frmColors.btnDependsLinkX.BackColor = ColorTranslator.FromHtml(cfg.GetConfigValue("AdminConfiguration", "DVDependsLinkColor", Color.Navy.Name));
 
-                // Same black check as for the chart: an unknown or default colour name for the
-                // depends link resets every diagram colour, including the five set just above.
+                // Same black check as for the chart: a black depends link resets every diagram
+                // colour, including the five set just above.
                 if (DiagramViewControl.frmColors.btnDependsLinkX.BackColor.R == 0 && DiagramViewControl.frmColors.btnDependsLinkX.BackColor.G == 0 && DiagramViewControl.frmColors.btnDependsLinkX.BackColor.B == 0) {
                     DiagramViewControl.frmColors.ResetColors();
                 }

@@ -2,8 +2,11 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
 {
    using System.Collections;
    using System.Collections.Generic;
+   using System.Drawing;
+   using System.IO;
    using System.Linq;
    using System.Reflection;
+   using System.Security.Principal;
    using System.Windows.Forms;
    using AlneNo.SmartBatch.Data;
    using AlneNo.SmartBatch.Facade;
@@ -711,6 +714,49 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
             frmMain.statusServerNode.GetHdrPingSize = pingWidth;
             Run(frmMain, "FrmMain_FormClosing");
             frmMain.FormClosing -= keepOpen;
+         }
+      }
+
+      [Fact]
+      public void PickedColoursAreSavedAndTheNextStartRestoresThem()
+      {
+         FrmMain frmMain = Open();
+         // The settings file beside the entry assembly, as the program names it; put back as found.
+         string file = Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), WindowsIdentity.GetCurrent().Name.Replace("\\", "_") + "_Config.xml");
+         byte[] found = File.Exists(file) ? File.ReadAllBytes(file) : null;
+         RadButton[] buttons = { HistoryChartControl.frmChartOptions.btnColorX, ScheduleView.frmColors.btnStepColorX, DiagramViewControl.frmColors.btnDependsLinkX };
+         Color[] kept = buttons.Select(b => b.BackColor).ToArray();
+         Color picked = Color.FromArgb(192, 80, 77);
+         try
+         {
+            foreach (RadButton button in buttons)
+            {
+               button.BackColor = picked;
+            }
+            Run(frmMain, "SaveSettings");
+            foreach (RadButton button in buttons)
+            {
+               button.BackColor = Color.White;
+            }
+
+            Run(frmMain, "LoadSettings");
+
+            Assert.All(buttons, b => Assert.Equal(picked.ToArgb(), b.BackColor.ToArgb()));
+         }
+         finally
+         {
+            for (int i = 0; i < buttons.Length; i++)
+            {
+               buttons[i].BackColor = kept[i];
+            }
+            if (found == null)
+            {
+               File.Delete(file);
+            }
+            else
+            {
+               File.WriteAllBytes(file, found);
+            }
          }
       }
 
