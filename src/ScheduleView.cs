@@ -1543,7 +1543,7 @@ namespace AlneNo.SmartBatch.SbAdmin
                     sd,
                     stepData.CompletedDateTime,
                     resourceIndex,
-                    frmColors.btnOperationColorX.BackColor, 
+                    frmColors.btnStepColorX.BackColor, 
                     false,
                     AppTerminator.None, 
                     AppTerminator.None);
