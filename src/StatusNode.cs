@@ -647,10 +647,8 @@ namespace AlneNo.SmartBatch.SbAdmin
                             this.ColHdrObjectNameWidth);
             AddColumnHeader(lvStatus, "Status",
                             this.ColHdrStatusWidth);
-            // Status Time takes the schedule-time width, so ColHdrStatusTimeWidth has no effect on
-            // this column.
             AddColumnHeader(lvStatus, "Status Time",
-                            this.ColHdrScheduleTimeWidth);
+                            this.ColHdrStatusTimeWidth);
             AddColumnHeader(lvStatus, "Scheduled/Start Time",
                             this.ColHdrScheduleTimeWidth);
             AddColumnHeader(lvStatus, "Detail",
