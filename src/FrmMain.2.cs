@@ -429,6 +429,8 @@ namespace AlneNo.SmartBatch.SbAdmin
             // knMain_SelectedIndexChanged fills pages only once this is true. The history chart
             // branch is the one exception and runs without it.
             this.formLoaded = true;
+            // The root was selected before: its list and menus are filled now, as for a click.
+            tvMain_AfterSelect(tvMain, new TreeViewEventArgs(tvMain.SelectedNode));
 
             // System State
             this.sbEsComputer.Text = GetEsComputer();

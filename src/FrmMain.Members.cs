@@ -177,17 +177,21 @@ namespace AlneNo.SmartBatch.SbAdmin
         }
 
         /// <summary>
-        /// The report of the selected tree node's list, in the report viewer.
+        /// The report of the given node's list (a status page's), else of the selected tree node's,
+        /// in the report viewer. The viewer is cleared first, so a node with no report shows none.
         /// </summary>
-        internal void SetReportView()
+        internal void SetReportView(INode node = null)
         {
-            if (tvMain.SelectedNode == null || !(tvMain.SelectedNode.Tag is INode))
+            node = node ?? tvMain.SelectedNode?.Tag as INode;
+            if (node == null)
             {
                 return;
             }
             reportViewer1.Visible = true;
             reportViewer1.BringToFront();
-            ((INode)tvMain.SelectedNode.Tag).CreateReport();
+            reportViewer1.ReportSource = null;
+            reportViewer1.RefreshReport();
+            node.CreateReport();
         }
 
         /// <summary>
@@ -243,6 +247,14 @@ namespace AlneNo.SmartBatch.SbAdmin
                 return;
             }
             INode node = (INode)e.Node.Tag;
+            // A node under an application group makes that group the current one.
+            for (TreeNode parent = e.Node; parent != null; parent = parent.Parent)
+            {
+                if (parent.Tag is ApplicationNode)
+                {
+                    CurrentAppName = node.AppName;
+                }
+            }
             // The list and the status pages take the place of the overview (the root node's click
             // shows it again).
             SetBrowserView(false);

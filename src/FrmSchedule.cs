@@ -80,7 +80,7 @@ namespace AlneNo.SmartBatch.SbAdmin
         /// </summary>
         public FrmSchedule()
         {
-            Init(null);
+            Init(null, null);
         }
 
         /// <summary>
@@ -89,23 +89,24 @@ namespace AlneNo.SmartBatch.SbAdmin
         /// </summary>
         public FrmSchedule(TreeView tv, RadListView lv, ScheduleNode scheduleNode)
         {
-            Init(null);
+            Init(null, scheduleNode);
         }
 
         /// <summary>
-        /// The schedule schedName of the current application group; a null name makes a new one.
+        /// The schedule schedName of the node's application group (the current one when no node is
+        /// given); a null name makes a new one.
         /// </summary>
         public FrmSchedule(TreeView tv, RadListView lv, string schedName, ScheduleNode scheduleNode)
         {
-            Init(schedName);
+            Init(schedName, scheduleNode);
         }
 
-        private void Init(string schedName)
+        private void Init(string schedName, ScheduleNode scheduleNode)
         {
             InitializeComponent();
             AdminHelp.SetHelp(this, hlpScheduleHtml, Enum.GetName(typeof(HelpTopics), HelpTopics.Schedule));
 
-            appName = FrmMain.CurrentAppName;
+            appName = scheduleNode == null ? FrmMain.CurrentAppName : scheduleNode.AppName;
             bAddMode = schedName == null;
             if (bAddMode)
             {

@@ -13,7 +13,7 @@ namespace AlneNo.SmartBatch.SbAdmin
     /// </summary>
     public class FrmServiceSettings : Telerik.WinControls.UI.RadForm
     {
-        private IServerSettings server;
+        private IServerSettings server = FrmMain.ServerSet;
         private ServerData sd;
         private bool remoteAgent;
         private string raName;

@@ -803,7 +803,7 @@ namespace AlneNo.SmartBatch.SbAdmin
      
         private void ReportView_Click(object sender, System.EventArgs e)
         {
-            frmMain.SetReportView();
+            frmMain.SetReportView(this);
         }
         private void Refresh_Click(object sender, System.EventArgs e)
         {

@@ -1172,7 +1172,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
         private void ReportView_Click(System.Object sender, System.EventArgs e)
         {
-            frmMain.SetReportView();
+            frmMain.SetReportView(this);
         }
 
         private void Refresh_Click(System.Object sender, System.EventArgs e)
