@@ -264,6 +264,28 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       }
 
       [Fact]
+      public void SecondGroupsNodeChosenAfterDefaultMakesItTheCurrentGroupOfItsRunbooks()
+      {
+         FrmApp app = new FrmApp(Main);
+         Set(app, "txtAppName", "OpsG2");
+         Click(app, "btnOk_Click");
+         Facade(FacadeUrl.Schedules).Add(new ScheduleData { AppName = "OpsG2", SchedName = "OpsG2Sched" });
+         // The second group stands expanded (its + chose it) when Default's node is chosen.
+         TreeNode g2 = Main.tvMain.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "OpsG2");
+         g2.Expand();
+         TestMainWindow.Select<ScheduleNode>();
+         Main.tvMain.SelectedNode = g2.Nodes.Cast<TreeNode>().Single(n => n.Tag is ScheduleNode);
+
+         Assert.Equal("OpsG2", FrmMain.CurrentAppName);
+         Main.lvMain.SelectedItem = Main.lvMain.Items.Single(i => i.Text == "OpsG2Sched");
+         FrmRunbook frm = new FrmRunbook(FrmMain.CurrentAppName, Main.tvMain, Main.lvMain);
+         Get<HtmlEditorControl>(frm, "htmlRunbook").BodyHtml = "<b>g2</b>";
+         Click(frm, "btnOk_Click");
+         Assert.Equal("<b>g2</b>", ((IRunbooks)Facade(FacadeUrl.Runbooks)).Item("OpsG2", "OpsG2Sched", "Schedule", "General").UserText);
+         TestMainWindow.Select<ScheduleNode>();
+      }
+
+      [Fact]
       public void ServiceSettingsReadTheServersDataAndReportTheServiceManagersError()
       {
          FrmServiceSettings frm = null;

@@ -519,6 +519,29 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          System.Data.DataTable table = frmMain.reportViewer1.ReportSource.ReportDocument.GetTable();
          Assert.Contains(table.Rows.Cast<System.Data.DataRow>(), r => r.ItemArray.Contains(name));
       }
+
+      [Theory]
+      [InlineData("Status", "StatusListReport")]
+      [InlineData("History", "HistoryListReport")]
+      public void ReportViewOfAPagesListMenuShowsThatPagesReport(string page, string report)
+      {
+         FrmMain frmMain = Open();
+         string name = "ViewsPageReport" + page;
+         Execute(name);
+         // The tree stands on Jobs, whose report is another.
+         TestMainWindow.Select<JobNode>();
+         ShowPage(page == "Status" ? frmMain.tbStatus : frmMain.tbHistory);
+         if (page == "History")
+         {
+            Field<ToolStripItem>(frmMain.cntlHistory, "mnuListOperations").PerformClick();
+         }
+
+         Click(frmMain.cmSv, "Report View");
+
+         Telerik.Reporting.Report document = frmMain.reportViewer1.ReportSource.ReportDocument;
+         Assert.Equal(report, document.GetType().Name);
+         Assert.Contains(document.GetTable().Rows.Cast<System.Data.DataRow>(), r => r.ItemArray.Contains(name));
+      }
    
       [Fact]
       public void ProcessesPageListsThisMachinesProcessesAndEndsTheSelectedOne()
