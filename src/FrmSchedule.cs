@@ -8,7 +8,7 @@ using Telerik.WinControls.UI;
 namespace AlneNo.SmartBatch.SbAdmin
 {
     /// <summary>
-    /// This dialog creates or edits a schedule of the current application group: on which days it
+    /// This dialog creates or edits a schedule of its node's application group: on which days it
     /// runs, at what time (FrmRecurOptions sets the recurring times), within which dates, and
     /// whether it is enabled. It saves through the Schedules facade.
     /// </summary>
