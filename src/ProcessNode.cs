@@ -73,7 +73,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             {
                 // Column 1 holds the PID text. Only ApplicationException is shown to the user; any
                 // other exception is not caught here.
-                mgr.Terminate(Convert.ToInt32(lvProcess.SelectedItems[0][1].ToString()));
+                Manager.Terminate(Convert.ToInt32(lvProcess.SelectedItems[0][1].ToString()));
                 FillList(appName);
             }
             catch (ApplicationException ex)
@@ -167,6 +167,18 @@ namespace AlneNo.SmartBatch.SbAdmin
 		}
 
 		/// <summary>
+		/// The process manager of the chosen computer's remote agent; the server's while no
+		/// computer is chosen.
+		/// </summary>
+		static IProcessManager Manager
+		{
+			get
+			{
+				return computer == null ? mgr : (IProcessManager)Activator.GetObject(typeof(IProcessManager), Remote.Url(FacadeUrl.ProcessManager.ToString(), computer, FrmMain.GetRaPort()));
+			}
+		}
+
+		/// <summary>
 		/// Fills the list view with the
 		/// running processes.
 		/// </summary>
@@ -175,7 +187,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			lv.FullRowSelect = true;
             ((RadItem)FrmMain.MyFrmMain.sbStatusListCount).Text = "";
 
-			ArrayList list = mgr.GetProcessList();
+			ArrayList list = Manager.GetProcessList();
 
 			if (list == null)
 				return;

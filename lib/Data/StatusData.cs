@@ -32,6 +32,7 @@ namespace AlneNo.SmartBatch.Data
       Running,
       Hold,
       Error,
-      Requested_Rerun
+      Requested_Rerun,
+      Completed
    }
 }

@@ -1,5 +1,6 @@
 // Stand-in for the scheduler's server (its executive service), which is not rebuilt: a console
-// program that serves the facades over a TCP Remoting channel on this machine until it is stopped.
+// program that serves the facades over a TCP Remoting channel on this machine until it is stopped,
+// and answers as this machine's remote agent on a second one.
 namespace AlneNo.SmartBatch.Facade
 {
    using System;
@@ -28,17 +29,14 @@ namespace AlneNo.SmartBatch.Facade
       }
 
       /// <summary>
-      /// Opens the channel on 127.0.0.1:port and serves one object at each FacadeUrl name.
+      /// Opens the channel on 127.0.0.1:port and serves one object at each FacadeUrl name. It
+      /// answers as this machine's remote agent too (its ProcessManager and FileData), on the
+      /// RaPort setting's port.
       /// </summary>
       public static void Start(int port)
       {
-         Hashtable properties = new Hashtable();
-         properties["name"] = "SbServer";
-         properties["port"] = port;
-         properties["bindTo"] = "127.0.0.1";
-         BinaryServerFormatterSinkProvider serverSink = new BinaryServerFormatterSinkProvider();
-         serverSink.TypeFilterLevel = TypeFilterLevel.Full;
-         ChannelServices.RegisterChannel(new TcpChannel(properties, new BinaryClientFormatterSinkProvider(), serverSink), false);
+         Open("SbServer", port);
+         Open("SbRemoteAgent", Configuration.GetIntAppSetting("RaPort", 3232));
 
          Serve(new Applications(), FacadeUrl.SmartBatch);
          Serve(new Jobs(), FacadeUrl.Jobs);
@@ -61,6 +59,17 @@ namespace AlneNo.SmartBatch.Facade
          Serve(new UserRoles(), FacadeUrl.UserRoles);
          Serve(new UserObjectAccess(), FacadeUrl.UserObjectAccess);
          Serve(new ProcessManager(), FacadeUrl.ProcessManager);
+      }
+
+      private static void Open(string name, int port)
+      {
+         Hashtable properties = new Hashtable();
+         properties["name"] = name;
+         properties["port"] = port;
+         properties["bindTo"] = "127.0.0.1";
+         BinaryServerFormatterSinkProvider serverSink = new BinaryServerFormatterSinkProvider();
+         serverSink.TypeFilterLevel = TypeFilterLevel.Full;
+         ChannelServices.RegisterChannel(new TcpChannel(properties, new BinaryClientFormatterSinkProvider(), serverSink), false);
       }
 
       private static void Serve(MarshalByRefObject facade, FacadeUrl url)

@@ -5,7 +5,9 @@ namespace AlneNo.SmartBatch.Facade
    using System;
    using System.Collections;
    using System.Collections.Generic;
+   using System.IO;
    using System.Linq;
+   using System.Threading.Tasks;
    using AlneNo.SmartBatch.Data;
 
    public static class Store
@@ -64,7 +66,7 @@ namespace AlneNo.SmartBatch.Facade
       }
 
       /// <summary>Adds a history entry of an object ("Operation", "Step", "Job" or Audit).</summary>
-      public static void Log(string appName, string objectType, string objectName, string stepName, string operationName, int eventCode, string text, string user)
+      public static void Log(string appName, string objectType, string objectName, string stepName, string operationName, int eventCode, string text, string user, string outputFile = "")
       {
          lock (Sync)
          {
@@ -76,15 +78,16 @@ namespace AlneNo.SmartBatch.Facade
                {
                   InstanceId = ++lastInstanceId, EntryDate = DateTime.Now, Computer = Environment.MachineName,
                   ObjectName = objectName, StepName = stepName, OperationName = operationName,
-                  LogEventCd = eventCode, LogEvent = text, OutputFile = String.Empty, UserName = user
+                  LogEventCd = eventCode, LogEvent = text, OutputFile = outputFile, UserName = user
                }
             });
          }
       }
 
       /// <summary>
-      /// Starts an object now: its status row and its history. Unless ignoreDependencies, an
-      /// enabled dependency of the object makes it wait for that dependency instead.
+      /// Starts an object now: its status row and its history; the stand-in runs nothing, so the
+      /// run ends two seconds later (End). Unless ignoreDependencies, an enabled dependency of the
+      /// object makes it wait for that dependency instead.
       /// </summary>
       public static void Run(string appName, string objectType, string objectName, string stepName, string operationName, string user, bool ignoreDependencies)
       {
@@ -107,7 +110,36 @@ namespace AlneNo.SmartBatch.Facade
                // Started events: 10 an operation, 11 a step, 12 a job.
                int code = objectType == ObjectTypes.Job.ToString() ? 12 : objectType == ObjectTypes.Step.ToString() ? 11 : 10;
                Log(appName, objectType, objectName, stepName, operationName, code, "Started", user);
+               StatusData run = (StatusData)Status[appName + objectType + objectName];
+               HistoryData started = History.Last().Data;
+               // Completed events: 20 an operation, 21 a step, 22 a job.
+               Task.Delay(2000).ContinueWith(t => End(run, started, code + 10));
             }
+         }
+      }
+
+      /// <summary>
+      /// Ends a run that is still started (not held, removed or started anew since): its status
+      /// goes to Completed, and its log file, in SbServerLogs beside the exe, is named in the
+      /// history's completion event.
+      /// </summary>
+      private static void End(StatusData run, HistoryData started, int eventCode)
+      {
+         lock (Sync)
+         {
+            if (Status[run.AppName + run.ObjectType + run.ObjectName] != run || run.StatusCode != StatusCodeValue.Started)
+            {
+               return;
+            }
+            run.StatusCode = StatusCodeValue.Completed;
+            run.StatusDateTime = DateTime.Now;
+            run.StatusDetail = "Completed";
+            SetStatus(run);
+            string log = Path.Combine(Path.GetDirectoryName(typeof(Store).Assembly.Location), "SbServerLogs", started.InstanceId + ".log");
+            Directory.CreateDirectory(Path.GetDirectoryName(log));
+            File.WriteAllText(log, run.ObjectType + " " + run.ObjectName + " of " + run.AppName + Environment.NewLine
+               + "Started " + started.EntryDate + Environment.NewLine + "Completed " + run.StatusDateTime + Environment.NewLine);
+            Log(run.AppName, run.ObjectType, run.ObjectName, run.StepName, run.OperationName, eventCode, "Completed", run.ModUser, log);
          }
       }
 

@@ -7,7 +7,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
 
    /// <summary>
    /// The server stand-in, opened once for the test run on a free loopback port, which the
-   /// client's Remote then reaches (its EsPort setting).
+   /// client's Remote then reaches (its EsPort setting), and as the remote agent on another (RaPort).
    /// </summary>
    internal static class TestServer
    {
@@ -32,11 +32,15 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
             {
                runner.AppSettings.Settings.Add(e.Key, e.Value);
             }
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            runner.AppSettings.Settings.Remove("EsPort");
-            runner.AppSettings.Settings.Add("EsPort", ((IPEndPoint)listener.LocalEndpoint).Port.ToString());
-            listener.Stop();
+            // The server's port and that of the remote agent, which it is too.
+            foreach (string key in new[] { "EsPort", "RaPort" })
+            {
+               TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+               listener.Start();
+               runner.AppSettings.Settings.Remove(key);
+               runner.AppSettings.Settings.Add(key, ((IPEndPoint)listener.LocalEndpoint).Port.ToString());
+               listener.Stop();
+            }
             AlneNo.SmartBatch.Facade.Program.Start(Port);
             started = true;
          }

@@ -57,6 +57,23 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          Status.Execute(new StatusData { AppName = "Default", ObjectType = "Operation", ObjectName = name, ModUser = "views" });
       }
 
+      /// <summary>The completion event of the object's run, once the server stand-in has ended it.</summary>
+      private static HistoryData Ended(string name)
+      {
+         for (int i = 0; ; i++)
+         {
+            lock (AlneNo.SmartBatch.Facade.Store.Sync)
+            {
+               AlneNo.SmartBatch.Facade.Store.LogEntry end = AlneNo.SmartBatch.Facade.Store.History.LastOrDefault(e => e.Data.ObjectName == name && e.Data.LogEvent == "Completed");
+               if (end != null || i == 50)
+               {
+                  return end?.Data;
+               }
+            }
+            System.Threading.Thread.Sleep(100);
+         }
+      }
+
       private static readonly Queue<string> answers = new Queue<string>();
       private static Timer answerer;
       private static bool pending;
@@ -434,6 +451,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          FrmMain frmMain = Open();
          Execute("ViewsHistoryOld");
          Execute("ViewsHistoryNew");
+         Ended("ViewsHistoryOld");
          lock (AlneNo.SmartBatch.Facade.Store.Sync)
          {
             foreach (AlneNo.SmartBatch.Facade.Store.LogEntry e in AlneNo.SmartBatch.Facade.Store.History.Where(e => e.Data.ObjectName == "ViewsHistoryOld"))
@@ -455,13 +473,8 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       public void HistoryViewsTheApplicationLogFileOfTheRow()
       {
          FrmMain frmMain = Open();
-         string log = System.IO.Path.GetTempFileName();
-         System.IO.File.WriteAllText(log, "views log text");
          Execute("ViewsHistoryLog");
-         lock (AlneNo.SmartBatch.Facade.Store.Sync)
-         {
-            AlneNo.SmartBatch.Facade.Store.History.Last(e => e.Data.ObjectName == "ViewsHistoryLog").Data.OutputFile = log;
-         }
+         string log = Ended("ViewsHistoryLog").OutputFile;
          // The status bar names the server's computer once logged on.
          frmMain.sbEsComputer.Text = (string)typeof(FrmMain).GetMethod("GetEsComputer", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frmMain, null);
          TestMainWindow.Select<StatusNode>();
@@ -472,7 +485,8 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          Answer("Close");
          Click(frmMain.cmSv, "View Application Log File");
 
-         Assert.Contains("views log text", Shown.Last());
+         Assert.StartsWith("File Viewer - " + log + "|", Shown.Last());
+         Assert.Contains("Operation ViewsHistoryLog of Default", Shown.Last());
       }
    
       [Theory]
@@ -536,6 +550,30 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
             Assert.DoesNotContain(frmMain.lvProcess.Items, i => (string)i["PID"] == sleep.Id.ToString());
          }
       }
+
+      [Theory]
+      [InlineData("localhost", true)]
+      [InlineData("ViewsNoSuchComputer", false)]
+      public void ProcessesUseComputerListsTheProcessesAtItsRemoteAgent(string name, bool listed)
+      {
+         FrmMain frmMain = Open();
+         FieldInfo computer = typeof(ProcessNode).GetField("computer", BindingFlags.Static | BindingFlags.NonPublic);
+         TestMainWindow.Select<StatusNode>();
+         ShowPage(frmMain.tbProcesses);
+         // The prompt offers the computer last chosen.
+         computer.SetValue(null, name);
+         try
+         {
+            Answer("OK");
+            Click(frmMain.cmSv, "Use Computer ()");
+
+            Assert.Equal(listed, frmMain.lvProcess.Items.Any(i => (string)i["PID"] == System.Diagnostics.Process.GetCurrentProcess().Id.ToString()));
+         }
+         finally
+         {
+            computer.SetValue(null, null);
+         }
+      }
    
       [Theory]
       [InlineData(true, "Success")]
@@ -576,12 +614,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          FrmMain frmMain = Open();
          string name = "ViewsChart" + type;
          Run(type, name);
-         lock (AlneNo.SmartBatch.Facade.Store.Sync)
-         {
-            System.DateTime started = AlneNo.SmartBatch.Facade.Store.History.Last(e => e.Data.ObjectName == name).Data.EntryDate;
-            AlneNo.SmartBatch.Facade.Store.Log("Default", type, name, null, null, completed, "Completed", "views");
-            AlneNo.SmartBatch.Facade.Store.History.Last().Data.EntryDate = started.AddSeconds(90);
-         }
+         Assert.Equal(completed, Ended(name).LogEventCd);
          TestMainWindow.Select<StatusNode>();
          ShowPage(frmMain.tbHistoryChart);
          HistoryChartControl chart = frmMain.cntlHistoryChart;
@@ -598,7 +631,8 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
 
          ZedGraph.CurveItem curve = Field<ZedGraph.ZedGraphControl>(chart, "zgChart").GraphPane.CurveList.Last();
          Assert.Equal(1, curve.NPts);
-         Assert.Equal(90, curve[0].Y, 3);
+         // The stand-in ends a run two seconds after its start.
+         Assert.InRange(curve[0].Y, 2, 3);
          Assert.Equal(ZedGraph.SymbolType.Diamond, ((ZedGraph.LineItem)curve).Symbol.Type);
       }
 
