@@ -5,6 +5,7 @@ namespace AlneNo.SmartBatch.Facade
 {
    using System;
    using System.Collections;
+   using System.Net;
    using System.Runtime.Remoting;
    using System.Runtime.Remoting.Channels;
    using System.Runtime.Remoting.Channels.Tcp;
@@ -31,12 +32,13 @@ namespace AlneNo.SmartBatch.Facade
       /// <summary>
       /// Opens the channel on 127.0.0.1:port and serves one object at each FacadeUrl name. It
       /// answers as this machine's remote agent too (its ProcessManager and FileData), on the
-      /// RaPort setting's port.
+      /// RaPort setting's port of each of this machine's addresses: an agent is reached by its
+      /// computer's name, which names the network's address, not 127.0.0.1.
       /// </summary>
       public static void Start(int port)
       {
-         Open("SbServer", port);
-         Open("SbRemoteAgent", Configuration.GetIntAppSetting("RaPort", 3232));
+         Open("SbServer", port, "127.0.0.1");
+         Open("SbRemoteAgent", Configuration.GetIntAppSetting("RaPort", 3232), IPAddress.Any.ToString());
 
          Serve(new Applications(), FacadeUrl.SmartBatch);
          Serve(new Jobs(), FacadeUrl.Jobs);
@@ -61,12 +63,12 @@ namespace AlneNo.SmartBatch.Facade
          Serve(new ProcessManager(), FacadeUrl.ProcessManager);
       }
 
-      private static void Open(string name, int port)
+      private static void Open(string name, int port, string bindTo)
       {
          Hashtable properties = new Hashtable();
          properties["name"] = name;
          properties["port"] = port;
-         properties["bindTo"] = "127.0.0.1";
+         properties["bindTo"] = bindTo;
          BinaryServerFormatterSinkProvider serverSink = new BinaryServerFormatterSinkProvider();
          serverSink.TypeFilterLevel = TypeFilterLevel.Full;
          ChannelServices.RegisterChannel(new TcpChannel(properties, new BinaryClientFormatterSinkProvider(), serverSink), false);
