@@ -5,7 +5,6 @@ namespace AlneNo.SmartBatch.Facade
 {
    using System;
    using System.Collections;
-   using System.Net;
    using System.Runtime.Remoting;
    using System.Runtime.Remoting.Channels;
    using System.Runtime.Remoting.Channels.Tcp;
@@ -31,14 +30,13 @@ namespace AlneNo.SmartBatch.Facade
 
       /// <summary>
       /// Opens the channel on 127.0.0.1:port and serves one object at each FacadeUrl name. It
-      /// answers as this machine's remote agent too (its ProcessManager and FileData), on the
-      /// RaPort setting's port of each of this machine's addresses: an agent is reached by its
-      /// computer's name, which names the network's address, not 127.0.0.1.
+      /// answers as this machine's remote agent too (its ProcessManager and FileData), on
+      /// 127.0.0.1 at the RaPort setting's port.
       /// </summary>
       public static void Start(int port)
       {
          Open("SbServer", port, "127.0.0.1");
-         Open("SbRemoteAgent", Configuration.GetIntAppSetting("RaPort", 3232), IPAddress.Any.ToString());
+         Open("SbRemoteAgent", Configuration.GetIntAppSetting("RaPort", 3232), "127.0.0.1");
 
          Serve(new Applications(), FacadeUrl.SmartBatch);
          Serve(new Jobs(), FacadeUrl.Jobs);
