@@ -367,11 +367,10 @@ namespace AlneNo.SmartBatch.SbAdmin
         public void DeleteListNode()
         {
 
-            // The && short-circuits, so the row is removed only when the selection holds a
-            // non-empty name and DeleteComputerGroupNode returns true.
-            if ((lv.SelectedItems.Count != 0) && lv.SelectedItems[0].Text.Length > 0 &&  DeleteComputerGroupNode(lv.SelectedItems[0].Text))
+            // DeleteComputerGroupNode removes the rows that it deletes.
+            if ((lv.SelectedItems.Count != 0) && lv.SelectedItems[0].Text.Length > 0)
             {
-                    lv.Items.Remove(lv.SelectedItems[0]);
+                    DeleteComputerGroupNode(lv.SelectedItems[0].Text);
             }
         }
 
@@ -440,6 +439,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
             // Starts as Yes, so the loop and the return value begin from a Yes state.
             FrmMain.MsgBox.Result = MsgBoxButtons.Yes;
+            MsgBoxButtons result;
 
             // define list to store the deleted items
             // thats because when you are doing a multi select 
@@ -518,12 +518,14 @@ namespace AlneNo.SmartBatch.SbAdmin
                 // are complete
                 lv.EndUpdate();
 
+                // The user's last answer is kept before the shared box is cleared.
+                result = FrmMain.MsgBox.Result;
                 FrmMain.MsgBox = null;
             }
            
 
 
-        return (FrmMain.MsgBox.Result == MsgBoxButtons.Yes);
+        return (result == MsgBoxButtons.Yes);
 
         }
 

@@ -120,6 +120,22 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       }
 
       [Fact]
+      public void ComputerGroupIsDeletedFromItsTreeNode()
+      {
+         Facade(FacadeUrl.ComputerGroups).Add(new ComputerGroupData { AppName = "Default", Name = "OpsCgTree", Description = "d", Computers = new System.Collections.ArrayList() });
+         TestMainWindow.Select<ComputerGroupNode>();
+         TreeNode groups = Main.tvMain.SelectedNode;
+         groups.Collapse();
+         groups.Expand();
+         Main.tvMain.SelectedNode = groups.Nodes.Cast<TreeNode>().Single(n => n.Text == "OpsCgTree");
+         Main.lvMain.SelectedItem = Main.lvMain.Items.Single();
+
+         Assert.Single(Answer("Yes", Main.cmTv.Items.Cast<ToolStripItem>().Single(i => i.Text == "Delete").PerformClick));
+         Assert.DoesNotContain(groups.Nodes.Cast<TreeNode>(), n => n.Text == "OpsCgTree");
+         Assert.Null(Facade(FacadeUrl.ComputerGroups).Item("Default", "OpsCgTree"));
+      }
+
+      [Fact]
       public void ParameterIsAddedEditedAndDeleted()
       {
          ParameterNode node = TestMainWindow.Select<ParameterNode>();
