@@ -284,19 +284,19 @@ namespace AlneNo.SmartBatch.SbAdmin
 		internal static IFacade job = null;
 		private void DeleteJob(string name)
 		{
-			if(RadMessageBox.Show(Msg.GetMsg(11, ObjectTypes.Job.ToString(), name), Application.ProductName, MessageBoxButtons.OKCancel, Telerik.WinControls.RadMessageIcon.Question) == DialogResult.OK)
+			if(RadMessageBox.Show(Msg.GetMsg(11, ObjectTypes.Step.ToString(), name), Application.ProductName, MessageBoxButtons.OKCancel, Telerik.WinControls.RadMessageIcon.Question) == DialogResult.OK)
 			{
-				JobData fd = new JobData();
-				fd.Name = name;
-                fd.AppName = appName;
                 job = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Jobs.ToString());
 				try
 				{
-					job.Delete((IData)fd);
+					// The step leaves its job's steps, keyed as FrmJob keys them; the step stays.
+					JobData fd = (JobData)job.Item(appName, jsd.JobName);
+					fd.JobSteps.Remove(appName + jsd.JobName + jsd.SeqNbr.ToString("000000000"));
+					job.Update((IData)fd);
 				}
 				catch(Exception ex)
 				{
-					RemoteRequest.ProcessError(fd.Name, ex);
+					RemoteRequest.ProcessError(jsd.JobName, ex);
 				}
 				// The row is removed even when the delete call failed and the error was reported.
 				lv.Items.Remove(lv.SelectedItems[0]);

@@ -318,6 +318,26 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       }
 
       [Fact]
+      public void DeleteStepOfAJobsStepNodeTakesTheStepOffThatJobOnly()
+      {
+         Add(FacadeUrl.Operations, Op("JobsOpD"));
+         Add(FacadeUrl.Steps, Step("JobsStepD1", "JobsOpD"));
+         Add(FacadeUrl.Steps, Step("JobsStepD2", "JobsOpD"));
+         Add(FacadeUrl.Jobs, Job("JobsJobD", "JobsStepD1", "JobsStepD2"));
+         Add(FacadeUrl.Jobs, Job("JobsStepD2", "JobsStepD2"));
+         Pick<JobNode>();
+         Select(Open(Open(Main.tvMain.SelectedNode, "JobsJobD"), "JobsStepD2"));
+         Row("JobsStepD2");
+
+         Run(Main.cmLv, "Delete Step", f => f.DialogResult = DialogResult.OK);
+         Assert.Empty(Main.lvMain.Items);
+         JobData jd = (JobData)Facade(FacadeUrl.Jobs).Item("Default", "JobsJobD");
+         Assert.Equal(new[] { "JobsStepD1" }, jd.JobSteps.Values.Cast<JobStepData>().Select(js => js.StepName));
+         Assert.NotNull(Facade(FacadeUrl.Jobs).Item("Default", "JobsStepD2"));
+         Assert.NotNull(Facade(FacadeUrl.Steps).Item("Default", "JobsStepD2"));
+      }
+
+      [Fact]
       public void StepTreeNodesExecuteTheirStepAndOperationAndDeleteTheStep()
       {
          Add(FacadeUrl.Operations, Op("JobsOpS"));
