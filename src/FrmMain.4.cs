@@ -52,7 +52,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
         private static IServerSettings server = null;
 
-        private static FrmLvParams frmLvParams = null;
+        internal static FrmLvParams frmLvParams = null;
 
         internal static RadPageView myTabMain = null;
 

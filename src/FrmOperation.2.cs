@@ -621,9 +621,9 @@ namespace AlneNo.SmartBatch.SbAdmin
 		{
 			// The parameter list window is closed with this form so it does not stay open on its
 			// own.
-			if (frmLvParams != null)
+			if (FrmMain.frmLvParams != null)
 			{
-				frmLvParams.Close();
+				FrmMain.frmLvParams.Close();
 			}
 		}
 		private void btnCopy_Click(object sender, System.EventArgs e)
