@@ -60,6 +60,7 @@ namespace AlneNo.SmartBatch.SbAdmin {
 				AdminHelp.SetHelp(this, hlpLoginHtml, Enum.GetName(typeof(HelpTopics), HelpTopics.LoginHtml));
 
 				string edition = Crypto.GetAttribute(licenseFile, "ProductEdition");
+				expiresOnDate = Crypto.GetExpireDate(licenseFile);
 				lblEdition.Text = edition + " Edition";
 			}
 
@@ -173,7 +174,6 @@ namespace AlneNo.SmartBatch.SbAdmin {
 			// 
 			// btnCancel
 			// 
-			this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.btnCancel.Location = new System.Drawing.Point(477, 50);
 			this.btnCancel.Name = "btnCancel";
 			this.btnCancel.Size = new System.Drawing.Size(75, 25);
@@ -183,7 +183,6 @@ namespace AlneNo.SmartBatch.SbAdmin {
 			// 
 			// btnLogin
 			// 
-			this.btnLogin.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.btnLogin.Location = new System.Drawing.Point(477, 21);
 			this.btnLogin.Name = "btnLogin";
 			this.btnLogin.Size = new System.Drawing.Size(75, 24);
@@ -274,6 +273,8 @@ namespace AlneNo.SmartBatch.SbAdmin {
 			// 
 			this.AcceptButton = this.btnLogin;
 			this.CancelButton = this.btnCancel;
+			// CancelButton gives the button a DialogResult; btnCancel_Click decides whether the logon closes.
+			this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.ClientSize = new System.Drawing.Size(574, 230);
 			this.Controls.Add(this.radGroupBox2);
 			this.Controls.Add(this.radGroupBox1);
@@ -483,7 +484,8 @@ namespace AlneNo.SmartBatch.SbAdmin {
             IServerSettings ss = (IServerSettings)Activator.GetObject(typeof(IServerSettings),
 			Remote.Url("ServerSettings"));
 			if(ss.Connect()) {
-				Close();
+				cancelClose = false;
+				this.DialogResult = DialogResult.OK;
 			} else {
 				if(!testConnect && NumTriesExceeded()) {
 					return false;
@@ -645,9 +647,8 @@ namespace AlneNo.SmartBatch.SbAdmin {
 		}
 
 		/// <summary>
-		/// Any close while cancelClose is true is blocked. btnLogin and btnCancel both carry a
-		/// DialogResult, which would otherwise close the modal form on every click. Handlers set
-		/// cancelClose to true when the dialog should stay open for another try.
+		/// Any close while cancelClose is true is blocked. Handlers set cancelClose to true when
+		/// the dialog should stay open for another try.
 		/// </summary>
 		private void FrmLogon_Closing(object source, System.ComponentModel.CancelEventArgs e) {
 			e.Cancel = cancelClose;
@@ -676,7 +677,7 @@ namespace AlneNo.SmartBatch.SbAdmin {
 				}
 
 				if(File.Exists(licenseFile)) {
-					DateTime expDate = Crypto.GetExpireDate(licenseFile);
+					expiresOnDate = Crypto.GetExpireDate(licenseFile);
 					string computerName = Crypto.GetComputerName(licenseFile);
 					// "*" in the license matches any computer.
 					if(computerName == "*") {
@@ -689,7 +690,7 @@ namespace AlneNo.SmartBatch.SbAdmin {
 						return;
 					}
 
-					DateTime date = expDate.Date;
+					DateTime date = expiresOnDate.Date;
 					// Connect is enabled only when the expiry date is strictly after today. A
 					// license expiring today leaves it unchanged.
 					if(date.CompareTo(DateTime.Now.Date) > 0) {
