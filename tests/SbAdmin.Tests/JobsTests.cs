@@ -320,21 +320,21 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       [Fact]
       public void DeleteStepOfAJobsStepNodeTakesTheStepOffThatJobOnly()
       {
-         Add(FacadeUrl.Operations, Op("JobsOpD"));
-         Add(FacadeUrl.Steps, Step("JobsStepD1", "JobsOpD"));
-         Add(FacadeUrl.Steps, Step("JobsStepD2", "JobsOpD"));
-         Add(FacadeUrl.Jobs, Job("JobsJobD", "JobsStepD1", "JobsStepD2"));
-         Add(FacadeUrl.Jobs, Job("JobsStepD2", "JobsStepD2"));
+         Add(FacadeUrl.Operations, Op("JobsOpOff"));
+         Add(FacadeUrl.Steps, Step("JobsStepOff1", "JobsOpOff"));
+         Add(FacadeUrl.Steps, Step("JobsStepOff2", "JobsOpOff"));
+         Add(FacadeUrl.Jobs, Job("JobsJobOff", "JobsStepOff1", "JobsStepOff2"));
+         Add(FacadeUrl.Jobs, Job("JobsStepOff2", "JobsStepOff2"));
          Pick<JobNode>();
-         Select(Open(Open(Main.tvMain.SelectedNode, "JobsJobD"), "JobsStepD2"));
-         Row("JobsStepD2");
+         Select(Open(Open(Main.tvMain.SelectedNode, "JobsJobOff"), "JobsStepOff2"));
+         Row("JobsStepOff2");
 
          Run(Main.cmLv, "Delete Step", f => f.DialogResult = DialogResult.OK);
          Assert.Empty(Main.lvMain.Items);
-         JobData jd = (JobData)Facade(FacadeUrl.Jobs).Item("Default", "JobsJobD");
-         Assert.Equal(new[] { "JobsStepD1" }, jd.JobSteps.Values.Cast<JobStepData>().Select(js => js.StepName));
-         Assert.NotNull(Facade(FacadeUrl.Jobs).Item("Default", "JobsStepD2"));
-         Assert.NotNull(Facade(FacadeUrl.Steps).Item("Default", "JobsStepD2"));
+         JobData jd = (JobData)Facade(FacadeUrl.Jobs).Item("Default", "JobsJobOff");
+         Assert.Equal(new[] { "JobsStepOff1" }, jd.JobSteps.Values.Cast<JobStepData>().Select(js => js.StepName));
+         Assert.NotNull(Facade(FacadeUrl.Jobs).Item("Default", "JobsStepOff2"));
+         Assert.NotNull(Facade(FacadeUrl.Steps).Item("Default", "JobsStepOff2"));
       }
 
       [Fact]
