@@ -13,8 +13,8 @@ namespace Telerik.WinControls.UI
    public enum SplitPanelSizeMode { Auto, Absolute }
 
    /// <summary>
-   /// The size of a split panel: a fixed AbsoluteSize, or (Auto) an even share of the room the fixed
-   /// panels leave, plus AutoSizeScale times that room.
+   /// The size of a split panel: a fixed AbsoluteSize, or (Auto, or an AbsoluteSize of 0 in the split's
+   /// direction) an even share of the room the fixed panels leave, plus AutoSizeScale times that room.
    /// </summary>
    public class SplitPanelSizeInfo
    {
@@ -86,24 +86,27 @@ namespace Telerik.WinControls.UI
 
       int Length(Size s) { return Across ? s.Width : s.Height; }
 
+      /// <summary>Whether the panel has a fixed size: a size of 0 leaves it a share, as an Auto panel.</summary>
+      bool Fixed(SplitPanelSizeInfo info) { return info.SizeMode == SplitPanelSizeMode.Absolute && Length(info.AbsoluteSize) > 0; }
+
       int Free(List<SplitPanel> panels)
       {
          return Length(ClientSize) - SplitterWidth * (panels.Count - 1)
-            - panels.Where(p => p.SizeInfo.SizeMode == SplitPanelSizeMode.Absolute).Sum(p => Length(p.SizeInfo.AbsoluteSize));
+            - panels.Where(p => Fixed(p.SizeInfo)).Sum(p => Length(p.SizeInfo.AbsoluteSize));
       }
 
       protected override void OnLayout(LayoutEventArgs e)
       {
          base.OnLayout(e);
          List<SplitPanel> panels = Shown;
-         int free = Free(panels), autos = panels.Count(p => p.SizeInfo.SizeMode != SplitPanelSizeMode.Absolute);
+         int free = Free(panels), autos = panels.Count(p => !Fixed(p.SizeInfo));
          int pos = 0;
          for (int i = 0; i < panels.Count; i++)
          {
             SplitPanelSizeInfo info = panels[i].SizeInfo;
             float scale = Across ? info.AutoSizeScale.Width : info.AutoSizeScale.Height;
             int size = i == panels.Count - 1 ? Length(ClientSize) - pos
-               : info.SizeMode == SplitPanelSizeMode.Absolute ? Length(info.AbsoluteSize)
+               : Fixed(info) ? Length(info.AbsoluteSize)
                : (int)(free * (1f / autos + scale));
             size = Math.Max(0, size);
             panels[i].Bounds = Across ? new Rectangle(pos, 0, size, ClientSize.Height) : new Rectangle(0, pos, ClientSize.Width, size);
@@ -146,7 +149,7 @@ namespace Telerik.WinControls.UI
          int at = Across ? e.X : e.Y, delta = at - dragFrom, free = Math.Max(1, Free(panels));
          dragFrom = at;
          SplitPanelSizeInfo before = panels[dragging].SizeInfo, after = panels[dragging + 1].SizeInfo;
-         bool beforeFixed = before.SizeMode == SplitPanelSizeMode.Absolute, afterFixed = after.SizeMode == SplitPanelSizeMode.Absolute;
+         bool beforeFixed = Fixed(before), afterFixed = Fixed(after);
          // A fixed panel's change moves the room of the auto panels by itself.
          if (beforeFixed || !afterFixed) Grow(before, delta, free);
          if (afterFixed || !beforeFixed) Grow(after, -delta, free);
@@ -155,7 +158,7 @@ namespace Telerik.WinControls.UI
 
       void Grow(SplitPanelSizeInfo info, int delta, int free)
       {
-         if (info.SizeMode == SplitPanelSizeMode.Absolute)
+         if (Fixed(info))
             info.AbsoluteSize = Across ? new Size(info.AbsoluteSize.Width + delta, info.AbsoluteSize.Height)
                                        : new Size(info.AbsoluteSize.Width, info.AbsoluteSize.Height + delta);
          else

@@ -144,8 +144,13 @@ namespace Telerik.WinControls.UI
    public class RibbonTab : RadItem
    {
       internal readonly TabPage Page = new TabPage();
+      readonly ToolStrip strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden, ImageScalingSize = new System.Drawing.Size(32, 32) };
 
-      public RibbonTab() { Items = new RadItemOwnerCollection<RadRibbonBarGroup>(() => { }); }
+      public RibbonTab()
+      {
+         Items = new RadItemOwnerCollection<RadRibbonBarGroup>(() => { });
+         Page.Controls.Add(strip);
+      }
 
       public RadItemOwnerCollection<RadRibbonBarGroup> Items { get; private set; }
 
@@ -161,16 +166,15 @@ namespace Telerik.WinControls.UI
          Page.Text = Text;
       }
 
+      /// <summary>Puts the groups' items in the tab's strip: one strip for the tab's life, as an item shows in one strip.</summary>
       internal void Fill()
       {
-         var strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden, ImageScalingSize = new System.Drawing.Size(32, 32) };
+         strip.Items.Clear();
          foreach (RadRibbonBarGroup group in Items)
          {
             if (strip.Items.Count > 0) strip.Items.Add(new ToolStripSeparator());
             foreach (RadItem item in group.Items) strip.Items.Add(item.ToolItem);
          }
-         Page.Controls.Clear();
-         Page.Controls.Add(strip);
       }
    }
 
