@@ -1,7 +1,9 @@
 namespace AlneNo.SmartBatch.SbAdmin.Tests
 {
+   using System.IO;
    using System.Linq;
    using System.Reflection;
+   using System.Security.Principal;
    using System.Windows.Forms;
 
    /// <summary>
@@ -22,7 +24,8 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
             FrmMain.Enterprise = true;
             frmMain = new FrmMain();
             // Disposed when the run ends: Mono's finalizers would dispose its tool strip hosts after their fonts.
-            System.AppDomain.CurrentDomain.ProcessExit += delegate { frmMain.Dispose(); };
+            // The settings file that its exit writes is not left for a later run.
+            System.AppDomain.CurrentDomain.ProcessExit += delegate { frmMain.Dispose(); File.Delete(SettingsFile); };
             Run("StartupProcessing");
             Run("SetupNodes");
             Run("LoadSettings");
@@ -33,6 +36,12 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
             System.IntPtr handle = frmMain.tvMain.Handle;
          }
          return frmMain;
+      }
+
+      /// <summary>The per-user settings file, which the program keeps beside the entry assembly.</summary>
+      internal static string SettingsFile
+      {
+         get { return Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), WindowsIdentity.GetCurrent().Name.Replace("\\", "_") + "_Config.xml"); }
       }
 
       private static void Run(string method)
