@@ -6,7 +6,6 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
    using System.IO;
    using System.Linq;
    using System.Reflection;
-   using System.Security.Principal;
    using System.Windows.Forms;
    using AlneNo.SmartBatch.Data;
    using AlneNo.SmartBatch.Facade;
@@ -778,8 +777,8 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       public void PickedColoursAreSavedAndTheNextStartRestoresThem()
       {
          FrmMain frmMain = Open();
-         // The settings file beside the entry assembly, as the program names it; put back as found.
-         string file = Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), WindowsIdentity.GetCurrent().Name.Replace("\\", "_") + "_Config.xml");
+         // The settings file, put back as found.
+         string file = TestMainWindow.SettingsFile;
          byte[] found = File.Exists(file) ? File.ReadAllBytes(file) : null;
          RadButton[] buttons = { HistoryChartControl.frmChartOptions.btnColorX, ScheduleView.frmColors.btnStepColorX, DiagramViewControl.frmColors.btnDependsLinkX };
          Color[] kept = buttons.Select(b => b.BackColor).ToArray();
