@@ -392,7 +392,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		}
 		private void ReportView_Click(object sender, System.EventArgs e)
 		{
-			frmMain.SetReportView();
+			frmMain.SetReportView(this);
 
 		}
 		//-------------------------------
