@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using AlneNo.SmartBatch.Util;
 using AlneNo.SmartBatch.Data;
@@ -376,7 +377,9 @@ namespace AlneNo.SmartBatch.SbAdmin
 
         public void DeleteTv_Click(Object sender, EventArgs e)
         {
+            // DeleteComputerGroupNode asks about and deletes the selected rows: the node's own row is selected first.
             // The tree node is removed only when DeleteComputerGroupNode returns true.
+            lv.SelectedItem = lv.Items.FirstOrDefault(item => item.Text == tv.SelectedNode.Text);
             if (tv.SelectedNode.Text.Length > 0 && DeleteComputerGroupNode(tv.SelectedNode.Text))
             {
              

@@ -402,12 +402,14 @@ namespace AlneNo.SmartBatch.SbAdmin
 		{
 			if(lv.SelectedItems.Count == 0) return;
 
-            var txt = ((ListViewDataItem) lv.SelectedItems[0]).Text;
+            var item = (ListViewDataItem) lv.SelectedItems[0];
+            var txt = item.Text;
 			if (txt.Length == 0) return;
 			if (DeleteJob(txt))
 			{
+                // The job's own row leaves the list before RefreshTv fills it for another node.
+                lv.Items.Remove(item);
 				((INode)tv.SelectedNode.Tag).RefreshTv();
-                lv.Items.Remove(lv.Items[0]);
 			}
 		}
 

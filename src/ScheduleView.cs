@@ -1475,7 +1475,7 @@ namespace AlneNo.SmartBatch.SbAdmin
                 sd,
                 od.CompletedDateTime,
                 resourceIndex,
-                frmColors.btnStepColorX.BackColor,
+                frmColors.btnOperationColorX.BackColor,
                 false, AppTerminator.None,
                 AppTerminator.None);
         }

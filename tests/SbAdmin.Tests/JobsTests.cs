@@ -630,6 +630,24 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       }
 
       [Fact]
+      public void DeleteJobOfAJobsOwnListRemovesThatRowOnly()
+      {
+         Add(FacadeUrl.Jobs, Job("JobsJobOwn"));
+         Add(FacadeUrl.Schedules, new ScheduleData { AppName = "Default", SchedName = "JobsSchedOwn" });
+         Pick<JobNode>();
+         TreeNode jobs = Main.tvMain.SelectedNode;
+         Select(Open(jobs, "JobsJobOwn"));
+         Row("JobsJobOwn");
+
+         Run(Main.cmLv, "Delete Job", f => f.DialogResult = DialogResult.OK);
+         Assert.Null(Facade(FacadeUrl.Jobs).Item("Default", "JobsJobOwn"));
+         Assert.DoesNotContain(jobs.Nodes.Cast<TreeNode>(), n => n.Text == "JobsJobOwn");
+         // The job's node left the tree; the list now shows the node chosen in its place, whole.
+         Assert.Contains(Main.lvMain.Items, i => i.Text == "JobsSchedOwn");
+         Assert.DoesNotContain(Main.lvMain.Items, i => i.Text == "JobsJobOwn");
+      }
+
+      [Fact]
       public void OnErrorOfAnOperationNamesAnObjectOfTheChosenType()
       {
          Add(FacadeUrl.Jobs, Job("JobsJobOnError"));

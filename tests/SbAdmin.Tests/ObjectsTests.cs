@@ -128,9 +128,14 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          groups.Collapse();
          groups.Expand();
          Main.tvMain.SelectedNode = groups.Nodes.Cast<TreeNode>().Single(n => n.Text == "OpsCgTree");
-         Main.lvMain.SelectedItem = Main.lvMain.Items.Single();
+         ToolStripItem delete = Main.cmTv.Items.Cast<ToolStripItem>().Single(i => i.Text == "Delete");
 
-         Assert.Single(Answer("Yes", Main.cmTv.Items.Cast<ToolStripItem>().Single(i => i.Text == "Delete").PerformClick));
+         // As after a click on the node: its row is listed and not selected.
+         Assert.Contains("OpsCgTree", Answer("No", delete.PerformClick).Single());
+         Assert.Contains(groups.Nodes.Cast<TreeNode>(), n => n.Text == "OpsCgTree");
+         Assert.NotNull(Facade(FacadeUrl.ComputerGroups).Item("Default", "OpsCgTree"));
+         Main.lvMain.SelectedItem = null;
+         Assert.Single(Answer("Yes", delete.PerformClick));
          Assert.DoesNotContain(groups.Nodes.Cast<TreeNode>(), n => n.Text == "OpsCgTree");
          Assert.Null(Facade(FacadeUrl.ComputerGroups).Item("Default", "OpsCgTree"));
       }
