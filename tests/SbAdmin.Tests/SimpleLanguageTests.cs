@@ -44,5 +44,14 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          Assert.Equal(text.IndexOf('}'), error.TextRange.StartOffset);
          Assert.Equal("Unexpected '}'.", error.Message);
       }
+
+      [Fact]
+      public void NumberTooLargeForAnIntegerIsReportedAndTheParseGoesOn()
+      {
+         CompilationUnit unit = Parse("function f() { return 99999999999; }\nfunction g() { return 1; }\n");
+
+         Assert.Equal("Number is out of range.", ((SyntaxError)Assert.Single(unit.SyntaxErrors)).Message);
+         Assert.Equal(2, unit.Functions.Count);
+      }
    }
 }

@@ -659,7 +659,12 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple {
 
 			
 			// CreateNumberExpression
-			expression = new NumberExpression(System.Convert.ToInt32(TokenText), Token.TextRange);
+			int number;
+			if (!Int32.TryParse(TokenText, out number)) {
+				ReportSyntaxError(Token.TextRange, "Number is out of range.");
+				return false;
+			}
+			expression = new NumberExpression(number, Token.TextRange);
 
 			} else if (TokenIs(LookAheadToken, SimpleTokenID.Identifier)) {
 			// NameReferenceExpression
