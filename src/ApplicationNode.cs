@@ -122,12 +122,15 @@ namespace AlneNo.SmartBatch.SbAdmin
             try
             {
                 tv.BeginUpdate();
-                // Clearing both the tree children and FrmMain.appGroupNodes comes before
-                // AddAppNodes, because appGroupNodes.Add rejects a group name that is already
-                // present. allTopNodes is not cleared here, so its Add calls can still meet
-                // existing keys.
+                // Clearing the tree children and removing this group's entries from
+                // FrmMain.appGroupNodes and allTopNodes comes before AddAppNodes, because their
+                // Add calls reject a key that is already present.
                 tv.SelectedNode.Nodes.Clear();
-                FrmMain.appGroupNodes.Clear();
+                FrmMain.appGroupNodes.Remove(FrmMain.CurrentAppName);
+                foreach (String kind in new String[] { "Operation", "Step", "Job", "Schedule", "ComputerGroup", "Dependency", "ParameterGroup", "Parameter", "Operator", "AlertList" })
+                {
+                    allTopNodes.Remove(GetKey(FrmMain.CurrentAppName, kind));
+                }
                 AddAppNodes();
                 tv.SelectedNode.Expand();
             }
@@ -323,7 +326,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             }
 
             // Dictionary-style Add throws if this group name is already present. Refresh_Click
-            // clears the collection first for this reason.
+            // removes this group's entry first for this reason.
             FrmMain.appGroupNodes.Add(FrmMain.CurrentAppName, noderef);
 
         }
