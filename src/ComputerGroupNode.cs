@@ -397,7 +397,12 @@ namespace AlneNo.SmartBatch.SbAdmin
       ComputerGroupGroupsNode cn = null;
       ComputerGroupData cgData = null;
 
-      // ComputerGroups may be null when no groups exist; enumerating it then throws.
+      // ComputerGroups may be null when no groups exist; the node is then left without children.
+      if (ComputerGroups == null)
+      {
+        return;
+      }
+
       foreach (DictionaryEntry de in ComputerGroups)
       {
         cgData = (ComputerGroupData)de.Value;
