@@ -288,9 +288,8 @@ namespace  AlneNo.SmartBatch.SbAdmin
         try
         {
           MyTrace.WriteLineInfo(sql);
-          // The command text is assigned to itself, so the sql argument is only written to the
-          // trace and not executed.
-          adapter.SelectCommand.CommandText = adapter.SelectCommand.CommandText;
+          // The sql argument replaces the adapter's command text before the fill.
+          adapter.SelectCommand.CommandText = sql;
           dataset = new DataSet();
           adapter.Fill(dataset);
           // On failure the adapter is not disposed here; the caller's adapter keeps its
