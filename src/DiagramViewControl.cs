@@ -712,6 +712,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			// Options show on the next refresh.
 			SetColors();
 			goView1.Document.Clear();
+			processDependency = false;
 			// Right-hand column starts at (450, 150). The left column is zeroed here and
 			// re-anchored by each diagram method.
 			xLoc = xDefaultStart;
@@ -762,8 +763,8 @@ namespace AlneNo.SmartBatch.SbAdmin
 				lo.LinkToText = string.Format(ComputerInOperationMsg, od.ComputerGroup, "Local");
 
 				AddLink(fromNode.Port, iNode.Port, lo, Arrows.None);
-				// This branch returns before first is cleared, so the caller's flag stays as it
-				// was.
+				// This branch clears first itself before it returns.
+				first = false;
 				return;
 			}
 			else
@@ -1114,10 +1115,11 @@ namespace AlneNo.SmartBatch.SbAdmin
 				object linkObject = null;
 				if (od.OnErrorObjectType == ObjectTypes.Operation.ToString())
 				{
-					level3Node = MakeIconicNode(new DvOperation(false, od), 4, ObjectTypes.Operation.ToString(),
-						od.OnErrorObjectName, od, xLocLeft, firstLeft ? yLocLeft : GetyLocLeft());
+					OperationData eod = (OperationData)GetOperations().Item(FrmMain.CurrentAppName, od.OnErrorObjectName);
+					level3Node = MakeIconicNode(new DvOperation(false, eod), 4, ObjectTypes.Operation.ToString(),
+						od.OnErrorObjectName, eod, xLocLeft, firstLeft ? yLocLeft : GetyLocLeft());
 
-					linkObject = od;
+					linkObject = eod;
 					firstLeft = false;
 				}
 				else if (od.OnErrorObjectType == ObjectTypes.Step.ToString())
@@ -1153,8 +1155,8 @@ namespace AlneNo.SmartBatch.SbAdmin
 			SortedList stepNodeList = GetSteps().ContainedInSteps(FrmMain.CurrentAppName, od.Name);
 			GoIconicNode rightNode = null;
 
-			int midPointStep = stepNodeList.Count/2;
-			int compareValueStep = GetCompareValue(stepNodeList.Count);
+			int midPointStep = stepNodeList != null ? stepNodeList.Count/2 : 0;
+			int compareValueStep = GetCompareValue(stepNodeList != null ? stepNodeList.Count : 0);
 
 			if (stepNodeList != null)
 			{
@@ -1235,9 +1237,9 @@ namespace AlneNo.SmartBatch.SbAdmin
 			AdminHelp.SetHelp(this, hlpDiagramViewHtml,
 				Enum.GetName(typeof(HelpTopics), HelpTopics.DependsDiagramBugFixed));
 
-			// diagramObject false selects the dependency help topic. Nothing in this class sets
-			// processDependency back to false, so after a dependency diagram, Refresh and Listview
-			// keep redrawing dependencies.
+			// diagramObject false selects the dependency help topic. ResetDiagramView clears
+			// processDependency, so it is set again here; Refresh and Listview redraw dependencies
+			// until another diagram is drawn.
 			diagramObject = false;
 			ResetDiagramView();
 			processDependency = true;

@@ -366,6 +366,11 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
 
          Menu("Diagram View All");
          Assert.Contains("DepOther+", DiagramNodes());
+
+         Facade(FacadeUrl.Operations).Add(new OperationData { AppName = "Default", Name = "DepDiagramOp", ComputerGroup = "" });
+         FrmMain.MyFrmMain.SetDiagramView("Operation", "DepDiagramOp");
+         typeof(DiagramViewControl).GetMethod("tbRefresh_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(FrmMain.MyFrmMain.diagramViewControl, new object[] { null, EventArgs.Empty });
+         Assert.Empty(DiagramNodes());
       }
 
       [Fact]
