@@ -40,7 +40,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		{
 			ContextMenuStrip cm = new ContextMenuStrip();
 			if (this.expandable)
-				cm.Items.Add("Expand", FrmMain.MyFrmMain.ilToolBar.Images["Operation"], this.Expand_Command);
+				cm.Items.Add("Expand", FrmMain.MyFrmMain.ilToolBar.Images["Operation"], this.Expand_Command).Tag = view;
 			cm.Items.Add("Properties", FrmMain.MyFrmMain.ilToolBar.Images["Properties"], this.Properties_Command);
 			cm.Items.Add("Runbook", FrmMain.MyFrmMain.ilToolBar.Images["Runbook"], this.Runbook_Command);
 			cm.Show(view.PointToScreen(evt.ViewPoint));
@@ -62,7 +62,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		}
 		public void Expand_Command(object sender, EventArgs e)
 		{
-			GoView v = GoContextMenu.FindView(sender as MenuItem);
+			GoView v = ((ToolStripItem)sender).Tag as GoView;
 			if (v != null) {
 				v.Selection.Select(this);
 				this.ExpandNode();
