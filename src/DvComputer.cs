@@ -70,8 +70,14 @@ namespace AlneNo.SmartBatch.SbAdmin
 		public void Properties_Command(object sender, EventArgs e)
 		{
 			// show operation data in modal dialog
-			FrmOperation f = new FrmOperation(this.od,FrmMain.MyFrmMain.ilToolBar);
-			f.ShowDialog();
+			if (od != null)	{
+				FrmOperation f = new FrmOperation(this.od,FrmMain.MyFrmMain.ilToolBar);
+				f.ShowDialog();
+			}
+			if (cgd != null)	{
+				FrmComputerGroups f = new FrmComputerGroups(cgd.Name);
+				f.ShowDialog();
+			}
 		}
 		public void Runbook_Command(object sender, EventArgs e)
 		{
