@@ -53,7 +53,7 @@ namespace AlneNo.SmartBatch.SbAdmin {
             // Show the context menu here
             ContextMenuStrip strip = new ContextMenuStrip();
             if (expandable)
-                strip.Items.Add("Expand", FrmMain.MyFrmMain.ilToolBar.Images["Expand"], Expand_Command);
+                strip.Items.Add("Expand", FrmMain.MyFrmMain.ilToolBar.Images["Expand"], Expand_Command).Tag = view;
             strip.Items.Add("Properties", FrmMain.MyFrmMain.ilToolBar.Images["Properties"], Properties_Command);
             strip.Items.Add("Runbook", FrmMain.MyFrmMain.ilToolBar.Images["Runbook"], Runbook_Command);
             strip.Show(view.PointToScreen(evt.ViewPoint));
@@ -71,7 +71,7 @@ namespace AlneNo.SmartBatch.SbAdmin {
             frm.ShowDialog();        
         }
 		public void Expand_Command(Object sender, EventArgs e) {
-			GoView view = GoContextMenu.FindView(sender as MenuItem);
+			GoView view = ((ToolStripItem)sender).Tag as GoView;
 			if (view != null) {
 				view.Selection.Select(this);
 				ExpandNode();
