@@ -46,7 +46,7 @@ namespace AlneNo.SmartBatch.SbAdmin {
             // Show the context menu here
             ContextMenuStrip strip = new ContextMenuStrip();
             if (expandable)
-                strip.Items.Add("Expand", FrmMain.MyFrmMain.ilToolBar.Images["Expand"], Expand_Command);
+                strip.Items.Add("Expand", FrmMain.MyFrmMain.ilToolBar.Images["Expand"], Expand_Command).Tag = view;
             strip.Items.Add("Properties", FrmMain.MyFrmMain.ilToolBar.Images["Properties"], Properties_Command);
             strip.Items.Add("Runbook", FrmMain.MyFrmMain.ilToolBar.Images["Runbook"], Runbook_Command);
             strip.Items.Add("Diagram View", FrmMain.MyFrmMain.ilToolBar.Images["DiagramView"], DiagramView_Command);
@@ -67,7 +67,7 @@ namespace AlneNo.SmartBatch.SbAdmin {
             f.ShowDialog();
         }
 		public void Expand_Command(Object sender, EventArgs e) {
-			GoView view = GoContextMenu.FindView(sender as MenuItem);
+			GoView view = ((ToolStripItem)sender).Tag as GoView;
 			if (view != null) {
 				view.Selection.Select(this);
 				ExpandNode(this.Location.X, this.Location.Y);
