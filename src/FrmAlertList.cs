@@ -640,10 +640,10 @@ namespace AlneNo.SmartBatch.SbAdmin
             {
                 // AddAlertList catches and reports its own errors.
                 if (bAddMode == true)
-                    this.AddAlertList(false);
+                    return this.AddAlertList(false);
                 else
                 {
-                    // Update receives the name the list was loaded under. It must be set before
+                    // Update receives the name the list was loaded or added under. It must be set before
                     // PopulateAlertList, which overwrites Name from the text box.
                     this.ad.OriginalName = this.alertListName;
                     this.PopulateAlertList();
