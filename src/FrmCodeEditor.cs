@@ -302,7 +302,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
 			// The resolver's cache folder is derived from the executable's location and always
 			// ends with "Cache\".
-			dotNetProjectResolver.CachePath = Path.GetFullPath(Path.GetDirectoryName(Application.ExecutablePath) + "..\\") + "Cache\\";
+			dotNetProjectResolver.CachePath = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "..\\")) + "Cache\\";
 
 			this.operationData	= operationData;
 			this.startFileName	= startFileName;
