@@ -988,7 +988,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			try
 			{
 				if(bAddMode)
-					AddJob(false);
+					return AddJob(false);
 				else
 				{
 					PopulateJob();
@@ -1000,9 +1000,9 @@ namespace AlneNo.SmartBatch.SbAdmin
 					jobName = txtJobName.Text;
 					FrmMain.myFrmMain.JobNodeValue.RefreshTv();
 					
-					if (tv.SelectedNode.Tag is JobNode) 
+					if (tv != null && tv.SelectedNode != null && tv.SelectedNode.Tag is JobNode) 
 						FrmMain.MyFrmMain.JobNodeValue.RefreshTv();
-					else if (tv.SelectedNode.Tag is JobJobNode) 
+					else if (tv != null && tv.SelectedNode != null && tv.SelectedNode.Tag is JobJobNode) 
 						((JobJobNode)tv.SelectedNode.Tag).RefreshSelf();
 				}
 			}
@@ -1036,8 +1036,8 @@ namespace AlneNo.SmartBatch.SbAdmin
 
 		private void btnApply_Click(object sender, System.EventArgs e)
 		{
-			UpdateJob();
-			FrmMain.EnableOkApply(btnOk, btnApply, btnCancel, false);
+			if(UpdateJob())
+				FrmMain.EnableOkApply(btnOk, btnApply, btnCancel, false);
 		}
 
 
