@@ -360,16 +360,15 @@ namespace AlneNo.SmartBatch.SbAdmin {
 		}
 
 		/// <summary>
-		/// The controller is built once and cached. The computer name is read from the text box
-		/// only on that first call, so sc must be set to null before a different computer takes
-		/// effect. An empty name, "local" or "localhost" maps to this machine's name.
+		/// The controller is cached and rebuilt when the computer name in the text box no longer
+		/// matches the cached one. An empty name, "local" or "localhost" maps to this machine's name.
 		/// </summary>
 		private ServiceController GetServiceController() {
 			computer = txtComputer.Text.Trim().ToLower();
-			if(sc == null) {
-				if(computer.Length == 0 || computer == "local" || computer == "localhost") {
-					computer = Environment.MachineName;
-				}
+			if(computer.Length == 0 || computer == "local" || computer == "localhost") {
+				computer = Environment.MachineName;
+			}
+			if(sc == null || string.Compare(sc.MachineName, computer, true) != 0) {
 				sc = new System.ServiceProcess.ServiceController();
 				sc.MachineName = computer;
 				sc.ServiceName = "SbExecutiveSvr";
@@ -487,9 +486,10 @@ namespace AlneNo.SmartBatch.SbAdmin {
 				cancelClose = false;
 				this.DialogResult = DialogResult.OK;
 			} else {
-				if(!testConnect && NumTriesExceeded()) {
-					return false;
+				if(!testConnect) {
+					NumTriesExceeded();
 				}
+				return false;
 			}
 			return true;
 		}
@@ -582,6 +582,7 @@ namespace AlneNo.SmartBatch.SbAdmin {
 					) {
 					RadMessageBox.Show(Msg.GetMsg(Msg.MsgNum.InvalidMachineName, txtComputer.Text), Application.ProductName,
 						MessageBoxButtons.OK, RadMessageIcon.Error);
+					cancelClose = true;
 					return;
 				}
 
