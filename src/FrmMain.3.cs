@@ -60,8 +60,8 @@ namespace AlneNo.SmartBatch.SbAdmin
             INode node = (INode)this.tvMain.SelectedNode.Tag;
 
             // Status, History and Application nodes keep the dashboard hidden and leave early with
-            // Refresh and Add disabled. All other node types fall through to the same two lines at
-            // the end.
+            // Refresh and Add disabled. All other node types fall through to the end, which enables
+            // them and then lets the node set its own buttons.
             if (tvMain.SelectedNode.Tag is StatusNode || tvMain.SelectedNode.Tag is HistoryNode || tvMain.SelectedNode.Tag is ApplicationNode)
             {
                 this.SetDashBoardView(false);
@@ -96,8 +96,9 @@ namespace AlneNo.SmartBatch.SbAdmin
                 this.SetDashBoardView(false);
                 this.SetBrowserView(true);
             }
-            this.rtbnRefresh.Enabled = false;
-            this.rtbnAdd.Enabled = false;
+            this.rtbnRefresh.Enabled = true;
+            this.rtbnAdd.Enabled = true;
+            node.UpdateToolBar();
         }
 
         private void mnuActivities_Select(object sender, System.EventArgs e)

@@ -910,5 +910,15 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
             Assert.True(frmMain.knMain.Visible && frmMain.lvMain.Visible);
          });
       }
+
+      [Fact]
+      public void ChoosingAListNodeOffersNewAndRefresh()
+      {
+         FrmMain frmMain = Open();
+         TestMainWindow.Select<JobNode>();
+         typeof(FrmMain).GetMethod("tvMain_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frmMain, new object[] { frmMain.tvMain, System.EventArgs.Empty });
+
+         Assert.True(frmMain.rtbnAdd.Enabled && frmMain.rtbnRefresh.Enabled);
+      }
    }
 }
