@@ -1134,8 +1134,9 @@ namespace AlneNo.SmartBatch.SbAdmin {
                 }
                 // From here on the form edits the record that was just added. For a copy, the name
                 // box switches to the copy's name, and a later Apply goes to the copy.
-                od.OriginalName = txtName.Text;
                 txtName.Text = od.Name;
+                od.OriginalName = od.Name;
+                operatorName = od.Name;
                 FrmMain.EnableOkApply(btnOk, btnApply, btnCancel, false);
                 bAddMode = false;
             }

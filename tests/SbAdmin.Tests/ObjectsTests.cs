@@ -219,6 +219,20 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       }
 
       [Fact]
+      public void CopiedOperatorTakesTheNextApplyAndLeavesItsSourceAlone()
+      {
+         Facade(FacadeUrl.Operators).Add(new OperatorData { AppName = "Default", Name = "OpsCopied", EmailAddress = "ops@example.com", DaysAvailable = 127 });
+         OperatorNode node = TestMainWindow.Select<OperatorNode>();
+         FrmManageOperators frm = new FrmManageOperators(Main.tvMain, Main.lvMain, "OpsCopied", node);
+         Answer("OK", () => Click(frm, "btnCopy_Click"));
+         Set(frm, "txtEmail", "copy@example.com");
+         Click(frm, "btnApply_Click");
+
+         Assert.Equal("ops@example.com", ((OperatorData)Facade(FacadeUrl.Operators).Item("Default", "OpsCopied")).EmailAddress);
+         Assert.Equal("copy@example.com", ((OperatorData)Facade(FacadeUrl.Operators).Item("Default", "Copy of OpsCopied")).EmailAddress);
+      }
+
+      [Fact]
       public void RolesShowTheirUsersAndEndUsersGetObjectAndFileAccess()
       {
          Store.Table(typeof(UserRoleData))["OpsUser"] = new UserRoleData { RoleName = "End User", DomainName = "OPS", UserName = "opsuser" };
