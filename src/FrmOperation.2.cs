@@ -403,7 +403,10 @@ namespace AlneNo.SmartBatch.SbAdmin
 			{
 				if (bAddMode == true)
 				{
-					AddOperation(false);
+					if (AddOperation(false) == false)
+					{
+						return false;
+					}
 				}
 				else
 				{
@@ -523,7 +526,10 @@ namespace AlneNo.SmartBatch.SbAdmin
 		private void btnOutputFile_Click(object sender, System.EventArgs e)
 		{
 			FrmFileBrowser frmFileBrowser = new FrmFileBrowser(il);
-			frmFileBrowser.Show();
+			if(DialogResult.OK == frmFileBrowser.ShowDialog(this))
+			{
+				txtOutputAppFile.Text = FrmFileBrowser.SelectedItem;
+			}
 		}
 		private void btnExitCodeEval_Click(object sender, System.EventArgs e)
 		{
