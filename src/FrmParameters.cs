@@ -637,7 +637,8 @@ namespace AlneNo.SmartBatch.SbAdmin
 			{
 				if (bAddMode)
 				{
-					AddParam(false);
+					if (!AddParam(false))
+						return false;
 				}
 				else
 				{
@@ -683,8 +684,8 @@ namespace AlneNo.SmartBatch.SbAdmin
 
 		private void btnApply_Click(object sender, System.EventArgs e)
 		{
-			UpdateParam ();
-			FrmMain.EnableOkApply (btnOk, btnApply, btnCancel, false);
+			if (UpdateParam ())
+				FrmMain.EnableOkApply (btnOk, btnApply, btnCancel, false);
 		}
 
 		private void btnCancel_Click(object sender, System.EventArgs e)
