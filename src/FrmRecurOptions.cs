@@ -1030,6 +1030,10 @@ namespace AlneNo.SmartBatch.SbAdmin
 
         void btnAddTime_Click(object sender, EventArgs e)
         {
+            // A time needs a chosen day.
+            if (this.cbDay.SelectedIndex < 0)
+                return;
+
             //check for duplicates in list
             for (int i = 0; i < this.lbTimes.Items.Count; i++)
             {
