@@ -79,9 +79,9 @@ namespace AlneNo.SmartBatch.SbAdmin
         {
             InitializeComponent();
 
-            // This runs from Init after the constructors have stored their appName argument, so
-            // FrmMain.CurrentAppName is the value that ends up in use.
-            appName = FrmMain.CurrentAppName;
+            // This runs from Init after the constructors have stored their appName argument;
+            // FrmMain.CurrentAppName is used only when no name was given.
+            appName = appName ?? FrmMain.CurrentAppName;
             AdminHelp.SetHelp(this, hlpRunbookHtml, Enum.GetName(typeof(HelpTopics), HelpTopics.AppSetupRunbooks));
         }
 
@@ -530,7 +530,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
                 if (bAddMode)
                 {
-                    AddRunbook();
+                    return AddRunbook();
                 }
                 else
                 {
