@@ -1008,7 +1008,7 @@ namespace AlneNo.SmartBatch.SbAdmin {
 			// update
 			try {
 				if (this.bAddMode)
-					AddStep(false);
+					return AddStep(false);
 				else {
 					PopulateStep(); // move all control values into data object
 
@@ -1060,8 +1060,8 @@ namespace AlneNo.SmartBatch.SbAdmin {
 		}
 
 		private void btnApply_Click(System.Object sender, System.EventArgs e) {
-			UpdateStep();
-			FrmMain.EnableOkApply(this.btnOk, this.btnApply, this.btnCancel, false);
+			if (UpdateStep())
+				FrmMain.EnableOkApply(this.btnOk, this.btnApply, this.btnCancel, false);
 		}
 
 		private void btnAdd_Click(System.Object sender, System.EventArgs e) {
