@@ -127,11 +127,11 @@ namespace AlneNo.SmartBatch.SbAdmin
 
 
 		/// <summary>
-		/// This page accepts any state, including neither radio button checked.
+		/// This page requires one of the radio buttons to be checked.
 		/// </summary>
 		public bool ValidateFields()
 		{
-			return true;
+			return rbFileExists.IsChecked || rbFileDoesNotExist.IsChecked;
 		}
 
 		public string Description
