@@ -384,6 +384,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
 		private void EditJob_Click(object sender, EventArgs e)
 		{
+			if(lv.SelectedItems.Count == 0) return;
             var txt = ((ListViewDataItem) lv.SelectedItems[0]).Text;
 			if(txt.Length == 0) return;
 		}
