@@ -596,6 +596,8 @@ namespace AlneNo.SmartBatch.SbAdmin
             JobJobNode jobNode = null;
             // Clearing first removes the dummy placeholder that made the node expandable.
             e.Node.Nodes.Clear();
+            if (jobs == null)
+                return;
 
             TreeNode tn;
             foreach (DictionaryEntry entry in jobs)
