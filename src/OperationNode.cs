@@ -620,7 +620,7 @@ namespace AlneNo.SmartBatch.SbAdmin
         {
             // The check is made on the tree node's text, but the name passed on is taken from the
             // first selected list row.
-            if(tv.SelectedNode.Text.Length > 0)
+            if(tv.SelectedNode.Text.Length > 0 && lv.SelectedItems.Count > 0)
             {				
                 DeleteOperation(lv.SelectedItems[0].Text);
             }
