@@ -79,7 +79,7 @@ namespace AlneNo.SmartBatch.SbAdmin
         {
             try
             {
-                GetList del = (GetList)((AsyncResult)ar).AsyncDelegate;
+                GetItem del = (GetItem)((AsyncResult)ar).AsyncDelegate;
                 idata = (IData)del.EndInvoke(ar);
                 // Releases the thread waiting on e, which can then read idata.
                 e.Set();
@@ -139,6 +139,7 @@ namespace AlneNo.SmartBatch.SbAdmin
                         RadMessageIcon.ExclamationTriangle);
                     return;
                 }
+                RemotingException(ex);
             }
             else if (ex is Validate)
             {
@@ -191,6 +192,11 @@ namespace AlneNo.SmartBatch.SbAdmin
                         System.Windows.Forms.MessageBoxButtons.OK,
                         RadMessageIcon.ExclamationTriangle);
                 }
+                else
+                {
+                    requestThread.Abort();
+                    RemotingException(ex);
+                }
             }
             catch (OleDbException ex)
             {
@@ -202,6 +208,11 @@ namespace AlneNo.SmartBatch.SbAdmin
                         Application.ProductName,
                         System.Windows.Forms.MessageBoxButtons.OK,
                         RadMessageIcon.ExclamationTriangle);
+                }
+                else
+                {
+                    requestThread.Abort();
+                    RemotingException(ex);
                 }
             }
             catch (Validate ex)
