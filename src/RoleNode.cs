@@ -67,7 +67,10 @@ namespace AlneNo.SmartBatch.SbAdmin
 		void UserObjectAccess_Click(System.Object sender, System.EventArgs e)
 		{
             // Object access settings are opened only for roles whose name contains "end user", in
-            // any letter case. No check is made that a row is selected.
+            // any letter case. Nothing is done when no row is selected.
+            if (lv.SelectedItems.Count == 0)
+                return;
+
             if (lv.SelectedItems[0].Text.ToLower().Contains("end user"))
             {
                 FrmObjectAccess f = new FrmObjectAccess(appName, lv, tv);
