@@ -7,6 +7,7 @@ namespace AlneNo.SmartBatch.SbAdmin
    {
       private System.Threading.Thread workerThread;
       private FrmSplash frmSplash;
+      private readonly ManualResetEvent formCreated = new ManualResetEvent(false);
 
       public SplashScreen()
       {
@@ -21,6 +22,7 @@ namespace AlneNo.SmartBatch.SbAdmin
       private void Show()
       {
          frmSplash = new FrmSplash();
+         formCreated.Set();
          frmSplash.ShowDialog();
       }
 
@@ -29,6 +31,7 @@ namespace AlneNo.SmartBatch.SbAdmin
       {
          // The flag asks the form to hide itself. Join then blocks until the dialog thread ends,
          // so the splash is gone once Close returns.
+         formCreated.WaitOne();
          frmSplash.HideSplash = true;
          workerThread.Join();
       }
