@@ -56,7 +56,7 @@ namespace AlneNo.SmartBatch.SbAdmin
         private static bool sortAscend = true;
         /// <summary>
         /// Set only for the span of one "Execute Ignore Dependencies" click. ExecuteDepends_Click
-        /// clears it in its finally block, and OperationExecute also clears it after each call.
+        /// clears it in its finally block.
         /// </summary>
         private static bool ignoreDepends = false;
 
@@ -374,11 +374,11 @@ namespace AlneNo.SmartBatch.SbAdmin
 
         private void RestoreSelected()
         {
-            // Gives up when there is nothing saved, when the refilled list is shorter than the
-            // saved set, or when the list's current selection is smaller than the saved set.
-            if (selItems.Count == 0 || lvStatus.SelectedItems.Count < selItems.Count ||
-                lvStatus.Items.Count < selItems.Count)
+            // Gives up when there is nothing saved or when the refilled list is shorter than the
+            // saved set.
+            if (selItems.Count == 0 || lvStatus.Items.Count < selItems.Count)
             {
+                selItems.Clear();
                 return;
             }
 
@@ -622,6 +622,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
             lvStatus.SuspendLayout();
             DisplayList(statusList);
+            lvStatus.ResumeLayout();
         }
 
         /// <summary>
@@ -748,9 +749,8 @@ namespace AlneNo.SmartBatch.SbAdmin
         }
 
         /// <summary>
-        /// Clears ignoreDepends after every call. In one multi-row "Execute Ignore Dependencies"
-        /// pass, only the first operation reached goes through ExecuteIgnoreDependencies. Later
-        /// ones, and later steps and jobs, see false.
+        /// Reads ignoreDepends but does not clear it, so in one multi-row "Execute Ignore
+        /// Dependencies" pass every operation goes through ExecuteIgnoreDependencies.
         /// </summary>
         private void OperationExecute(StatusData sd)
         {
@@ -762,8 +762,6 @@ namespace AlneNo.SmartBatch.SbAdmin
             {
                 Status.Execute(sd);
             }
-
-            StatusNode.ignoreDepends = false;
         }
 
         /// <summary>
@@ -900,7 +898,7 @@ namespace AlneNo.SmartBatch.SbAdmin
         /// <summary>
         /// Only rows whose Status cell is exactly "Hold" are resumed; others show message 171 and
         /// are skipped. An operation or job resumes the first eligible row and returns. A step is
-        /// not resumed inside the loop; it is handled after it.
+        /// resumed inside the loop, and the loop goes on to the next row.
         /// </summary>
         private void ProcessResume()
         {
@@ -974,6 +972,13 @@ namespace AlneNo.SmartBatch.SbAdmin
                             }
 
                             return;
+                        }
+
+                            // Step
+                        else if (sd.ObjectType == ObjectTypes.Step.ToString())
+                        {
+                            Status.Resume(sd);
+                            sd = new StatusData();
                         }
 
                         else
@@ -1274,6 +1279,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
             statusList = status.Items(appName);
 
+            lvStatus.Items.Clear();
             this.DisplayList(statusList);
         }
 

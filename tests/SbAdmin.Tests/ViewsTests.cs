@@ -267,6 +267,29 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       }
 
       [Fact]
+      public void ExecuteIgnoreDependenciesStartsEachSelectedOperation()
+      {
+         FrmMain frmMain = Open();
+         string[] names = { "ViewsIgnoreFirst", "ViewsIgnoreSecond" };
+         foreach (string name in names)
+         {
+            Execute(name);
+            Status.Hold(new StatusData { AppName = "Default", ObjectType = "Operation", ObjectName = name, ModUser = "views" });
+            RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Dependency.ToString()).Add(new DependencyData
+            {
+               AppName = "Default", Name = name + "Dep", Enabled = true, ObjectType = "Operation", ObjectName = name
+            });
+         }
+         TestMainWindow.Select<StatusNode>();
+         frmMain.cntlStatus.LvStatus.Select(frmMain.cntlStatus.LvStatus.Items.Where(i => names.Contains((string)i["Object Name"])).ToArray());
+
+         Answer("Yes to All");
+         Click(frmMain.cmSv, "Execute Ignore Dependencies");
+
+         Assert.All(names, name => Assert.Equal(StatusCodeValue.Started, StatusRow(name).StatusCode));
+      }
+
+      [Fact]
       public void StatusDetailShowsTheRowsDetail()
       {
          FrmMain frmMain = Open();
@@ -301,6 +324,19 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
 
             Assert.Contains(frmMain.cntlStatus.LvStatus.Items, r => (string)r["Object Name"] == "ViewsStatusRefresh");
          });
+      }
+
+      [Fact]
+      public void StatusRefillKeepsTheSelectedRow()
+      {
+         FrmMain frmMain = Open();
+         Execute("ViewsStatusKept");
+         StatusNode node = TestMainWindow.Select<StatusNode>();
+         SelectRow(frmMain.cntlStatus.LvStatus, "Object Name", "ViewsStatusKept");
+
+         node.FillList();
+
+         Assert.Equal("ViewsStatusKept", frmMain.cntlStatus.LvStatus.SelectedItems.Single()["Object Name"]);
       }
 
       [Fact]
