@@ -261,7 +261,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
 			cmLv.Items.Add("Properties", null,  new System.EventHandler(this.EditOperation_Click));			
 			cmLv.Items.Add("-");			
-			cmLv.Items.Add("Diagram View", null, new System.EventHandler(this.Delete_Click));
+			cmLv.Items.Add("Diagram View", null, new System.EventHandler(this.DiagramView_Click));
 			cmLv.Items.Add("-");			
 			cmLv.Items.Add("Refresh", null, new System.EventHandler(this.Refresh_Click));
 		}
@@ -284,7 +284,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
 		private void ExecuteTv_Click(object sender, System.EventArgs e)
 		{
-			if(tv.SelectedNode.Text.Length == 0)
+			if(tv.SelectedNode.Text.Length == 0 || od == null)
 			{
 				return;
 			}
@@ -436,7 +436,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		{
 			// This checks the tree selection but deletes the first selected list item, so a list
 			// item must be selected as well.
-			if(tv.SelectedNode.Text.Length > 0)
+			if(tv.SelectedNode.Text.Length > 0 && lv.SelectedItems.Count > 0)
 			{
 				DeleteOperation(lv.SelectedItems[0].Text);				
 			}
