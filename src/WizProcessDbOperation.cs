@@ -87,11 +87,11 @@ namespace AlneNo.SmartBatch.SbAdmin
 			// argument is then omitted.
 			if (frmSql.cbStatementType.Text == CommandType.Text.ToString())
 			{
-				sb.Append("Type=").Append(CommandType.Text.ToString());
+				sb.Append(" Type=").Append(CommandType.Text.ToString());
 			}
 			else if (frmSql.cbStatementType.Text == CommandType.StoredProcedure.ToString())
 			{
-				sb.Append("Type=").Append(CommandType.StoredProcedure.ToString());
+				sb.Append(" Type=").Append(CommandType.StoredProcedure.ToString());
 			}
 
 			sb.Append(" SQL=").Append("\"").Append(frmSql.txtSql.Text).Append("\"");
