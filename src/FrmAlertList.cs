@@ -689,8 +689,8 @@ namespace AlneNo.SmartBatch.SbAdmin
 
         private void btnApply_Click(object sender, System.EventArgs e)
         {
-            this.UpdateAlertList();
-            FrmMain.EnableOkApply(this.btnOk, this.btnApply, this.btnCancel, false);
+            if (this.UpdateAlertList())
+                FrmMain.EnableOkApply(this.btnOk, this.btnApply, this.btnCancel, false);
         }
 
         private void SetEnabled()

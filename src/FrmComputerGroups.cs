@@ -911,10 +911,11 @@ namespace AlneNo.SmartBatch.SbAdmin
             try
             {
                 // In add mode the group is created once, and bAddMode is then cleared so that
-                // later Apply clicks update the group instead.
+                // later Apply clicks update the group instead. A failed add stays in add mode.
                 if (bAddMode)
                 {
-                    AddComputerGroup();
+                    if (!AddComputerGroup())
+                        return false;
                     bAddMode = false;
                 }
                 else
@@ -992,10 +993,10 @@ namespace AlneNo.SmartBatch.SbAdmin
 
         private void btnApply_Click(object sender, EventArgs e)
         {
-            UpdateComputerGroup();
             // Apply is disabled again after saving, which keeps OK from saving the same state a
             // second time.
-            FrmMain.EnableOkApply(btnOk, btnApply, btnCancel, false);
+            if (UpdateComputerGroup())
+                FrmMain.EnableOkApply(btnOk, btnApply, btnCancel, false);
         }
 
         private void btnOk_Click(object sender, EventArgs e)

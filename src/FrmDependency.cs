@@ -2309,8 +2309,8 @@ namespace AlneNo.SmartBatch.SbAdmin
         /// </summary>
 		private void btnApply_Click(object sender, System.EventArgs e)
 		{
-			UpdateDependency();
-			FrmMain.EnableOkApply(btnOk, btnApply, btnCancel, false);
+			if (UpdateDependency())
+				FrmMain.EnableOkApply(btnOk, btnApply, btnCancel, false);
         }
         #endregion
         #region File browsing

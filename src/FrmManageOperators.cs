@@ -1200,12 +1200,9 @@ namespace AlneNo.SmartBatch.SbAdmin {
         }
 
         private void btnApply_Click(object sender, EventArgs e) {
-            if (bAddMode)
-                AddOperator(false);
-            else
-                UpdateOperator();
-            // OK and Apply are disabled whether or not the save succeeded.
-            FrmMain.EnableOkApply(btnOk, btnApply, btnCancel, false);
+            // UpdateOperator adds in add mode. OK and Apply are disabled once the save succeeded.
+            if (UpdateOperator())
+                FrmMain.EnableOkApply(btnOk, btnApply, btnCancel, false);
         }
 
         #endregion

@@ -668,7 +668,8 @@ namespace AlneNo.SmartBatch.SbAdmin
 			{
 				if (bAddMode)
 				{
-					AddParamGroup(false);
+					if (!AddParamGroup(false))
+						return false;
 				}
 				else
 				{
@@ -744,8 +745,8 @@ namespace AlneNo.SmartBatch.SbAdmin
 
 		private void btnApply_Click(object sender, System.EventArgs e)
 		{
-			UpdateParamGroup();
-			FrmMain.EnableOkApply(btnOk, btnApply, btnCancel, false);
+			if (UpdateParamGroup())
+				FrmMain.EnableOkApply(btnOk, btnApply, btnCancel, false);
 		}
 
 		private void btnCancel_Click(object sender, System.EventArgs e)
