@@ -792,6 +792,8 @@ namespace AlneNo.SmartBatch.SbAdmin
 
             // Erase the dummy node when at the last level.
             e.Node.Nodes.Clear();
+            if (stepss == null)
+                return;
 
             foreach (DictionaryEntry de in stepss)
             {
