@@ -69,6 +69,8 @@ namespace AlneNo.SmartBatch.SbAdmin
 
 		void Terminate_Click(object sender, EventArgs e)
 		{
+            if (lvProcess.SelectedItems.Count == 0)
+                return;
             try
             {
                 // Column 1 holds the PID text. Only ApplicationException is shown to the user; any
