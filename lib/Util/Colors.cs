@@ -1,7 +1,7 @@
 namespace AlneNo.SmartBatch.Util
 {
    /// <summary>
-   /// Named by an alias in FrmMain.4.cs; no member of it is used.
+   /// Named by an alias in FrmMain.Statics.cs; no member of it is used.
    /// </summary>
    public static class Colors
    {
