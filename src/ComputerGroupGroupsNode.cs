@@ -343,19 +343,19 @@ namespace AlneNo.SmartBatch.SbAdmin
 
 
             e.Node.Nodes.Clear();
-            TreeNode computerGroupNode = null;
-            ComputerGroupComputerNode app = null;
+            TreeNode computerTreeNode = null;
+            ComputerGroupComputerNode computerNode = null;
 
             foreach (ComputerGroupComputerData compComputer in cgd.Computers)
             {
-                computerGroupNode = new TreeNode(compComputer.ComputerName, COMPUTER_GROUP_COMPUTER_IMAGE_INDEX, COMPUTER_GROUP_COMPUTER_IMAGE_INDEX);
+                computerTreeNode = new TreeNode(compComputer.ComputerName, COMPUTER_GROUP_COMPUTER_IMAGE_INDEX, COMPUTER_GROUP_COMPUTER_IMAGE_INDEX);
 
                 // Each child is tagged with its own ComputerGroupComputerNode, which gets this
                 // group's appName and the data for that one computer.
-                app = new ComputerGroupComputerNode(appName, compComputer);
-                computerGroupNode.Tag = app;
+                computerNode = new ComputerGroupComputerNode(appName, compComputer);
+                computerTreeNode.Tag = computerNode;
 
-                e.Node.Nodes.Add(computerGroupNode);
+                e.Node.Nodes.Add(computerTreeNode);
             }
         }
         #endregion

@@ -511,11 +511,11 @@ namespace AlneNo.SmartBatch.SbAdmin
           if (FrmMain.MsgBox.Result == MsgBoxButtons.Yes || FrmMain.MsgBox.Result == MsgBoxButtons.YesAll)
           {
             Cursor.Current = Cursors.WaitCursor;
-            ComputerGroupData pd = new ComputerGroupData();
+            ComputerGroupData cgd = new ComputerGroupData();
             // The name is taken from the first column of the selected item, not its Text.
-            pd.Name = lv.SelectedItems[x][0].ToString();
-            pd.AppName = appName;
-            ComputerGroupFacade.Delete(pd);
+            cgd.Name = lv.SelectedItems[x][0].ToString();
+            cgd.AppName = appName;
+            ComputerGroupFacade.Delete(cgd);
             dirtyList = true;
             Cursor.Current = Cursors.Default;
           }

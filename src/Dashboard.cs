@@ -610,8 +610,7 @@ namespace AlneNo.SmartBatch.SbAdmin {
 
         private void SetChartColors()
         {
-            object radDropDownListPalettesSelectedIesSelectedIndex = this.radListPalettes.SelectedItem;
-            ChartPalette palette = Telerik.WinControls.UI.ChartPalette.FromKnownPalette(radDropDownListPalettesSelectedIesSelectedIndex.ToString());
+            ChartPalette palette = Telerik.WinControls.UI.ChartPalette.FromKnownPalette(this.radListPalettes.SelectedItem.ToString());
             // Legend item i takes palette entry i with no wrapping, so the palette needs at least
             // as many entries as the legend has items. These fills replace the colours set in
             // InitStatusLegend.

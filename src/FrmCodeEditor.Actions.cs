@@ -651,17 +651,17 @@ namespace AlneNo.SmartBatch.SbAdmin
 		{
 			try
 			{
-				IFileData tw = null;
+				IFileData fileData = null;
 
 				// A case-insensitive match with the main form's computer uses the default file
 				// service URL; any other computer is reached on its host at the port from
 				// FrmMain.GetRaPort.
 				if (this.cbComputers.Text.ToLower() == FrmMain.MyFrmMain.sbEsComputer.Text.ToLower())
-					tw = (IFileData)Activator.GetObject(typeof(IFileData), Remote.Url(FacadeUrl.FileData.ToString()));
+					fileData = (IFileData)Activator.GetObject(typeof(IFileData), Remote.Url(FacadeUrl.FileData.ToString()));
 				else
-					tw = (IFileData)Activator.GetObject(typeof(IFileData), Remote.Url(FacadeUrl.FileData.ToString(), this.cbComputers.Text, FrmMain.GetRaPort()));
+					fileData = (IFileData)Activator.GetObject(typeof(IFileData), Remote.Url(FacadeUrl.FileData.ToString(), this.cbComputers.Text, FrmMain.GetRaPort()));
 
-				tw.SaveFile(startFileName, editor.Document.Text);
+				fileData.SaveFile(startFileName, editor.Document.Text);
 				// The change flag is cleared only after the remote save returns; a failure keeps
 				// the document marked as changed.
 				this.changeEditor = false;

@@ -130,8 +130,8 @@ namespace AlneNo.SmartBatch.SbAdmin
             // Overrides the false set in SetColumnHeaders, so rows end up full-row selectable
             // because AddItems runs last.
             lvParams.FullRowSelect = true;
-            IParamFacade ifj = (IParamFacade)RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Parameters.ToString());
-            System.Collections.SortedList pcList = ifj.Items(appName);
+            IParamFacade paramFacade = (IParamFacade)RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Parameters.ToString());
+            System.Collections.SortedList pcList = paramFacade.Items(appName);
             if (pcList == null || pcList.Count == 0)
             {
                 return;

@@ -33,8 +33,8 @@ namespace AlneNo.SmartBatch.SbAdmin
         private int colIndexLvProcess = 0;
         private string lvMainNameBeforeEdit = string.Empty;
 
-        /// <summary>The list height (and editor size) used when no saved one applies.</summary>
-        private const int lvMainDefaultHeight = 300;
+        /// <summary>The operation editor's width and height used when no saved one applies.</summary>
+        private const int editorDefaultSize = 300;
 
         /// <summary>Stands for both coordinates of a maximized window in the settings file.</summary>
         private const string MaxWindowRestoreValue = "Max";

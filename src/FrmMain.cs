@@ -23,9 +23,9 @@ namespace AlneNo.SmartBatch.SbAdmin {
         private void LoadSettings() {
             var iVal = 0;
 
-            var m_adminConfigFile = System.IO.Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + "\\" + WindowsIdentity.GetCurrent().Name.Replace("\\", "_") + "_Config.xml";
+            var adminConfigFile = System.IO.Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + "\\" + WindowsIdentity.GetCurrent().Name.Replace("\\", "_") + "_Config.xml";
 
-            var cfg = new ConfigFileManager(m_adminConfigFile, false);
+            var cfg = new ConfigFileManager(adminConfigFile, false);
 
             // Only "off", in any letter case, gives a rounding of 1. Any other value, including a
             // missing or empty one, gives 4.
@@ -327,10 +327,10 @@ namespace AlneNo.SmartBatch.SbAdmin {
             if (FrmOperation.editorSize.Width < 200) {
                 // editorSize must stay a field: Size is a struct, so setting Width on a property's
                 // returned copy would not compile. Any width or height below 200 is replaced.
-                FrmOperation.editorSize.Width = lvMainDefaultHeight;
+                FrmOperation.editorSize.Width = editorDefaultSize;
             }
             if (FrmOperation.editorSize.Height < 200) {
-                FrmOperation.editorSize.Height = lvMainDefaultHeight;
+                FrmOperation.editorSize.Height = editorDefaultSize;
             }
 
             FrmOperation.editorWindowState = SbAdmin.Properties.Settings.Default.EditorFormState;

@@ -117,8 +117,8 @@ namespace AlneNo.SmartBatch.SbAdmin
             this.lbSchedules.Items.Add("<User Defined>");
             foreach (DictionaryEntry de in GetScheduleObject().Items(appName))
             {
-                ScheduleData op = (ScheduleData)de.Value;
-                this.lbSchedules.Items.Add(op.SchedName);
+                ScheduleData sd = (ScheduleData)de.Value;
+                this.lbSchedules.Items.Add(sd.SchedName);
             }
         }
         private void LoadStepLb()
@@ -126,8 +126,8 @@ namespace AlneNo.SmartBatch.SbAdmin
             this.lbSteps.Items.Clear();
             foreach (DictionaryEntry de in GetStepObject().Items(appName))
             {
-                StepData op = (StepData)de.Value;
-                this.lbSteps.Items.Add(op.Name);
+                StepData stepData = (StepData)de.Value;
+                this.lbSteps.Items.Add(stepData.Name);
             }
         }
         private void LoadJobLb()
@@ -135,23 +135,23 @@ namespace AlneNo.SmartBatch.SbAdmin
             this.lbJobs.Items.Clear();
             foreach (DictionaryEntry de in GetJobObject().Items(appName))
             {
-                JobData op = (JobData)de.Value;
-                this.lbJobs.Items.Add(op.Name);
+                JobData jd = (JobData)de.Value;
+                this.lbJobs.Items.Add(jd.Name);
             }
         }
         private void LoadUserLb(RadListControl lb)
         {
             SortedList sl = GetUserRoles().Items();
 
-            UserRoleData ld = null;
+            UserRoleData urd = null;
 
             lb.Items.Add("<all>");
             foreach (DictionaryEntry de in sl)
             {
-                ld = (UserRoleData)de.Value;
-                if (ld.RoleName.ToLower() == this.lblRole.Text.ToLower())
+                urd = (UserRoleData)de.Value;
+                if (urd.RoleName.ToLower() == this.lblRole.Text.ToLower())
                 {
-                    lb.Items.Add(ld.DomainName + "\\" + ld.UserName);
+                    lb.Items.Add(urd.DomainName + "\\" + urd.UserName);
                 }
             }
         }

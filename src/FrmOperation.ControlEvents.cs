@@ -38,8 +38,8 @@ namespace AlneNo.SmartBatch.SbAdmin
         {
             // The computer group tree node is looked up under the application name followed by
             // "ComputerGroup".
-            FrmComputerGroups ComputerGroup = new FrmComputerGroups((ComputerGroupNode)ApplicationNode.AllTopNodes[appName + "ComputerGroup"]);
-            ComputerGroup.ShowDialog(this);
+            FrmComputerGroups frmComputerGroups = new FrmComputerGroups((ComputerGroupNode)ApplicationNode.AllTopNodes[appName + "ComputerGroup"]);
+            frmComputerGroups.ShowDialog(this);
             // Reload after the dialog so new or edited groups are listed; a new operation has no
             // group yet.
             GetComputerGroupCb(cbComputerGroup, od != null ? od.ComputerGroup : string.Empty, appName);
@@ -47,8 +47,8 @@ namespace AlneNo.SmartBatch.SbAdmin
 
         private void btnComputerGroupProperties_Click(object sender, EventArgs e)
         {
-            FrmComputerGroups ComputerGroup = new FrmComputerGroups(cbComputerGroup.Text, (ComputerGroupNode)ApplicationNode.AllTopNodes[appName + "ComputerGroup"]);
-            ComputerGroup.ShowDialog(this);
+            FrmComputerGroups frmComputerGroups = new FrmComputerGroups(cbComputerGroup.Text, (ComputerGroupNode)ApplicationNode.AllTopNodes[appName + "ComputerGroup"]);
+            frmComputerGroups.ShowDialog(this);
             GetComputerGroupCb(cbComputerGroup, od != null ? od.ComputerGroup : string.Empty, appName);
         }
 

@@ -121,7 +121,7 @@ namespace AlneNo.SmartBatch.SbAdmin
         private RadRadioButton rbMinutes;
         private System.ComponentModel.IContainer components;
 
-        private static HistoryChartControl chartCrtl;
+        private static HistoryChartControl chartControl;
         #endregion
         #region InitChart
 
@@ -146,7 +146,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             zgChart.AxisChange();
             zgChart.Invalidate();
             // ChartControl returns the instance that last ran InitChart.
-            chartCrtl = this;
+            chartControl = this;
         }
         #endregion
         #region HistoryChartControl
@@ -1784,7 +1784,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
         internal static HistoryChartControl ChartControl
         {
-            get { return chartCrtl; }
+            get { return chartControl; }
         }
 
         #endregion

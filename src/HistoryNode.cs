@@ -1080,9 +1080,9 @@ namespace AlneNo.SmartBatch.SbAdmin
 
             try
             {
-                AlneNo.SmartBatch.Reports.HistoryListReport rOperation = new AlneNo.SmartBatch.Reports.HistoryListReport(HistoryFacade, appName, reportName);
+                AlneNo.SmartBatch.Reports.HistoryListReport report = new AlneNo.SmartBatch.Reports.HistoryListReport(HistoryFacade, appName, reportName);
                 Telerik.Reporting.InstanceReportSource iReport = new Telerik.Reporting.InstanceReportSource();
-                iReport.ReportDocument = rOperation;
+                iReport.ReportDocument = report;
                 reportViewer.ReportSource = iReport;
                 reportViewer.RefreshReport();
 

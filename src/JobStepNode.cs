@@ -290,9 +290,9 @@ namespace AlneNo.SmartBatch.SbAdmin
 				try
 				{
 					// The step leaves its job's steps, keyed as FrmJob keys them; the step stays.
-					JobData fd = (JobData)job.Item(appName, jsd.JobName);
-					fd.JobSteps.Remove(appName + jsd.JobName + jsd.SeqNbr.ToString("000000000"));
-					job.Update((IData)fd);
+					JobData jd = (JobData)job.Item(appName, jsd.JobName);
+					jd.JobSteps.Remove(appName + jsd.JobName + jsd.SeqNbr.ToString("000000000"));
+					job.Update(jd);
 				}
 				catch(Exception ex)
 				{

@@ -786,21 +786,21 @@ namespace AlneNo.SmartBatch.SbAdmin
             // Make sure to get a new list.
             this.dirtyList = true;
             // dirtyList was just set, so this read always goes back to the facade.
-            SortedList stepss = this.Steps;
-            StepData jobData;
-            StepStepNode jn = null;
+            SortedList steps = this.Steps;
+            StepData stepData;
+            StepStepNode stepNode = null;
 
             // Erase the dummy node when at the last level.
             e.Node.Nodes.Clear();
-            if (stepss == null)
+            if (steps == null)
                 return;
 
-            foreach (DictionaryEntry de in stepss)
+            foreach (DictionaryEntry de in steps)
             {
-                jobData = (StepData) de.Value;
-                TreeNode tn = new TreeNode(jobData.Name, STEP_IMAGE_INDEX, STEP_IMAGE_INDEX);
-                jn = new StepStepNode(this.appName, jobData, this.il, tn);
-                tn.Tag = jn;
+                stepData = (StepData) de.Value;
+                TreeNode tn = new TreeNode(stepData.Name, STEP_IMAGE_INDEX, STEP_IMAGE_INDEX);
+                stepNode = new StepStepNode(this.appName, stepData, this.il, tn);
+                tn.Tag = stepNode;
                 // Each step node gets a placeholder child so it can be expanded later.
                 tn.Nodes.Add(FrmMain.GetEmptyNode());
                 e.Node.Nodes.Add(tn);
