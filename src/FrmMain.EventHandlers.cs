@@ -276,9 +276,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             {
                 fileName = Path.Combine(fileName, "DbMigration.exe");
 
-                ProcessStartInfo _psi = new ProcessStartInfo(fileName);
-
-                Process.Start(_psi);
+                Process.Start(new ProcessStartInfo(fileName));
             }
             catch (Exception fileEx)
             {

@@ -484,15 +484,13 @@ namespace AlneNo.SmartBatch.SbAdmin
                 string appName;
                 if (tvMain.SelectedNode.Tag is ApplicationNode)
                 {
-                    INode n1 = (INode)tvMain.SelectedNode.Tag;
-                    appName = n1.AppName;
+                    appName = ((INode)tvMain.SelectedNode.Tag).AppName;
                 }
                 else
                 {
                     // Any other node must have a parent whose Tag is an INode, or this line throws
                     // and the error is shown to the user.
-                    INode n2 = (INode)tvMain.SelectedNode.Parent.Tag;
-                    appName = n2.AppName;
+                    appName = ((INode)tvMain.SelectedNode.Parent.Tag).AppName;
                 }
 
                 // Status page

@@ -294,10 +294,8 @@ namespace AlneNo.SmartBatch.SbAdmin {
 
             // Operation Form Size and Lcoation...
             SbAdmin.Properties.Settings.Default.EditorFormState = FrmOperation.editorWindowState;
-            Size s = FrmOperation.editorSize;
             SbAdmin.Properties.Settings.Default.Size = FrmOperation.editorSize;
 
-            Point pt = FrmOperation.editorLocation;
             SbAdmin.Properties.Settings.Default.Location = FrmOperation.editorLocation;
 
             SbAdmin.Properties.Settings.Default.BuildTabVisible = FrmOperation.buildTabVisible;

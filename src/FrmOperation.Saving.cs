@@ -403,7 +403,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			{
 				if (bAddMode == true)
 				{
-					if (AddOperation(false) == false)
+					if (!AddOperation(false))
 					{
 						return false;
 					}

@@ -385,7 +385,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		private void EditJob_Click(object sender, EventArgs e)
 		{
 			if(lv.SelectedItems.Count == 0) return;
-            var txt = ((ListViewDataItem) lv.SelectedItems[0]).Text;
+            var txt = lv.SelectedItems[0].Text;
 			if(txt.Length == 0) return;
 		}
 
@@ -403,7 +403,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		{
 			if(lv.SelectedItems.Count == 0) return;
 
-            var item = (ListViewDataItem) lv.SelectedItems[0];
+            var item = lv.SelectedItems[0];
             var txt = item.Text;
 			if (txt.Length == 0) return;
 			if (DeleteJob(txt))

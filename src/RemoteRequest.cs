@@ -80,7 +80,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             try
             {
                 GetItem del = (GetItem)((AsyncResult)ar).AsyncDelegate;
-                idata = (IData)del.EndInvoke(ar);
+                idata = del.EndInvoke(ar);
                 // Releases the thread waiting on e, which can then read idata.
                 e.Set();
             }
