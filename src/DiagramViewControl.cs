@@ -731,7 +731,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		{
 			ScheduleData schedData = (ScheduleData) GetSchedules().Item(FrmMain.CurrentAppName, scheduleName);
 
-			GoIconicNode iNode = MakeIconicNode(new DvSchedule(schedData), 6, "Schedule", schedData.SchedName,
+			GoIconicNode iNode = MakeIconicNode(new DvSchedule(schedData), (int)Images.Schedule, "Schedule", schedData.SchedName,
 				schedData, xLocLeft, firstLeftLoc ? yLocLeft : GetyLocLeft());
 
 			LinkObjects lo = new LinkObjects(
@@ -757,7 +757,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			{
 				// running locally, no computer group or local
 				string name = od.SpecificComputer ? od.ComputerGroup : "Local";
-				iNode = MakeIconicNode(new DvComputer(od), 10, "Computer", name, od, xLoc, first ? yLoc : GetyLoc());
+				iNode = MakeIconicNode(new DvComputer(od), (int)Images.Computer, "Computer", name, od, xLoc, first ? yLoc : GetyLoc());
 
 				lo = new LinkObjects(od, od);
 				lo.LinkToText = string.Format(ComputerInOperationMsg, od.ComputerGroup, "Local");
@@ -775,7 +775,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 						(ComputerGroupData)GetComputerGroup().Item(FrmMain.CurrentAppName, od.ComputerGroup);
 
 					DvComputerGroup dv = new DvComputerGroup(true, cgd, od);
-					iNode = MakeIconicNode(dv, 11, "Computer Group", cgd.Name, cgd, xLoc,
+					iNode = MakeIconicNode(dv, (int)Images.ComputerGroup, "Computer Group", cgd.Name, cgd, xLoc,
 						first ? yLoc : GetyLoc());
 
 					lo = new LinkObjects(od, cgd);
@@ -812,7 +812,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 				{
 					pg = (ParamGroupData) GetParamGroups().Item(FrmMain.CurrentAppName, paramGroup);
 					iNode = MakeIconicNode(new DvParameterGroup(true, pg, linkObject),
-						8, "Parameter Group", pg.Name, pg, xLoc, first ? yLoc : GetyLoc());
+						(int)Images.ParameterGroup, "Parameter Group", pg.Name, pg, xLoc, first ? yLoc : GetyLoc());
 				}
 				else
 				{
@@ -823,7 +823,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 					pg.Name = "<all>";
 
 					iNode = MakeIconicNode(new DvParameterGroup(true, pg, linkObject),
-						8, "Parameter Group", pg.Name, pg, xLoc, first ? yLoc : GetyLoc());
+						(int)Images.ParameterGroup, "Parameter Group", pg.Name, pg, xLoc, first ? yLoc : GetyLoc());
 				}
 				LinkObjects lo = new LinkObjects(linkObject, pg);
 				lo.LinkToText = string.Format(ParamGroupLinkMsg, objectType, objectName);
@@ -845,22 +845,22 @@ namespace AlneNo.SmartBatch.SbAdmin
 
 
 		/// <summary>
-		/// Palette index per dependency type: FileExists and any other type use 1, DirectoryChange uses
-		/// 12, ObjectToObject uses 13.
+		/// Palette image per dependency type: FileExists and any other type use its file image,
+		/// DirectoryChange the file watch image, ObjectToObject the object image.
 		/// </summary>
 		private int GetDependsImageIndex(DependencyData dd)
 		{
 			if (dd.DependencyType == DependencyTypes.FileExists)
 			{
-				return 1;
+				return (int)Images.DependencyFileExists;
 			}
 
 			if (dd.DependencyType == DependencyTypes.DirectoryChange)
 			{
-				return 12;
+				return (int)Images.DependencyFileWatch;
 			}
 
-			return dd.DependencyType == DependencyTypes.ObjectToObject ? 13 : 1;
+			return dd.DependencyType == DependencyTypes.ObjectToObject ? (int)Images.DependencyObjectToObject : (int)Images.DependencyFileExists;
 		}
 
 		private void DependencyNode(string objectType, string objectName, object linkObject, GoIconicNode linkNode, ref bool first)
@@ -928,7 +928,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			bool first = true;
 			bool firstLeft = true;
 
-			GoIconicNode stepNode = MakeIconicNode(new DvStep(false, sd), 5, ObjectTypes.Step.ToString(), name, sd, xFirstNode,
+			GoIconicNode stepNode = MakeIconicNode(new DvStep(false, sd), (int)Images.Step, ObjectTypes.Step.ToString(), name, sd, xFirstNode,
 				yFirstNode);
 			goView.Selection.Add(stepNode);
 			// Dependencies are drawn before the step is expanded, so they take the first
@@ -965,7 +965,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 				{
 					JobData jd = (JobData) de.Value;
 
-					iNode = MakeIconicNode(new DvJob(false, jd), 2, ObjectTypes.Job.ToString(), jd.Name, jd, xLocLeft,
+					iNode = MakeIconicNode(new DvJob(false, jd), (int)Images.Job, ObjectTypes.Job.ToString(), jd.Name, jd, xLocLeft,
 						firstLeft ? yLocLeft : GetyLocLeft());
 
 					LinkObjects lo = new LinkObjects(
@@ -996,7 +996,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			bool firstLeft = true;
 			PointF lastPosition = PointF.Empty;
 
-			GoIconicNode iNode = MakeIconicNode(new DvJob(false, jd), 2, ObjectTypes.Job.ToString(), name, jd, xFirstNode,
+			GoIconicNode iNode = MakeIconicNode(new DvJob(false, jd), (int)Images.Job, ObjectTypes.Job.ToString(), name, jd, xFirstNode,
 				yFirstNode);
 			goView.Selection.Add(iNode);
 			DependencyNode(ObjectTypes.Job.ToString(), jd.Name, jd, iNode, ref first);
@@ -1044,7 +1044,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			bool first = true;
 			bool firstLeft = true;
 
-			GoIconicNode iNode = MakeIconicNode(new DvOperation(false, od), 4, ObjectTypes.Operation.ToString(), name, od, xFirstNode,
+			GoIconicNode iNode = MakeIconicNode(new DvOperation(false, od), (int)Images.Operation, ObjectTypes.Operation.ToString(), name, od, xFirstNode,
 				yFirstNode);
 			goView.Selection.Add(iNode);
 			DependencyNode(ObjectTypes.Operation.ToString(), od.Name, od, iNode, ref first);
@@ -1116,7 +1116,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 				if (od.OnErrorObjectType == ObjectTypes.Operation.ToString())
 				{
 					OperationData eod = (OperationData)GetOperations().Item(FrmMain.CurrentAppName, od.OnErrorObjectName);
-					level3Node = MakeIconicNode(new DvOperation(false, eod), 4, ObjectTypes.Operation.ToString(),
+					level3Node = MakeIconicNode(new DvOperation(false, eod), (int)Images.Operation, ObjectTypes.Operation.ToString(),
 						od.OnErrorObjectName, eod, xLocLeft, firstLeft ? yLocLeft : GetyLocLeft());
 
 					linkObject = eod;
@@ -1127,7 +1127,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 					StepData sd = (StepData)GetSteps().Item(FrmMain.CurrentAppName, od.OnErrorObjectName);
 					linkObject = sd;
 
-					level3Node = MakeIconicNode(new DvStep(false, sd), 5, ObjectTypes.Step.ToString(), od.OnErrorObjectName,
+					level3Node = MakeIconicNode(new DvStep(false, sd), (int)Images.Step, ObjectTypes.Step.ToString(), od.OnErrorObjectName,
 						sd, xLocLeft, firstLeft ? yLocLeft : GetyLocLeft());
 					firstLeft = false;
 				}
@@ -1136,7 +1136,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 					JobData jd = (JobData)GetJobs().Item(FrmMain.CurrentAppName, od.OnErrorObjectName);
 					linkObject = jd;
 
-					level3Node = MakeIconicNode(new DvJob(false, jd), 2, ObjectTypes.Job.ToString(), od.OnErrorObjectName,
+					level3Node = MakeIconicNode(new DvJob(false, jd), (int)Images.Job, ObjectTypes.Job.ToString(), od.OnErrorObjectName,
 						jd, xLocLeft, firstLeft ? yLocLeft : GetyLocLeft());
 					firstLeft = false;
 				}
@@ -1164,7 +1164,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 				{
 					StepData sd = (StepData) de.Value;
 
-					rightNode = MakeIconicNode(new DvStep(false, sd), 5, ObjectTypes.Step.ToString(), sd.Name, sd, xLocLeft,
+					rightNode = MakeIconicNode(new DvStep(false, sd), (int)Images.Step, ObjectTypes.Step.ToString(), sd.Name, sd, xLocLeft,
 						firstLeft ? yLocLeft : GetyLocLeft());
 
 					LinkObjects lo = new LinkObjects(
@@ -1192,7 +1192,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 						foreach (DictionaryEntry de2 in jobNodeList)
 						{
 							JobData jd = (JobData) de2.Value;
-							iNode2 = MakeIconicNode(new DvJob(false, jd), 2, ObjectTypes.Job.ToString(), jd.Name, jd,
+							iNode2 = MakeIconicNode(new DvJob(false, jd), (int)Images.Job, ObjectTypes.Job.ToString(), jd.Name, jd,
 								leftX, leftY);
 
 							LinkObjects lo2 = new LinkObjects(

@@ -93,7 +93,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 				od = (OperatorData) DiagramViewControl.GetOperator().Item(FrmMain.CurrentAppName, aod.OperatorName);
 				
 				// no Node for primary Alert - On the fly creates have no data - just minimal amount
-				pNode = DiagramViewControl.MakeIconicNode(new DvOperator(false,od),9,"Operator",aod.OperatorName,od,Xoffset, Yoffset += this.yAlertOffset);
+				pNode = DiagramViewControl.MakeIconicNode(new DvOperator(false,od),(int)Images.Operator,"Operator",aod.OperatorName,od,Xoffset, Yoffset += this.yAlertOffset);
 				// fromObject is the inherited field; the constructor argument of the same name is
 				// never stored.
 				LinkObjects lo = new LinkObjects(fromObject, od);

@@ -75,7 +75,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 		private void AddNode(GoIconicNode pNode, ComputerGroupData cgd, ComputerGroupComputerData cgcd, ref float x, ref float y, int count, ref int i)
 		{
 			// no Node for primary Operation - On the fly creates have no data - just minimal amount
-			pNode = DiagramViewControl.MakeIconicNode(new DvComputer(cgd),10,"Computer",cgcd.ComputerName,cgcd,x, y += this.yOffset);
+			pNode = DiagramViewControl.MakeIconicNode(new DvComputer(cgd),(int)Images.Computer,"Computer",cgcd.ComputerName,cgcd,x, y += this.yOffset);
 			LinkObjects lo = new LinkObjects(fromObject, cgcd);
 			lo.LinkToText = string.Format(DiagramViewControl.ComputerInGroupLinkMsg, cgcd.GroupName);
 			DiagramViewControl.AddLink(this.Port, pNode.Port, lo, Arrows.None);

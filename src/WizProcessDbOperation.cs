@@ -72,9 +72,9 @@ namespace AlneNo.SmartBatch.SbAdmin
 			
 			sb.Append("Overwrite=").Append(frmSql.chkOverwrite.Checked.ToString()).Append(" "); 
 
-			// Statement types at index 1 and 3 are treated as returning result sets; the list
-			// order must stay in step with this check.
-			if (frmSql.cbStatementType.SelectedIndex == 1 || frmSql.cbStatementType.SelectedIndex == 3)
+			// The statement types with output return result sets; the list order must stay in step
+			// with these indexes.
+			if (frmSql.cbStatementType.SelectedIndex == FrmDbOperationSql.SP_WITH_OUTPUT || frmSql.cbStatementType.SelectedIndex == FrmDbOperationSql.TEXT_WITH_OUTPUT)
 			{
 				sb.Append("Results=").Append(Boolean.TrueString.ToUpper()); 
 			}
