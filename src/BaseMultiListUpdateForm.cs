@@ -78,8 +78,8 @@ namespace AlneNo.SmartBatch.SbAdmin
 				}
 				int inx = lb.SelectedIndex ;
 				// Check states are read before the swap because the items are re-inserted from
-				// their text as new entries, which do not keep the old marks; lines 85-86 put each
-				// mark back on its moved text.
+				// their text as new entries, which do not keep the old marks; the CheckState lines
+				// after the swap put each mark back on its moved text.
 				object vObjOne = lb.Items[inx].ToString() ;
 				ToggleState stateOne = lb.Items[inx].CheckState ;
 				object vObjTwo = lb.Items[inx-1].ToString() ;
