@@ -978,7 +978,6 @@ namespace AlneNo.SmartBatch.SbAdmin
                         else if (sd.ObjectType == ObjectTypes.Step.ToString())
                         {
                             Status.Resume(sd);
-                            sd = new StatusData();
                         }
 
                         else
@@ -996,26 +995,6 @@ namespace AlneNo.SmartBatch.SbAdmin
             {
                 FrmMain.MsgBox = null;
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
-            }
-
-            // Step
-            if (sd.ObjectType == ObjectTypes.Step.ToString())
-            {
-                // if hold and date and time are unchanged
-                if (lvStatus.SelectedItems[0][3].ToString().ToLower() == "hold")
-                {
-                    Status.Resume(sd);
-                }
-                else
-                {
-                    FrmSelectObjectExecute frmResStp = new FrmSelectObjectExecute(this.appName, sd,
-                                                                    ObjectAction.ResumeFromHold);
-
-                    if (frmResStp.ShowDialog() == DialogResult.OK)
-                    {
-                        Status.Resume(sd);
-                    }
-                }
             }
         }
 
