@@ -1155,11 +1155,11 @@ namespace AlneNo.SmartBatch.SbAdmin
 			SortedList stepNodeList = GetSteps().ContainedInSteps(FrmMain.CurrentAppName, od.Name);
 			GoIconicNode rightNode = null;
 
-			int midPointStep = stepNodeList != null ? stepNodeList.Count/2 : 0;
-			int compareValueStep = GetCompareValue(stepNodeList != null ? stepNodeList.Count : 0);
-
 			if (stepNodeList != null)
 			{
+				int midPointStep = stepNodeList.Count/2;
+				int compareValueStep = GetCompareValue(stepNodeList.Count);
+
 				foreach (DictionaryEntry de in stepNodeList)
 				{
 					StepData sd = (StepData) de.Value;

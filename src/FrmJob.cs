@@ -1000,9 +1000,9 @@ namespace AlneNo.SmartBatch.SbAdmin
 					jobName = txtJobName.Text;
 					FrmMain.myFrmMain.JobNodeValue.RefreshTv();
 					
-					if (tv != null && tv.SelectedNode != null && tv.SelectedNode.Tag is JobNode) 
+					if (tv?.SelectedNode?.Tag is JobNode) 
 						FrmMain.MyFrmMain.JobNodeValue.RefreshTv();
-					else if (tv != null && tv.SelectedNode != null && tv.SelectedNode.Tag is JobJobNode) 
+					else if (tv?.SelectedNode?.Tag is JobJobNode) 
 						((JobJobNode)tv.SelectedNode.Tag).RefreshSelf();
 				}
 			}
