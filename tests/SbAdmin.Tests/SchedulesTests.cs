@@ -369,7 +369,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
 
          Facade(FacadeUrl.Operations).Add(new OperationData { AppName = "Default", Name = "DepDiagramOp", ComputerGroup = "" });
          FrmMain.MyFrmMain.SetDiagramView("Operation", "DepDiagramOp");
-         typeof(DiagramViewControl).GetMethod("tbRefresh_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(FrmMain.MyFrmMain.diagramViewControl, new object[] { null, EventArgs.Empty });
+         Press(FrmMain.MyFrmMain.diagramViewControl, "tbRefresh_Click");
          Assert.Empty(DiagramNodes());
       }
 
