@@ -22,6 +22,7 @@ namespace AlneNo.SmartBatch.SbAdmin
         internal Telerik.WinControls.UI.RadButton btnStepColorX;
         internal Telerik.WinControls.UI.RadButton btnOperationColorX;
         private System.ComponentModel.Container components;
+        private Color[] shownColors;
 
         public FrmColors()
         {
@@ -238,6 +239,11 @@ namespace AlneNo.SmartBatch.SbAdmin
             this.ResumeLayout(false);
         }
 
+        private Telerik.WinControls.UI.RadButton[] ColorButtons
+        {
+            get { return new[] { btnOperationColorX, btnStepColorX, btnJobColorX, btnBgOperationColorX, btnBgStepColorX, btnBgJobColorX }; }
+        }
+
         /// <summary>
         /// Closing a form shown with ShowDialog only hides it, so the form and its button colours
         /// stay alive to be read (Hide would leave the owner disabled under Mono).
@@ -253,6 +259,10 @@ namespace AlneNo.SmartBatch.SbAdmin
         /// </summary>
         private void btnCancel_Click(System.Object sender, System.EventArgs e)
         {
+            for (int i = 0; i < shownColors.Length; i++)
+            {
+                ColorButtons[i].BackColor = shownColors[i];
+            }
             Close();
         }
         /// <summary>
@@ -324,6 +334,8 @@ namespace AlneNo.SmartBatch.SbAdmin
             // The picker is created once per load, using the form's position at that moment.
             // ProcessColor depends on it, so it runs only after Load has completed.
             colorPick = new ThemeColorPickerWindow(this.Location, FormBorderStyle.FixedToolWindow, ThemeColorPickerWindow.Action.MooveOut, ThemeColorPickerWindow.Action.MooveOut);
+            // The colours shown on opening, for Cancel to put back.
+            shownColors = Array.ConvertAll(ColorButtons, b => b.BackColor);
         }
 
         private void btnBgStepColorX_Click(System.Object sender, System.EventArgs e)

@@ -956,8 +956,10 @@ namespace AlneNo.SmartBatch.SbAdmin
             listItem.CheckState = ToggleState.On;
             lbComputersInGroup.Items.Add(listItem);
 
-            // A typed computer starts enabled with a limit of 0.
+            // A typed computer starts enabled with a limit of 0, and is selected so the spinner
+            // shows its limit.
             lbMaxOperations.Items.Add("0");
+            lbComputersInGroup.SelectedIndex = lbComputersInGroup.Items.Count - 1;
             udMaxOperations.Value = 0;
 
             lbComputers.SelectedIndex = -1;
@@ -978,6 +980,7 @@ namespace AlneNo.SmartBatch.SbAdmin
                     var index = lbComputersInGroup.Items.Count - 1;
 
                     lbMaxOperations.Items.Add("0");
+                    lbComputersInGroup.SelectedIndex = index;
                     udMaxOperations.Value = 0;
 
                     lbComputers.SelectedIndex = -1;

@@ -14,7 +14,7 @@ namespace AlneNo.SmartBatch.SbAdmin
     /// </summary>
     public class FrmDelHistory : Telerik.WinControls.UI.RadForm
     {
-        private string appName;
+        internal string appName;
         private Telerik.WinControls.UI.RadLabel lblBefore;
         private System.Windows.Forms.DateTimePicker dtpBefore;
         private Telerik.WinControls.UI.RadButton btnOk;

@@ -446,9 +446,9 @@ namespace AlneNo.SmartBatch.SbAdmin
         /// </summary>
         public FrmDependency(ImageList il)
 		{
+            this.appName = FrmMain.CurrentAppName;
             this.Init();
 			this.il = il;
-            this.appName = FrmMain.CurrentAppName;
             AdminHelp.SetHelp(this, this.hlpDependencyHtml, Enum.GetName(typeof(HelpTopics), HelpTopics.Dependency));
 		}
         /// <summary>
@@ -2574,7 +2574,6 @@ namespace AlneNo.SmartBatch.SbAdmin
         {
             if (this.cbType.Text == ObjectTypes.Job.ToString())
             {
-                this.GetJobCb(this.cbDependsOnObject, "<none>");
                 this.GetJobCb(this.cbObject, "<none>");
             }
             else if (this.cbType.Text == ObjectTypes.Step.ToString())
@@ -2585,8 +2584,8 @@ namespace AlneNo.SmartBatch.SbAdmin
             {
                 this.GetOperationCb(this.cbObject, "<none>");
             }
-            this.cbDependsOnObject.SelectedIndex =
-                this.cbDependsOnObject.FindString("<none>");
+            this.cbObject.SelectedIndex =
+                this.cbObject.FindString("<none>");
             FormChange(sender, e);
         }
         /// <summary>

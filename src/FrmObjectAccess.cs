@@ -70,6 +70,7 @@ namespace AlneNo.SmartBatch.SbAdmin
         string appName = String.Empty;
         bool bChange = false;
         int savedIndex = -1;
+        int savedLocationIndex = -1;
 
         /// <summary>
         /// The role shown is the text of the first selected item in lv, so lv must have a selection
@@ -710,13 +711,13 @@ namespace AlneNo.SmartBatch.SbAdmin
 
         private void lbUsersLocation_SelectedIndexChanged(object sender, Telerik.WinControls.UI.Data.PositionChangedEventArgs e)
         {
-            // As on the object tab, a save answered Yes goes to the user at savedIndex, the one
-            // selected before this change.
+            // As on the object tab, a save answered Yes goes to the user at savedLocationIndex, the
+            // one selected on this tab before this change.
             if (this.btnApplyFA.Enabled)
             {
                 if (DialogResult.Yes == RadMessageBox.Show("Do you want to save your changes?", Application.ProductName, MessageBoxButtons.YesNo, RadMessageIcon.Question, MessageBoxDefaultButton.Button1))
                 {
-                    this.ApplyFileAccess(this.savedIndex);
+                    this.ApplyFileAccess(this.savedLocationIndex);
                 }
             }
 
@@ -730,7 +731,7 @@ namespace AlneNo.SmartBatch.SbAdmin
                 // With no user selected there is nothing to save to, so file Apply is turned off.
                 this.btnApplyFA.Enabled = false;
             }
-            this.savedIndex = this.lbUsersLocation.SelectedIndex;
+            this.savedLocationIndex = this.lbUsersLocation.SelectedIndex;
         }
 
         private void lbUsers_SelectedItemsChanged(object sender, Telerik.WinControls.UI.Data.PositionChangedEventArgs e)

@@ -186,8 +186,6 @@ namespace AlneNo.SmartBatch.SbAdmin
 
 		public FrmParamGroups()
 		{
-			InitializeComponent();
-			AdminHelp.SetHelp(this, hlpParamGroupHtml, Enum.GetName(typeof(HelpTopics), HelpTopics.SBAdminParamGroupDefinition));
 			appName = FrmMain.CurrentAppName;
 
 			Init();

@@ -37,17 +37,18 @@ namespace AlneNo.SmartBatch.SbAdmin
         private void FillCbSteps()
         {
             cbSteps.Items.Clear();
-            // A job without loaded steps is fetched again by appName and jobName. From then on, OK
-            // writes into the fetched object.
-            if (null == jobData || null == jobData.JobSteps)
+            // A job without loaded steps is fetched again by appName and jobName to list its steps;
+            // OK still writes into the caller's object.
+            JobData jobWithSteps = jobData;
+            if (null == jobWithSteps || null == jobWithSteps.JobSteps)
             {
                 IFacade f = RemoteRequest.Instance().GetFacadeObject(FacadeUrl.Jobs.ToString());
-                jobData = (JobData)f.Item(appName, jobName);
+                jobWithSteps = (JobData)f.Item(appName, jobName);
             }
 
-            if (null != jobData && jobData.JobSteps.Count > 0)
+            if (null != jobWithSteps && jobWithSteps.JobSteps.Count > 0)
             {
-                foreach (System.Collections.DictionaryEntry kvp in jobData.JobSteps)
+                foreach (System.Collections.DictionaryEntry kvp in jobWithSteps.JobSteps)
                 {
                     JobStepData jsd = (JobStepData)kvp.Value;
                     cbSteps.Items.Add(jsd.StepName);

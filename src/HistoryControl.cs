@@ -149,10 +149,8 @@ namespace AlneNo.SmartBatch.SbAdmin
 
                 if (this.mnuNone.Checked)
                 {
-                    // Overwrites the shown start date with MinValue, which stays until a quick
-                    // range or the calendar sets a date again.
-                    startDate = DateTime.MinValue;
-                    historyNode.FillList(this.listType, false, HistoryDateSpecifier.None, startDate);
+                    // The shown start date is kept for a later Start with or Exact.
+                    historyNode.FillList(this.listType, false, HistoryDateSpecifier.None, DateTime.MinValue);
                 }
                 else if (this.mnuStartWith.Checked)
                     historyNode.FillList(this.listType, false, HistoryDateSpecifier.StartWith, startDate);

@@ -972,12 +972,11 @@ namespace AlneNo.SmartBatch.SbAdmin
 
                 //Need to chop off domain if it's there for purposes of comparing server and local computer names
                 string[] words = computerName.Split('.');
-                // Only a name with exactly two dot-separated parts is cut, keeping the second
-                // part, so "a.b" compares as "b"; names with three or more parts are compared
-                // whole.
+                // Only a name with exactly two dot-separated parts is cut, keeping the host part,
+                // so "a.b" compares as "a"; names with three or more parts are compared whole.
                 if (words.Length == 2)
                 {
-                    computerName = words[1];
+                    computerName = words[0];
                 }
                 if (computerName == "<none>" || computerName == "<local>" || computerName.Length == 0)
                 {
@@ -1039,9 +1038,9 @@ namespace AlneNo.SmartBatch.SbAdmin
 		public void DeleteTvNode()  { }       
 		public void DeleteListNode()
         {
-            // The dialog is created once with the application name current at that time and reused
-            // on later deletes.
-            if (frmDelHistory == null)
+            // The dialog is created with the current application name and reused on later deletes
+            // in the same application.
+            if (frmDelHistory == null || frmDelHistory.appName != appName)
             {
                 frmDelHistory = new FrmDelHistory(appName);
             }

@@ -228,7 +228,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             ToolStripItem item;
             item = cmLv.Items.Add("Properties", null, new EventHandler(this.EditJob_Click));
             item = cmLv.Items.Add("-");
-            item = cmLv.Items.Add("Diagram View", null, new EventHandler(this.Delete_Click));
+            item = cmLv.Items.Add("Diagram View", null, new EventHandler(this.DiagramView_Click));
             item = cmLv.Items.Add("-");
             item = cmLv.Items.Add("Refresh", null, new EventHandler(this.Refresh_Click));
         }

@@ -1021,10 +1021,10 @@ namespace AlneNo.SmartBatch.SbAdmin
                 return false;
             }
 
-            // The bar starts on compareDate's day at the schedule's start time of day, and the
-            // date part of sd.StartTime is dropped. For example, compareDate at 00:00 on some day
-            // with StartTime 08:30 gives that day at 08:30, whatever day StartTime itself carries.
-            app.DateBegin = this.compareDate.Date.Add(sd.StartTime.TimeOfDay);
+            // The bar starts on compareDate's day at startTime's time of day, and the date part of
+            // startTime is dropped. For example, compareDate at 00:00 on some day with startTime
+            // 08:30 gives that day at 08:30, whatever day startTime itself carries.
+            app.DateBegin = this.compareDate.Date.Add(startTime.TimeOfDay);
             System.TimeSpan ts;
             if (duration == DurationUnknown)
             {

@@ -196,7 +196,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 				item["Schedule Enabled"] = "No";
 			
 			if (schedName == null || schedName == "<none>" || schedName.Trim().Length == 0)
-				item["Scheduled Enabled"]  = "";
+				item["Schedule Enabled"]  = "";
 			else
 				item["Next Run Date"] = nextRunDate.ToLongDateString();
 			
@@ -260,69 +260,75 @@ namespace AlneNo.SmartBatch.SbAdmin
 			// end of AddItems.
 			lvScheduled.SuspendLayout();
 			lvScheduled.BeginUpdate();
-			if (jobList != null)
+			try
 			{
-				try
+				if (jobList != null)
 				{
-					// Each loop has its own try, so a bad entry in one list stops only that list;
-					// the rows added before it stay, and the next list still loads. The cast
-					// throws if an entry holds another data type.
-					foreach (DictionaryEntry item in jobList)
+					try
 					{
-						JobData jobData = (JobData) item.Value;
-						// The type name from the ObjectTypes enum becomes both the Object Type
-						// cell and part of the row key.
-						PopulateItem(ObjectTypes.Job.ToString(), jobData.Name, jobData.Enabled, jobData.SchedName, jobData.ScheduleEnabled, jobData.NextRunDate, jobData.ScheduleStartTime);
-					}
-				} catch(Exception ex)
-				{
-					RadMessageBox.Show(ex.Message.ToString());
-				}
-			}
-			//--------------------------------------------------------------------
-			//----------------------
-			//     do steps
-			//----------------------
-			stepList = Step.Items(appName);
-			if (stepList != null)
-			{
-				try
-				{
-					foreach (DictionaryEntry item in stepList)
+						// Each loop has its own try, so a bad entry in one list stops only that list;
+						// the rows added before it stay, and the next list still loads. The cast
+						// throws if an entry holds another data type.
+						foreach (DictionaryEntry item in jobList)
+						{
+							JobData jobData = (JobData) item.Value;
+							// The type name from the ObjectTypes enum becomes both the Object Type
+							// cell and part of the row key.
+							PopulateItem(ObjectTypes.Job.ToString(), jobData.Name, jobData.Enabled, jobData.SchedName, jobData.ScheduleEnabled, jobData.NextRunDate, jobData.ScheduleStartTime);
+						}
+					} catch(Exception ex)
 					{
-						StepData stepData = (StepData) item.Value;
-						PopulateItem(ObjectTypes.Step.ToString(), stepData.Name, stepData.Enabled, stepData.SchedName, stepData.ScheduleEnabled, stepData.NextRunDate, stepData.ScheduleStartTime);
+						RadMessageBox.Show(ex.Message.ToString());
 					}
-				} catch(Exception ex)
-				{
-					RadMessageBox.Show(ex.Message.ToString());
 				}
-			}
-			//-----------------------
-			//   Do operations
-			//-----------------------
-			operationList = Operation.Items(appName);
-			if (operationList != null)
-			{
-				try
+				//--------------------------------------------------------------------
+				//----------------------
+				//     do steps
+				//----------------------
+				stepList = Step.Items(appName);
+				if (stepList != null)
 				{
-					foreach (DictionaryEntry item in operationList)
+					try
 					{
-						OperationData operationData = (OperationData) item.Value;
-						PopulateItem(ObjectTypes.Operation.ToString(), operationData.Name, operationData.Enabled, operationData.SchedName, operationData.ScheduleEnabled, operationData.NextRunDate, operationData.ScheduleStartTime);
+						foreach (DictionaryEntry item in stepList)
+						{
+							StepData stepData = (StepData) item.Value;
+							PopulateItem(ObjectTypes.Step.ToString(), stepData.Name, stepData.Enabled, stepData.SchedName, stepData.ScheduleEnabled, stepData.NextRunDate, stepData.ScheduleStartTime);
+						}
+					} catch(Exception ex)
+					{
+						RadMessageBox.Show(ex.Message.ToString());
 					}
-				} catch(Exception ex)
-				{
-					RadMessageBox.Show(ex.Message.ToString());
 				}
-			}
+				//-----------------------
+				//   Do operations
+				//-----------------------
+				operationList = Operation.Items(appName);
+				if (operationList != null)
+				{
+					try
+					{
+						foreach (DictionaryEntry item in operationList)
+						{
+							OperationData operationData = (OperationData) item.Value;
+							PopulateItem(ObjectTypes.Operation.ToString(), operationData.Name, operationData.Enabled, operationData.SchedName, operationData.ScheduleEnabled, operationData.NextRunDate, operationData.ScheduleStartTime);
+						}
+					} catch(Exception ex)
+					{
+						RadMessageBox.Show(ex.Message.ToString());
+					}
+				}
 
-			lvScheduled.FullRowSelect = true;
-			FrmMain.MyFrmMain.sbStatusListCount.Text = "Schedule List Items: " + listCount.ToString();
-			lvScheduled.ResumeLayout();
-			// Pairs with SuspendLayout and BeginUpdate above. These calls are skipped if a facade
-			// call throws, and FillList then only traces the error.
-			lvScheduled.EndUpdate();
+				lvScheduled.FullRowSelect = true;
+				FrmMain.MyFrmMain.sbStatusListCount.Text = "Schedule List Items: " + listCount.ToString();
+			}
+			finally
+			{
+				lvScheduled.ResumeLayout();
+				// Pairs with SuspendLayout and BeginUpdate above, also when a facade call throws
+				// and FillList then only traces the error.
+				lvScheduled.EndUpdate();
+			}
 		}
 
 		private void SetColumnHeaders()

@@ -425,11 +425,11 @@ public class StepStepNode:BaseNode, INode {
 		TreeNode currentNode;
 		StepOperationData sod;
 
-		sortedList = sd.StepOperations;
+		SortedList stepOperations = sd.StepOperations;
 		
-		if (sortedList == null) return;
+		if (stepOperations == null) return;
 		e.Node.Nodes.Clear();
-		foreach (DictionaryEntry de in sortedList) {
+		foreach (DictionaryEntry de in stepOperations) {
 			sod   = (StepOperationData)de.Value;
 			currentNode  = new TreeNode(sod.OperationName,
                 OperationNode.OPERATION_IMAGE_INDEX,
@@ -438,8 +438,6 @@ public class StepStepNode:BaseNode, INode {
 			currentNode.Tag = son;
 			e.Node.Nodes.Add(currentNode);
 		}
-		// sortedList only served as the source for this loop, so it is released here.
-		sortedList = null;
 	}// end StepStepNode_BeforeExpand
 
 	public int GetHelpContextId()  
@@ -581,7 +579,7 @@ public class StepStepNode:BaseNode, INode {
                                 FrmMain.MyFrmMain.lvMain.Height.ToString());
             cfm.SetConfigValue("AdminConfiguration",
                                 "MainTabValue",
-                                FrmMain.MyTabMain.SelectedPage.ToString());
+                                FrmMain.MyTabMain.Pages.IndexOf(FrmMain.MyTabMain.SelectedPage).ToString());
 			cfm.Save();
         }// end SaveSettings
     }// end AdminUserSettings

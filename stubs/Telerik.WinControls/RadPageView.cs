@@ -60,6 +60,7 @@ namespace Telerik.WinControls.UI
       public void Add(RadPageViewPage page) { owner.TabPages.Add(page); owner.PageChanged(); }
       public void Remove(RadPageViewPage page) { owner.TabPages.Remove(page); owner.PageChanged(); }
       public bool Contains(RadPageViewPage page) { return owner.TabPages.Contains(page); }
+      public int IndexOf(RadPageViewPage page) { return owner.TabPages.IndexOf(page); }
       public void Clear() { owner.TabPages.Clear(); owner.PageChanged(); }
    }
 

@@ -79,9 +79,16 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          Assert.Equal(Environment.MachineName, Get<RadCheckedListBox>(frm, "lbComputersInGroup").Items.Single().Text);
          Set(frm, "txtDescription", "Ops computers");
          Get<RadCheckedListBox>(frm, "lbComputersInGroup").Items[0].CheckState = ToggleState.On;
+         // A limit set on the chosen computer stays its own when another computer is added.
+         Get<RadCheckedListBox>(frm, "lbComputersInGroup").SelectedIndex = 0;
+         Get<NumericUpDown>(frm, "udMaxOperations").Value = 5;
+         Get<ListBox>(frm, "lbComputers").Items.Add("OpsPc2");
+         Get<ListBox>(frm, "lbComputers").SelectedItem = "OpsPc2";
+         Click(frm, "lbComputers_DoubleClick");
          Click(frm, "btnApply_Click");
          ComputerGroupData cgd = (ComputerGroupData)Facade(FacadeUrl.ComputerGroups).Item("Default", "OpsCg");
          Assert.Equal("Ops computers", cgd.Description);
+         Assert.Equal(new[] { Environment.MachineName + " 5", "OpsPc2 0" }, cgd.Computers.Cast<ComputerGroupComputerData>().Select(c => c.ComputerName + " " + c.MaxOperations));
 
          TreeNode nodeTree = Main.tvMain.SelectedNode;
          nodeTree.Collapse();
@@ -267,6 +274,20 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          Get<RadListControl>(frm, "lbUsersLocation").SelectedIndex = 1;
          Assert.Equal("OpsOaOper", Get<RadCheckedListBox>(frm, "lbOperations").CheckedItems.Single().Text);
          Assert.Equal("/tmp", Get<RadListView>(frm, "lvLocations").Items.Single()[1]);
+
+         // A file location left unsaved goes, on Yes, to the file tab's user, whoever the object
+         // tab chose since.
+         Store.Table(typeof(UserRoleData))["OpsUserB"] = new UserRoleData { RoleName = "End User", DomainName = "OPS", UserName = "opsuserb" };
+         frm = new FrmObjectAccess("Default", Main.lvMain, Main.tvMain);
+         RadListControl fileUsers = Get<RadListControl>(frm, "lbUsersLocation");
+         fileUsers.SelectedIndex = 1;
+         Set(frm, "txtLocation", "/var");
+         Set(frm, "txtMatch", ".*txt");
+         Click(frm, "btnAdd_Click");
+         Get<RadListControl>(frm, "lbUsers").SelectedIndex = 2;
+         Answer("Yes", () => fileUsers.SelectedIndex = 2);
+         Assert.Contains("File /var .*txt", access.Items("Default", "OPS", "opsuser").Values.Cast<UserObjectAccessData>().Select(u => u.ObjectType + " " + u.ObjectName + " " + u.Match));
+         Assert.Empty(access.Items("Default", "OPS", "opsuserb").Values);
       }
 
       [Theory]

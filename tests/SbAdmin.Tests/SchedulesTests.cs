@@ -327,6 +327,17 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          Assert.Equal("b.txt", dd.FileName);
          Assert.True(dd.FileCreated);
          Assert.Equal("Waits for b.txt", Row("DepWatch")["Description"]);
+
+         // Another object type leaves the chosen depends-on step alone.
+         Facade(FacadeUrl.Steps).Add(new StepData { AppName = "Default", Name = "DepStep" });
+         frm = new FrmDependency(FrmMain.MyFrmMain.tvMain, FrmMain.MyFrmMain.lvMain, node);
+         Choose(frm, "cbDependType", "Object to Object");
+         Choose(frm, "cbDependsOnObjectType", "Step");
+         Choose(frm, "cbDependsOnObject", "DepStep");
+         Choose(frm, "cbType", "Step");
+         Choose(frm, "cbType", "Job");
+         Assert.Equal("DepStep", Get<RadDropDownList>(frm, "cbDependsOnObject").Text);
+         frm.Dispose();
       }
 
       /// <summary>
@@ -566,6 +577,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       public void ScheduleListPageListsScheduledObjectsWithTheirNextRun()
       {
          ScheduleData sd = ScheduledJob("SchedPageSched", "SchedPageJob");
+         Facade(FacadeUrl.Jobs).Add(new JobData { AppName = "Default", Name = "SchedPageFree", Enabled = true, JobSteps = new SortedList() });
          ShowPage(FrmMain.MyFrmMain.tbSchedList);
 
          ListViewDataItem row = FrmMain.MyFrmMain.lvScheduled.Items.First(i => (string)i["Object Name"] == "SchedPageJob");
@@ -574,6 +586,8 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          Assert.Equal("Yes", row["Schedule Enabled"]);
          Assert.Equal(new ScheduleUtil(sd).GetNextSchedule(DateTime.Now).ToLongDateString(), row["Next Run Date"]);
          Assert.Equal(sd.StartTime.ToShortTimeString(), row["Next Run Time"]);
+         // A job with no schedule has no schedule to be enabled.
+         Assert.Equal("", FrmMain.MyFrmMain.lvScheduled.Items.First(i => (string)i["Object Name"] == "SchedPageFree")["Schedule Enabled"]);
       }
 
       [Fact]
@@ -589,6 +603,26 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          Assert.Equal(next, runs[0]);
          Assert.Equal(runs.Length - 1, (runs[runs.Length - 1] - next).Days);
          Assert.All(runs, r => Assert.Equal(sd.StartTime.TimeOfDay, r.TimeOfDay));
+
+         // Recurring times every 30 minutes from 06:00 until 08:00 each begin a bar of their own.
+         ScheduleData recurring = SetupObject.ScheduleFill("Default", "SchedViewEvery", "", DateTime.Today.AddHours(6), 1, ScheduleTypes.Daily);
+         recurring.RunBetween = ScheduleRecurringOptions.RunBetweenTimes;
+         recurring.FreqMinutes = 30;
+         recurring.NextRunDate = DateTime.Today;
+         recurring.EndTime = DateTime.Today.AddHours(8);
+         int drawn = view.rs.Appointments.Count;
+         view.GetType().GetField("compareDate", Any).SetValue(view, DateTime.Today);
+         Call(view, "ProcessRecurringTimes", "Job", "SchedViewJob", recurring, DateTime.Today, row, System.Drawing.Color.Red, false, ComponentGo.Calendars.AppTerminator.None, ComponentGo.Calendars.AppTerminator.None);
+         Assert.Equal(new[] { "06:00", "06:30", "07:00", "07:30" }, view.rs.Appointments.Cast<ComponentGo.Calendars.Appointment>().Skip(drawn).Select(a => a.DateBegin.ToString("HH:mm")));
+
+         // Cancel puts back the colours that the options showed on opening.
+         System.Drawing.Color shown = ScheduleView.frmColors.btnStepColorX.BackColor;
+         Modal<FrmColors>(() => Get<ToolStripItem>(view, "tbColor").PerformClick(), colors =>
+         {
+            colors.btnStepColorX.BackColor = System.Drawing.Color.Red;
+            Press(colors, "btnCancel_Click");
+         });
+         Assert.Equal(shown, ScheduleView.frmColors.btnStepColorX.BackColor);
       }
    }
 }

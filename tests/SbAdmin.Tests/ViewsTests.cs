@@ -448,6 +448,31 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       }
 
       [Fact]
+      public void HistoryListedForAllDatesKeepsTheShownDateForTheNextList()
+      {
+         FrmMain frmMain = Open();
+         Execute("ViewsHistoryAllDates");
+         TestMainWindow.Select<StatusNode>();
+         ShowPage(frmMain.tbHistory);
+         HistoryControl history = frmMain.cntlHistory;
+         Field<ToolStripItem>(history, "mnuListOperations").PerformClick();
+         history.StartDate = System.DateTime.Today;
+         try
+         {
+            Field<ToolStripItem>(history, "mnuSelectNone").PerformClick();
+            Field<ToolStripItem>(history, "btnList").PerformClick();
+            Field<ToolStripItem>(history, "mnuSelectExact").PerformClick();
+            Field<ToolStripItem>(history, "btnList").PerformClick();
+
+            Assert.Contains("ViewsHistoryAllDates", history.LvHistory.Items.Select(i => (string)i["Operation"]));
+         }
+         finally
+         {
+            Field<ToolStripItem>(history, "mnuSelectStartsWith").PerformClick();
+         }
+      }
+
+      [Fact]
       public void HistoryDetailShowsTheRowsDescription()
       {
          FrmMain frmMain = Open();
@@ -505,6 +530,21 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
 
          Assert.DoesNotContain(AlneNo.SmartBatch.Facade.Store.History, e => e.Data.ObjectName == "ViewsHistoryOld" && e.ObjectType == "Operation");
          Assert.Contains(AlneNo.SmartBatch.Facade.Store.History, e => e.Data.ObjectName == "ViewsHistoryNew" && e.ObjectType == "Operation");
+
+         // Chosen in another group, Delete offers that group's history.
+         FrmMain.CurrentAppName = "ViewsOtherGroup";
+         try
+         {
+            ShowPage(frmMain.tbHistory);
+            Answer("Cancel");
+            Click(frmMain.cmSv, "Delete");
+            Assert.StartsWith("Delete History - ViewsOtherGroup|", Shown.Last());
+         }
+         finally
+         {
+            FrmMain.CurrentAppName = "Default";
+            ShowPage(frmMain.tbHistory);
+         }
       }
 
       [Fact]
