@@ -424,9 +424,7 @@ namespace AlneNo.SmartBatch.SbAdmin
             try
             {
 
-                // Reads the static field directly instead of the ComputerGroupFacade property, so
-                // the lazy creation in that property is not triggered here.
-                ComputerGroupReport rpt = new ComputerGroupReport(computerGroupFacade,appName);
+                ComputerGroupReport rpt = new ComputerGroupReport(ComputerGroupFacade,appName);
                 InstanceReportSource irs = new InstanceReportSource();
 
                 irs.ReportDocument = rpt;

@@ -462,7 +462,7 @@ namespace AlneNo.SmartBatch.SbAdmin
                 for (int i = 0; i < lv.SelectedItems.Count; i++)
                 {
 
-                    MultiSelect(lv,"Delete", i, "Computer Group", lv.SelectedItems[0].Text,"from the list");
+                    MultiSelect(lv,"Delete", i, "Computer Group", lv.SelectedItems[i].Text,"from the list");
 
                     // cancel the entire operation for remaining if any
                     if (FrmMain.MsgBox.Result == MsgBoxButtons.Cancel)

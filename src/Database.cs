@@ -232,8 +232,7 @@ namespace  AlneNo.SmartBatch.SbAdmin
         int count = 0;
 
         // Up to three attempts, five seconds apart; success sets count to Int32.MaxValue to leave
-        // the loop. After three failures the last empty or partly filled DataSet is returned, not
-        // null.
+        // the loop. The third failure is thrown to the caller.
         do
         {
           try
@@ -249,6 +248,8 @@ namespace  AlneNo.SmartBatch.SbAdmin
             MyTrace.WriteLineErrorEx(e.Message, e);
             System.Threading.Thread.Sleep(5000);
             ++count;
+            if (count == 3)
+              throw;
           }
           finally
           {

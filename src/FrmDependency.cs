@@ -282,7 +282,7 @@ namespace AlneNo.SmartBatch.SbAdmin
                     GetJobCb(this.cbObject, this.dd.ObjectName);
                 }
                 // set combo
-                cbObject.SelectedIndex = cbObject.FindString(this.dd.ObjectName);
+                cbObject.SelectedIndex = cbObject.FindStringExact(this.dd.ObjectName);
                 chkEnabled.Checked = this.dd.Enabled;
                 // file settings
                 if (dd.DependencyType == DependencyTypes.FileExists)

@@ -652,7 +652,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 			}
 			catch (Exception e)
 			{
-				RemoteRequest.ProcessError(pgd.Name, e);
+				RemoteRequest.ProcessError(pgd?.Name ?? txtName.Text, e);
 				return false;
 			}
 			

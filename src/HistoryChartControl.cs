@@ -924,10 +924,10 @@ namespace AlneNo.SmartBatch.SbAdmin
             StringBuilder sb = new StringBuilder();
             // This uses a 12-hour clock with milliseconds, and the AM/PM designator tells morning
             // from afternoon. For example, 14:05:09.123 becomes the short date followed by "
-            // 02:05:09.123 PM".
+            // 02:05:09.123 PM". A culture without designators gets a 24-hour clock instead.
             sb.
             Append(dt.ToShortDateString()).
-            Append(dt.ToString(" hh")).
+            Append(dt.ToString(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.PMDesignator.Length == 0 ? " HH" : " hh")).
             Append(":").
             Append(dt.ToString("mm")).
             Append(":").
@@ -1167,10 +1167,9 @@ namespace AlneNo.SmartBatch.SbAdmin
                     
                     // The key starts with the entry time as year-first, zero-padded, 24-hour text,
                     // so the SortedList orders entries by time to the second. The InstanceId
-                    // suffix separates entries that share a second. Two entries of the same
-                    // instance in the same second give the same key, and SortedList.Add throws on
-                    // a duplicate key.
-                    list.Add(ri.EntryDate.ToString("yyyy-MM-dd HH:mm:ss t") + ri.InstanceId, ri); 
+                    // suffix separates entries that share a second, and the history list's own
+                    // key those of the same instance.
+                    list.Add(ri.EntryDate.ToString("yyyy-MM-dd HH:mm:ss t") + ri.InstanceId + item.Key, ri); 
                 }
 
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Linq;
 using System.Windows.Forms;
 using System.Runtime.Serialization.Formatters.Binary;
 using Telerik.WinControls;
@@ -304,6 +305,8 @@ namespace AlneNo.SmartBatch.SbAdmin
 		}
 		public void DeleteTvNode()
 		{
+			// The node's own row is selected first, as the list may have none selected.
+			lv.SelectedItem = lv.Items.FirstOrDefault(item => item.Text == tv.SelectedNode.Text);
 			if(tv.SelectedNode.Text.Length > 0)
 				DeleteJob(lv.SelectedItems[0].Text); 
 		}

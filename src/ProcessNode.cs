@@ -207,8 +207,8 @@ namespace AlneNo.SmartBatch.SbAdmin
                 itm["User CPU"] = pid.UserProcessorTime.ToString();
                 itm["CPU Time"] = pid.ProcessorTime.ToString();
                 // WorkingSet is divided by 1000, not 1024. For example, 2,048,000 bytes shows as
-                // "2048 K". Convert.ToInt32 throws once the value is above int.MaxValue.
-                itm["Mem Usage"] = (Convert.ToInt32(pid.WorkingSet)/1000).ToString() + " K";
+                // "2048 K".
+                itm["Mem Usage"] = (Convert.ToInt64(pid.WorkingSet)/1000).ToString() + " K";
                 itm["Handles"] = pid.HandleCount.ToString();
                 itm["Threads"] = pid.ThreadCount.ToString();
                 itm["Window Title"] = pid.MainWindowTitle.ToString();

@@ -1118,13 +1118,13 @@ namespace AlneNo.SmartBatch.SbAdmin
             AppTerminator beginTerm, 
             AppTerminator endTerm)
         {
-            // The first repeat starts on NextRunDate at the schedule's start time of day.
-            DateTime startTimeOfDay = sd.NextRunDate.Add(sd.StartTime.TimeOfDay);
-            DateTime endTimeOfDay = System.DateTime.Now.Date;
+            // The first repeat starts on compareDate's day at the schedule's start time of day.
+            DateTime startTimeOfDay = this.compareDate.Date.Add(sd.StartTime.TimeOfDay);
+            DateTime endTimeOfDay = this.compareDate.Date;
             // For RunEveryDay, repeats run until 23:59 on compareDate's day. Otherwise they run until
-            // the schedule's end time on today's date.
+            // the schedule's end time on that day.
             if (sd.RunBetween == ScheduleRecurringOptions.RunEveryDay)
-                endTimeOfDay = this.compareDate.Add(new System.TimeSpan(23, 59, 0));
+                endTimeOfDay = this.compareDate.Date.Add(new System.TimeSpan(23, 59, 0));
             else
                 endTimeOfDay = endTimeOfDay.Add(sd.EndTime.TimeOfDay);
 
@@ -1164,7 +1164,7 @@ namespace AlneNo.SmartBatch.SbAdmin
                 {
                     // Only the date parts are compared, so the time of day on either value has no
                     // effect.
-                    if (sd.NextRunDate.Date.CompareTo(sdd.Date.Date) == 0)
+                    if (this.compareDate.Date.CompareTo(sdd.Date.Date) == 0)
                         return true;
                 }
             }
@@ -1204,9 +1204,8 @@ namespace AlneNo.SmartBatch.SbAdmin
             {
                 if (sdd.Type == RunOnDateType.RunOnDate)
                 {
-                    // One appointment is added per RunOnDate entry. Its day comes from
-                    // compareDate, which callers reset to NextRunDate just before this call, not
-                    // from sdd.Date.
+                    // One appointment is added per RunOnDate entry, on that entry's own date.
+                    this.compareDate = sdd.Date;
                     if (!AddAppointment(
                         objectType,
                                 objectName,
@@ -1250,18 +1249,19 @@ namespace AlneNo.SmartBatch.SbAdmin
                {              
             ScheduleUtil scheduleUtil = new ScheduleUtil(sd);
 
-            // DoNotRunOnDate tests sd.NextRunDate, not compareDate, and this loop never changes
-            // it. Both bounds are checked before compareDate is advanced, so the last date drawn
-            // can lie past MaxScheduleDate or DurEndDate.
+            // Both bounds are checked before compareDate is advanced, so the last date drawn can
+            // lie past MaxScheduleDate or DurEndDate.
             while ((compareDate.CompareTo(MaxScheduleDate) < 0)
-                && (compareDate.CompareTo(sd.DurEndDate) < 0)
-                && (!DoNotRunOnDate(sd)))
+                && (compareDate.CompareTo(sd.DurEndDate) < 0))
             {
                 // compareDate is stepped one day before GetNextSchedule so that each pass starts
                 // after the date just drawn. The caller has already drawn the run on NextRunDate
                 // before calling this method.
                 compareDate = compareDate.AddDays(1);
                 compareDate = scheduleUtil.GetNextSchedule(compareDate);
+                // A do-not-run date is skipped, and the dates after it are still drawn.
+                if (DoNotRunOnDate(sd))
+                    continue;
 
                 if (!AddAppointment(
                     objectType,
@@ -1520,7 +1520,7 @@ namespace AlneNo.SmartBatch.SbAdmin
 
                 if (!AddAppointment(
                     ObjectTypes.Step.ToString(),
-                    "--->" + stepData.Name,
+                    stepData.Name,
                     sd, sd.StartTime,
                     stepData.CompletedDateTime,
                     resourceIndex,

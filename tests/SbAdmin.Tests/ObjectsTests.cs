@@ -101,6 +101,10 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          // The computer's own columns and list menu, not those of the group shown before.
          Assert.Equal("Yes", Main.lvMain.Items.Single()["Enabled"]);
          Assert.Equal(new[] { "Service Settings", "", "Help" }, Main.cmLv.Items.Cast<ToolStripItem>().Select(i => i.Text));
+         // The computer's report lists the groups, also when nothing has asked for the groups before.
+         ComputerGroupComputerNode.computerGroupFacade = null;
+         Assert.Empty(Answer("OK", () => Click(Main, "tbReportView_Click")));
+         Assert.Contains(Main.reportViewer1.ReportSource.ReportDocument.GetTable().Rows.Cast<System.Data.DataRow>(), r => r.ItemArray.Contains("OpsCg"));
          // The computer's service is looked up through the service control manager, which is not here.
          Assert.StartsWith("The service settings could not be read", Answer("OK", () => new FrmServiceSettings(groupTree.Nodes[0].Text).Dispose()).Single());
 

@@ -555,14 +555,31 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
          Assert.Equal("\"@InstallPath\\SmartDbOperation.exe\" connect=\"Server=db;Database=sales\" outputFileName=\"/tmp/out.csv\" OutFormat=CSV Overwrite=False Results=TRUE SQL=\"select 1\"", op.txtOperation.Text);
       }
 
-      /// <summary>A daily schedule at 06:15 and a job that runs on it.</summary>
-      private static ScheduleData ScheduledJob(string schedName, string jobName)
+      /// <summary>A daily schedule at 06:15 (else as set, from tomorrow) and a job of the steps that runs on it.</summary>
+      private static ScheduleData ScheduledJob(string schedName, string jobName, Action<ScheduleData> set = null, params string[] steps)
       {
          TestMainWindow.Open();
          ScheduleData sd = SetupObject.ScheduleFill("Default", schedName, "", new DateTime(2000, 1, 1, 6, 15, 0), 1, ScheduleTypes.Daily);
+         if (set != null)
+         {
+            sd.DurStartDate = DateTime.Today.AddDays(1);
+            set(sd);
+         }
          Facade(FacadeUrl.Schedules).Add(sd);
-         Facade(FacadeUrl.Jobs).Add(new JobData { AppName = "Default", Name = jobName, SchedName = schedName, Enabled = true, ComputerGroup = "<none>", JobSteps = new SortedList() });
+         SortedList jobSteps = new SortedList();
+         for (int i = 0; i < steps.Length; i++)
+         {
+            jobSteps.Add("Default" + jobName + i.ToString("000000000"), new JobStepData { AppName = "Default", JobName = jobName, StepName = steps[i], SeqNbr = i });
+         }
+         Facade(FacadeUrl.Jobs).Add(new JobData { AppName = "Default", Name = jobName, SchedName = schedName, Enabled = true, ComputerGroup = "<none>", JobSteps = jobSteps });
          return sd;
+      }
+
+      /// <summary>The beginnings of the bars in the resource view's row of this name.</summary>
+      private static DateTime[] Bars(ScheduleView view, string name)
+      {
+         int row = view.rs.Resources.Cast<ComponentGo.Calendars.Resource>().ToList().FindIndex(r => r.Text == name);
+         return view.rs.Appointments.Cast<ComponentGo.Calendars.Appointment>().Where(a => a.ResourceIndex == row).Select(a => a.DateBegin).ToArray();
       }
 
       /// <summary>Shows this page of the main window, as a click on its tab does.</summary>
@@ -594,26 +611,41 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       public void ScheduleResourceViewDrawsEachRunOfAScheduledObject()
       {
          ScheduleData sd = ScheduledJob("SchedViewSched", "SchedViewJob");
+         // Recurring times every 30 minutes from 06:00 until 08:00, from tomorrow on.
+         ScheduleData recurring = ScheduledJob("SchedViewEvery", "SchedViewEveryJob", s =>
+         {
+            s.StartTime = DateTime.Today.AddHours(6);
+            s.RunBetween = ScheduleRecurringOptions.RunBetweenTimes;
+            s.FreqMinutes = 30;
+            s.EndTime = DateTime.Today.AddHours(8);
+         });
+         // Every 7 days from tomorrow, and on two dates of its own; the job has a step.
+         Facade(FacadeUrl.Steps).Add(new StepData { AppName = "Default", Name = "SchedViewStep", Description = "Viewed", Enabled = true, StepOperations = new SortedList() });
+         ScheduledJob("SchedViewDates", "SchedViewDatesJob", s =>
+         {
+            s.FreqInterval = 7;
+            s.SpecificDates = new ArrayList { new SpecificDateData { Date = DateTime.Today.AddDays(3), Type = RunOnDateType.RunOnDate }, new SpecificDateData { Date = DateTime.Today.AddDays(5), Type = RunOnDateType.RunOnDate } };
+         }, "SchedViewStep");
+         ScheduleView view = FrmMain.MyFrmMain.cntlSchedView;
+         view.chkShowRecurringTimes.MyCheckBox.Checked = true;
          ShowPage(FrmMain.MyFrmMain.tbSchedResourceView);
 
-         ScheduleView view = FrmMain.MyFrmMain.cntlSchedView;
-         int row = view.rs.Resources.Cast<ComponentGo.Calendars.Resource>().ToList().FindIndex(r => r.Text == "SchedViewJob");
-         DateTime[] runs = view.rs.Appointments.Cast<ComponentGo.Calendars.Appointment>().Where(a => a.ResourceIndex == row).Select(a => a.DateBegin).ToArray();
+         DateTime[] runs = Bars(view, "SchedViewJob");
          DateTime next = new ScheduleUtil(sd).GetNextSchedule(DateTime.Now);
          Assert.Equal(next, runs[0]);
          Assert.Equal(runs.Length - 1, (runs[runs.Length - 1] - next).Days);
          Assert.All(runs, r => Assert.Equal(sd.StartTime.TimeOfDay, r.TimeOfDay));
 
-         // Recurring times every 30 minutes from 06:00 until 08:00 each begin a bar of their own.
-         ScheduleData recurring = SetupObject.ScheduleFill("Default", "SchedViewEvery", "", DateTime.Today.AddHours(6), 1, ScheduleTypes.Daily);
-         recurring.RunBetween = ScheduleRecurringOptions.RunBetweenTimes;
-         recurring.FreqMinutes = 30;
-         recurring.NextRunDate = DateTime.Today;
-         recurring.EndTime = DateTime.Today.AddHours(8);
-         int drawn = view.rs.Appointments.Count;
-         view.GetType().GetField("compareDate", Any).SetValue(view, DateTime.Today);
-         Call(view, "ProcessRecurringTimes", "Job", "SchedViewJob", recurring, DateTime.Today, row, System.Drawing.Color.Red, false, ComponentGo.Calendars.AppTerminator.None, ComponentGo.Calendars.AppTerminator.None);
-         Assert.Equal(new[] { "06:00", "06:30", "07:00", "07:30" }, view.rs.Appointments.Cast<ComponentGo.Calendars.Appointment>().Skip(drawn).Select(a => a.DateBegin.ToString("HH:mm")));
+         // The day's run, then each recurring time begins a bar of its own.
+         Assert.Equal(new[] { "06:00", "06:00", "06:30", "07:00", "07:30" }, Bars(view, "SchedViewEveryJob").Where(d => d.Date == DateTime.Today.AddDays(2)).Select(d => d.ToString("HH:mm")));
+         // A date of its own is drawn on that date, and the next run's day has that run alone.
+         DateTime[] dated = Bars(view, "SchedViewDatesJob");
+         Assert.Single(dated, d => d.Date == DateTime.Today.AddDays(1));
+         Assert.Contains(dated, d => d.Date == DateTime.Today.AddDays(5));
+         // The properties of the job step's first bar are the step's.
+         int step = view.rs.Resources.Cast<ComponentGo.Calendars.Resource>().ToList().FindIndex(r => r.Text == "---> SchedViewStep");
+         Call(view.rs.Appointments, "Select", view.rs.Appointments.Cast<ComponentGo.Calendars.Appointment>().First(a => a.ResourceIndex == step));
+         Modal<FrmStep>(() => Get<ToolStripItem>(view, "mnuObjectProperties").PerformClick(), f => Assert.Equal("Viewed", Get<RadTextBox>(f, "txtDescription").Text));
 
          // Cancel puts back the colours that the options showed on opening.
          System.Drawing.Color shown = ScheduleView.frmColors.btnStepColorX.BackColor;

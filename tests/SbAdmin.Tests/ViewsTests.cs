@@ -639,10 +639,20 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       public void ProcessesPageListsThisMachinesProcessesAndEndsTheSelectedOne()
       {
          FrmMain frmMain = Open();
+         using (System.Diagnostics.Process big = System.Diagnostics.Process.Start("python3", "-c \"import time; b = b'x' * (2200 << 20); time.sleep(60)\""))
          using (System.Diagnostics.Process sleep = System.Diagnostics.Process.Start("sleep", "60"))
          {
+            while (!big.HasExited && big.WorkingSet64 <= int.MaxValue)
+            {
+               System.Threading.Thread.Sleep(100);
+               big.Refresh();
+            }
             TestMainWindow.Select<StatusNode>();
             ShowPage(frmMain.tbProcesses);
+            // A process above 2 GB is listed with its memory.
+            string memory = (string)frmMain.lvProcess.Items.Single(i => (string)i["PID"] == big.Id.ToString())["Mem Usage"];
+            big.Kill();
+            Assert.InRange(long.Parse(memory.Replace(" K", "")), int.MaxValue / 1000, long.MaxValue);
             SelectRow(frmMain.lvProcess, "PID", sleep.Id.ToString());
 
             Click(frmMain.cmSv, "End Process");
@@ -707,28 +717,49 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       }
    
       [Theory]
-      [InlineData("rbOperations", "Operation", 20, "mnuNoneA", 1)]
-      [InlineData("rbSteps", "Step", 21, "tbOne", 1)]
-      [InlineData("rbJobs", "Job", 22, "mnuExactA", 0)]
-      public void HistoryChartChartsTheRunTimesOfTheObject(string objects, string type, int completed, string dateItem, int pickedDay)
+      [InlineData("rbOperations", "Operation", 20, "mnuNoneA", 1, null)]
+      [InlineData("rbSteps", "Step", 21, "tbOne", 1, null)]
+      [InlineData("rbJobs", "Job", 22, "mnuExactA", 0, null)]
+      // A culture without AM and PM, and a run from just before one in the afternoon to just after.
+      [InlineData("rbOperations", "Operation", 20, "mnuNoneA", 1, "xh-ZA")]
+      public void HistoryChartChartsTheRunTimesOfTheObject(string objects, string type, int completed, string dateItem, int pickedDay, string culture)
       {
          FrmMain frmMain = Open();
-         string name = "ViewsChart" + type;
+         string name = "ViewsChart" + type + culture;
          Run(type, name);
          Assert.Equal(completed, Ended(name).LogEventCd);
-         TestMainWindow.Select<StatusNode>();
-         ShowPage(frmMain.tbHistoryChart);
+         System.Globalization.CultureInfo shown = System.Threading.Thread.CurrentThread.CurrentCulture;
+         if (culture != null)
+         {
+            lock (AlneNo.SmartBatch.Facade.Store.Sync)
+            {
+               foreach (AlneNo.SmartBatch.Facade.Store.LogEntry e in AlneNo.SmartBatch.Facade.Store.History.Where(e => e.Data.ObjectName == name))
+               {
+                  e.Data.EntryDate = System.DateTime.Today.AddHours(13).AddSeconds(e.Data.LogEventCd == completed ? 1 : -1);
+               }
+            }
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(culture);
+         }
          HistoryChartControl chart = frmMain.cntlHistoryChart;
-         HistoryChartControl.frmChartOptions.cbSymbols.SelectedIndex = HistoryChartControl.frmChartOptions.cbSymbols.FindStringExact("Diamond");
+         try
+         {
+            TestMainWindow.Select<StatusNode>();
+            ShowPage(frmMain.tbHistoryChart);
+            HistoryChartControl.frmChartOptions.cbSymbols.SelectedIndex = HistoryChartControl.frmChartOptions.cbSymbols.FindStringExact("Diamond");
 
-         Field<RadRadioButton>(chart, "rbSeconds").IsChecked = true;
-         chart.dtpStartDate.Value = System.DateTime.Today.AddDays(pickedDay);
-         Field<ToolStripItem>(chart, dateItem).PerformClick();
-         Field<RadRadioButton>(chart, objects).IsChecked = false;
-         Field<RadRadioButton>(chart, objects).IsChecked = true;
-         RadListControl names = Field<RadListControl>(chart, "lbObjects");
-         names.SelectedIndex = names.FindStringExact(name);
-         Field<ToolStripItem>(chart, "tbChart").PerformClick();
+            Field<RadRadioButton>(chart, "rbSeconds").IsChecked = true;
+            chart.dtpStartDate.Value = System.DateTime.Today.AddDays(pickedDay);
+            Field<ToolStripItem>(chart, dateItem).PerformClick();
+            Field<RadRadioButton>(chart, objects).IsChecked = false;
+            Field<RadRadioButton>(chart, objects).IsChecked = true;
+            RadListControl names = Field<RadListControl>(chart, "lbObjects");
+            names.SelectedIndex = names.FindStringExact(name);
+            Field<ToolStripItem>(chart, "tbChart").PerformClick();
+         }
+         finally
+         {
+            System.Threading.Thread.CurrentThread.CurrentCulture = shown;
+         }
 
          ZedGraph.CurveItem curve = Field<ZedGraph.ZedGraphControl>(chart, "zgChart").GraphPane.CurveList.Last();
          Assert.Equal(1, curve.NPts);
