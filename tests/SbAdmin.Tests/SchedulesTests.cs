@@ -612,7 +612,7 @@ namespace AlneNo.SmartBatch.SbAdmin.Tests
       {
          ScheduleData sd = ScheduledJob("SchedViewSched", "SchedViewJob");
          // Recurring times every 30 minutes from 06:00 until 08:00, from tomorrow on.
-         ScheduleData recurring = ScheduledJob("SchedViewEvery", "SchedViewEveryJob", s =>
+         ScheduledJob("SchedViewEvery", "SchedViewEveryJob", s =>
          {
             s.StartTime = DateTime.Today.AddHours(6);
             s.RunBetween = ScheduleRecurringOptions.RunBetweenTimes;
